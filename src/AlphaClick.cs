@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AlphaClick : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

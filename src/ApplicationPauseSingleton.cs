@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class ApplicationPauseSingleton : MonoBehaviour {
+	
+	static bool _focus=true;
+	static bool _pause=false;
+	static float _previousTimeScale=1.0f;
+	static bool _previousAudioListenerPauseState=false;
+	
+	static ApplicationPauseSingleton _instance;
+	
+	public static ApplicationPauseSingleton Instance {
+		get{
+			if (_instance == null) {
+				_instance = (ApplicationPauseSingleton)FindObjectOfType (typeof(ApplicationPauseSingleton));
+			}
+			return _instance;
+		}
+	}
+	
+	void Awake () 
+	{
+		if (Instance != this) {
+			Destroy (gameObject);
+			return;		
+		}
+		DontDestroyOnLoad(gameObject);
+	}
+	
+	void OnApplicationPause(bool isPaused)
+	{
+		_pause = isPaused;
+		SetPause();
+	}
+	
+	void OnApplicationFocus(bool isFocused)
+	{
+		_focus = isFocused;
+		SetPause();
+	}
+	
+	void SetPause()
+	{
+		if (_pause || !_focus) {
+			_previousTimeScale = Time.timeScale;
+			_previousAudioListenerPauseState = AudioListener.pause;
+			Time.timeScale = 0.0f;
+			AudioListener.pause = true;
+		}else{
+			Time.timeScale = _previousTimeScale;
+			AudioListener.pause = _previousAudioListenerPauseState;
+		}
+	}
+}

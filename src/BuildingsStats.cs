@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to CharacteristicClass.
+/// </summary>
+public class BuildingsStats : CharacteristicClass {
+	
+}

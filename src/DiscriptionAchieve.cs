@@ -1,0 +1,212 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows one achievement's localized description with the current tier's target count substituted
+/// for "X". The text goes to a UILabel that must sit on the same GameObject, or the final
+/// assignment in Call throws.
+/// </summary>
+public class DiscriptionAchieve : MonoBehaviour {
+	string str ;
+	public AchieveObject Achieve;
+	Achievements Achive;
+	// Use this for initialization
+	void Start () {
+		// The achievement type is copied once from the linked AchieveObject, so Achieve must be
+		// assigned in the inspector before Start runs. Changing the AchieveObject later does not
+		// change what this label shows.
+		Achive = Achieve.Achive;
+		// Call runs once here so the label is filled on the first frame. After that it only
+		// changes when the menu raises CallAchieveEvent.
+		Call ();
+		// Subscribing to a static event keeps this component reachable from the event, so the
+		// matching unsubscribe in OnDestroy is required.
+		MenuAgregator.CallAchieveEvent += Call;
+	}
+
+	/// <summary>
+	/// Without this removal a destroyed label would stay on the static event, and the next
+	/// CallAchieveEvent would try to use a destroyed object.
+	/// </summary>
+	void OnDestroy(){
+		MenuAgregator.CallAchieveEvent -= Call;
+	}
+
+	/// <summary>
+	/// Picks the target from three ascending thresholds in the Count arrays, using the stat value
+	/// and the matching Button value. Within tier 0 the lower target is shown only while the button
+	/// value is 0, and within tier 1 only while it is 1. Otherwise the next target is shown. For
+	/// example, with thresholds {10, 50, 100}, 30 kills and a button value of 1, the label shows
+	/// 50.
+	/// </summary>
+	void Call(){
+		switch(Achive){
+		case Achievements.KillNEnemies:
+			str = Words.GetWords ("Kill N enemies");
+			// The progress value is read again for every comparison, so a stat that changes during
+			// the call is seen as it is at each read.
+			if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[0]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]){
+				if(GameStats.GetAchieveKillButton()==0){
+					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
+				}
+			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]){
+				if(GameStats.GetAchieveKillButton()==1){
+					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
+				}
+			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[2]){
+				str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
+			}else{
+				str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
+			}
+			break;
+		case Achievements.DestroyNBuildings:
+			str = Words.GetWords ("Destroy N buildings");
+			if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[0]&&GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[1]){
+				if(GameStats.GetAchieveDestroyButton()==0){
+					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[0]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
+				}
+			}else if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[1]&&GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[2]){
+				if(GameStats.GetAchieveDestroyButton()==1){
+					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[2]+"");
+				}
+			}else if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[2]){
+				str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[2]+"");
+			}else{
+				str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[0]+"");
+			}
+			break;
+		case Achievements.CastNSpells:
+			str = Words.GetWords ("Cast N spells");
+			if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[0]&&GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[1]){
+				if(GameStats.GetAchieveSpellsButton()==0){
+					str = str.Replace("X", AchieveInformation.CastNSpellsCount[0]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
+				}
+			}else if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[1]&&GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[2]){
+				if(GameStats.GetAchieveSpellsButton()==1){
+					str = str.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.CastNSpellsCount[2]+"");
+				}
+			}else if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[2]){
+				str = str.Replace("X", AchieveInformation.CastNSpellsCount[2]+"");
+			}else{
+				str = str.Replace("X", AchieveInformation.CastNSpellsCount[0]+"");
+			}
+			break;
+		case Achievements.SummonNCreatures:
+			str = Words.GetWords ("Summon N creatures");
+			if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[0]&&GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[1]){
+				if(GameStats.GetAchieveSummonButton()==0){
+					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[0]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
+				}
+			}else if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[1]&&GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[2]){
+				if(GameStats.GetAchieveSummonButton()==1){
+					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[2]+"");
+				}
+			}else if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[2]){
+				str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[2]+"");
+			}else{
+				str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[0]+"");
+			}
+			break;
+		case Achievements.EarnNSilver:
+			str = Words.GetWords ("Earn N silver");
+			if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[0]&&GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[1]){
+				if(GameStats.GetAchieveSilverButton()==0){
+					str = str.Replace("X", AchieveInformation.EarnNSilverCount[0]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
+				}
+			}else if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[1]&&GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[2]){
+				if(GameStats.GetAchieveSilverButton()==1){
+					str = str.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.EarnNSilverCount[2]+"");
+				}
+			}else if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[2]){
+				str = str.Replace("X", AchieveInformation.EarnNSilverCount[2]+"");
+			}else{
+				str = str.Replace("X", AchieveInformation.EarnNSilverCount[0]+"");
+			}
+			break;
+		case Achievements.EarnNGold:
+			str = Words.GetWords ("Earn N gold");
+			if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[0]&&GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[1]){
+				if(GameStats.GetAchieveGoldButton()==0){
+					str = str.Replace("X", AchieveInformation.EarnNGoldCount[0]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
+				}
+			}else if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[1]&&GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[2]){
+				if(GameStats.GetAchieveGoldButton()==1){
+					str = str.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.EarnNGoldCount[2]+"");
+				}
+			}else if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[2]){
+				str = str.Replace("X", AchieveInformation.EarnNGoldCount[2]+"");
+			}else{
+				str = str.Replace("X", AchieveInformation.EarnNGoldCount[0]+"");
+			}
+			break;
+		case Achievements.WinNTimesWithoutASingleLose:
+			str = Words.GetWords ("Win N times without a single lose");
+			if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[0]&&GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[1]){
+				if(GameStats.GetAchieveOnlyWinButton()==0){
+					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[0]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
+				}
+			}else if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[1]&&GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[2]){
+				if(GameStats.GetAchieveOnlyWinButton()==1){
+					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[2]+"");
+				}
+			}else if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[2]){
+				str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[2]+"");
+			}else{
+				str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[0]+"");
+			}
+			break;
+		// Unlisted enum values fall back to the kill achievement. This text is a fixed literal and
+		// does not go through Words.GetWords, so it is never localized.
+		default:
+			str = "Kill X enemies";
+			if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[0]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]){
+				if(GameStats.GetAchieveKillButton()==0){
+					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
+				}
+			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]){
+				if(GameStats.GetAchieveKillButton()==1){
+					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
+				}else{
+					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
+				}
+			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[2]){
+				str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
+			}else{
+				str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
+			}
+			break;
+		}
+		// If the fetched text has no "X", Replace leaves it as it is and the label shows no
+		// number.
+		gameObject.GetComponent<UILabel> ().text = str;
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TimerForBanner : MonoBehaviour {
+
+	void Start () {
+	}
+
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no state or behaviour.
+/// </summary>
+public class Upgrade : MonoBehaviour
+{
+
+	void Start()
+	{
+	}
+	void Update()
+	{
+	}
+}
