@@ -1,0 +1,118 @@
+// The host's side of the engine: starts the game and carries out the typed commands.
+using System;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+namespace Host
+{
+    public static class Game
+    {
+        public static string ServerUrl;
+        public static GameServer.GameServer Server;
+        public static bool Quit { get { return Engine.QuitRequested; } }
+
+        /// <summary>Starts the server stand-in (unless one is named) and the game's first scene.</summary>
+        public static void Start(string server)
+        {
+            if (server == null)
+            {
+                Server = new GameServer.GameServer(Resources.Root);
+                server = Server.Start();
+            }
+            ServerUrl = server.Replace("http://", "").TrimEnd('/');
+            Engine.Reset();
+            Engine.SceneBuilder = Scenes.Build;
+            Engine.LoadScene(Scenes.First);
+            Engine.Frame();
+        }
+
+        public static void Stop()
+        {
+            PlayerPrefs.Save();
+            if (Server != null) Server.Stop();
+            Server = null;
+        }
+
+        public static GameObject Find(string path)
+        {
+            string[] parts = path.Trim('/').Split(new[] { '/' }, 2);
+            GameObject root = Engine.Objects.LastOrDefault(g => g.transform.parent == null && g.name == parts[0]);
+            if (root == null || parts.Length == 1) return root;
+            Transform t = root.transform.Find(parts[1]);
+            return t == null ? null : t.gameObject;
+        }
+
+        /// <summary>Carries out one typed command and returns what it shows.</summary>
+        public static string Run(string command)
+        {
+            string[] words = command.Split(' ');
+            string rest = command.Substring(words[0].Length).Trim();
+            try
+            {
+                switch (words[0])
+                {
+                    case "click":
+                        Need(rest).SendMessage("OnClick");
+                        Engine.Frame();
+                        return "clicked " + rest + "; scene " + Application.loadedLevelName;
+                    case "drag":
+                        Need(words[1]).GetComponent<UIDragDropItem>().DragTo(new Vector3(float.Parse(words[2]), float.Parse(words[3]), 0f));
+                        Engine.Frame();
+                        return "dragged " + words[1];
+                    case "key":
+                        Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest));
+                        Engine.Frame();
+                        return "key " + rest + "; scene " + Application.loadedLevelName + (Quit ? "; quit" : "");
+                    case "input":
+                        Need(words[1]).GetComponent<UIInput>().value = rest.Substring(words[1].Length).Trim();
+                        return "input " + words[1];
+                    case "wait":
+                        Engine.Wait(float.Parse(rest));
+                        return "time " + Time.time.ToString("0.00") + "; scene " + Application.loadedLevelName;
+                    case "scene":
+                        Application.LoadLevel(rest);
+                        Engine.Frame();
+                        return "scene " + Application.loadedLevelName;
+                    case "show":
+                        return Show(rest);
+                    case "prefs":
+                        return string.Join("\n", PlayerPrefs.All.Select(p => p.Key + " = " + Short(p.Value.Replace("\n", ""))));
+                    case "quit":
+                        Engine.QuitRequested = true;
+                        return "bye";
+                }
+                return "unknown command: " + words[0];
+            }
+            catch (Exception e) { return "error: " + e.Message; }
+        }
+
+        static string Short(string value) { return value.Length > 80 ? value.Substring(0, 80) + "..." : value; }
+
+        static GameObject Need(string path)
+        {
+            GameObject g = Find(path);
+            if (g == null) throw new ArgumentException("no object " + path);
+            return g;
+        }
+
+        static string Show(string path)
+        {
+            var text = new StringBuilder();
+            var roots = path.Length > 0 ? new[] { Need(path) } : Engine.Objects.Where(g => g.transform.parent == null).ToArray();
+            foreach (GameObject g in roots) Show(g, 0, text);
+            return text.ToString().TrimEnd();
+        }
+        static void Show(GameObject g, int depth, StringBuilder text)
+        {
+            if (!g.activeInHierarchy) return;
+            text.Append(' ', depth * 2).Append(g.name);
+            UILabel label = g.GetComponent<UILabel>();
+            if (label != null) text.Append(" \"").Append(label.text).Append('"');
+            UISprite sprite = g.GetComponent<UISprite>();
+            if (sprite != null) text.Append(" [").Append(sprite.spriteName).Append(']');
+            text.AppendLine();
+            foreach (Transform c in g.transform) Show(c.gameObject, depth + 1, text);
+        }
+    }
+}

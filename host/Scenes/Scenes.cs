@@ -1,0 +1,51 @@
+// The host's scenes: for each scene that the game loads by name, the objects whose scripts run
+// there, with the inspector fields those scripts read. No art.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        public const string First = "Start";
+        static readonly List<GameObject> roots = new List<GameObject>();
+
+        public static void Build(string name)
+        {
+            // Each scene is built by the method Build<name>, in a file of its own.
+            MethodInfo build = typeof(Scenes).GetMethod("Build" + name, BindingFlags.NonPublic | BindingFlags.Static);
+            if (build == null) { Debug.LogWarning("The host has no scene " + name); return; }
+            build.Invoke(null, null);
+            // As a loaded scene does: every field is set before the first Awake runs.
+            foreach (GameObject root in roots.ToArray()) root.SetActive(true);
+            roots.Clear();
+        }
+
+        /// <summary>A scene root, inactive until the whole scene is built.</summary>
+        static GameObject Root(string name)
+        {
+            GameObject g = new GameObject(name);
+            g.SetActive(false);
+            roots.Add(g);
+            return g;
+        }
+
+        static GameObject Child(GameObject parent, string name)
+        {
+            GameObject g = new GameObject(name);
+            g.transform.SetParent(parent.transform, false);
+            return g;
+        }
+
+        static T Add<T>(this GameObject g, Action<T> set = null) where T : Component
+        {
+            T c = g.AddComponent<T>();
+            if (set != null) set(c);
+            return c;
+        }
+
+        static string Http(string path) { return "http://" + Game.ServerUrl + path; }
+    }
+}

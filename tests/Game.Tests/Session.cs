@@ -1,0 +1,56 @@
+// Test helpers: the host run as a program on typed commands, or the game booted once in this
+// process (the game's data tables load once a process, as in the game).
+using System;
+using System.Diagnostics;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    public static class Session
+    {
+        /// <summary>A fresh PlayerPrefs file, optionally holding the given JSON.</summary>
+        public static string Prefs(string json = null)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+            if (json != null) File.WriteAllText(path, json);
+            return path;
+        }
+
+        /// <summary>Runs the host program with the typed commands and returns what it printed.</summary>
+        public static string Host(string prefs, string server, params string[] commands)
+        {
+            string args = "\"" + typeof(Host.Program).Assembly.Location + "\" --prefs \"" + prefs + "\"" + (server == null ? "" : " --server " + server);
+            var info = new ProcessStartInfo("dotnet", args) { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+            using (Process p = Process.Start(info))
+            {
+                p.StandardInput.Write(string.Join("\n", commands) + "\nquit\n");
+                p.StandardInput.Close();
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        static bool booted;
+
+        /// <summary>Starts the game in this process once, then gives each test fresh PlayerPrefs.</summary>
+        public static void Boot(string prefsJson = null)
+        {
+            PlayerPrefs.Path = Prefs(prefsJson);
+            PlayerPrefs.Reload();
+            if (!booted) { global::Host.Game.Start(null); Engine.Wait(1f); booted = true; }
+        }
+
+        public static void Scene(string name)
+        {
+            Application.LoadLevel(name);
+            Engine.Frame();
+        }
+
+        public static string Run(string command) { return global::Host.Game.Run(command); }
+    }
+}
