@@ -12,12 +12,11 @@ public class BotParser : MonoBehaviour
     public static List<BotClass> Bots = new List<BotClass> { };
 
     /// <summary>
-    /// The loop count comes from NickName.Nick.Length, not inform.keys, so the file must have at
-    /// least that many bots. Bot numbers start at 1.
+    /// One bot per entry of the file. Bot numbers start at 1.
     /// </summary>
     public void ParserInform()
     {
-        for (int i = 0; i < NickName.Nick.Length; i++)
+        for (int i = 0; i < BotInformationParser.inform.keys.Count; i++)
         {
             BotClass bot = new BotClass();
             rand = Random.Range(0, 2);

@@ -2,6 +2,7 @@
 // there, with the inspector fields those scripts read. No art.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -18,6 +19,10 @@ namespace Host
             MethodInfo build = typeof(Scenes).GetMethod("Build" + name, BindingFlags.NonPublic | BindingFlags.Static);
             if (build == null) { Debug.LogWarning("The host has no scene " + name); return; }
             build.Invoke(null, null);
+            // Parts that other screens add to the scene: every method Extend<name>_<part>.
+            foreach (MethodInfo part in typeof(Scenes).GetMethods(BindingFlags.NonPublic | BindingFlags.Static)
+                .Where(m => m.Name.StartsWith("Extend" + name + "_")).OrderBy(m => m.Name))
+                part.Invoke(null, null);
             // As a loaded scene does: every field is set before the first Awake runs.
             foreach (GameObject root in roots.ToArray()) root.SetActive(true);
             roots.Clear();
