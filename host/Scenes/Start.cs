@@ -16,6 +16,7 @@ namespace Host
             bots.Add<BotInformationParser>(b => { b.url = Http("/files/BotInformation.json"); b.BP = parser; });
             Root("ParametrsParser").Add<ParametrsParser>(p => p.url = Http("/warlock/files/Parametrs.json"));
             Root("CardsDictinary").Add<CardsDictinary>();
+            Root("SaveServer").Add<SaveServer>();
             GameObject ui = Root("UIRoot");
             Child(ui, "Play").Add<NextScene>();
         }
