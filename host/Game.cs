@@ -53,7 +53,11 @@ namespace Host
                 switch (words[0])
                 {
                     case "click":
-                        Need(rest).SendMessage("OnClick");
+                        GameObject target = Need(rest);
+                        // NGUI reaches only an object whose collider is on (UIButton.isEnabled).
+                        Collider collider = target.GetComponent<Collider>();
+                        if (collider != null && !collider.enabled) return "not clickable: " + rest;
+                        target.SendMessage("OnClick");
                         Engine.Frame();
                         return "clicked " + rest + "; scene " + Application.loadedLevelName;
                     case "drag":

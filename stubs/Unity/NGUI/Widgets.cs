@@ -27,6 +27,9 @@ public class UILabel : UIWidget
 {
     [SerializeField] protected string mText = "";
     public string text { get { return mText; } set { mText = value ?? ""; } }
+    public bool applyGradient = false;
+    public Color gradientTop = Color.white;
+    public Color gradientBottom = new Color(0.7f, 0.7f, 0.7f);
 }
 
 public abstract class UIBasicSprite : UIWidget
