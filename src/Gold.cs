@@ -3,7 +3,7 @@ using UnityEngine;
 public class Gold
 {
     /// <summary>
-    /// Blocks of ten per difficulty tier, per the inline labels. The last block has nine entries.
+    /// Blocks of ten per difficulty tier, per the inline labels.
     /// </summary>
     public static float[] coefficient = new float[]
     {
@@ -11,7 +11,7 @@ public class Gold
      10, 20, 30, 50, 80, 100, 200, 300, 500, 100,//Жесткое
      100, 200, 300, 500, 800, 1000, 2000, 3000, 5000, 1000,//Сложное
      1000, 2000, 3000, 5000, 8000, 10000, 20000, 30000, 50000, 10000,//сверхсложное
-     10000, 20000, 30000, 50000, 80000, 100000, 200000, 300000, 800000
+     10000, 20000, 30000, 50000, 80000, 100000, 200000, 300000, 800000, 100000
     };
 
 }

@@ -58,12 +58,12 @@ public class MagicInformation : MonoBehaviour
         Mana = SpellParser.Mana[SL.GetName()];
         Range = SpellParser.Range[SL.GetName()];
         Signed();
-        // Sets the FirstTime flag one second after init.
+        // Sets the FirstTimeSpells flag one second after init.
         Invoke("delay", 1);
     }
     void delay()
     {
-        PlayerPrefs.SetInt("FirstTime", 1);
+        PlayerPrefs.SetInt("FirstTimeSpells", 1);
     }
     void Upgrade(string name)
     {

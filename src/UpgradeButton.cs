@@ -61,7 +61,7 @@ public class UpgradeButton : MonoBehaviour
 				if (GameStats.GetSpell_Level (mi.GetName ()) != 50) {
 					// After an upgrade, the panel stays open only if the next level is also
 					// affordable. Otherwise it closes after 0.35s and saves.
-					if (GameStats.GetGold () >= Gold.coefficient [GameStats.GetSpell_Level (mi.GetName ()) - 0] / Gold.coefficient [0] &&
+					if (GameStats.GetGold () >= Gold.coefficient [GameStats.GetSpell_Level (mi.GetName ()) - 1] / Gold.coefficient [0] &&
 					    GameStats.GetSpell_Card (mi.GetName ()) >= Phibonachi.Numbers [GameStats.GetSpell_Level (mi.GetName ())]) {
 					} else {
 						Invoke ("Close", 0.35f);

@@ -1,0 +1,9 @@
+public enum ChestType {
+	SmallWoodChest,
+	SmallChest,
+	SilverChest,
+	SmallGoldChest,
+	AvarageGoldChest,
+	LargeGoldChest,
+	BonusChest
+}
