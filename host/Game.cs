@@ -50,6 +50,7 @@ namespace Host
             string rest = command.Substring(words[0].Length).Trim();
             try
             {
+                Engine.Starts();
                 switch (words[0])
                 {
                     case "click":

@@ -18,14 +18,16 @@ namespace Host
             // Each scene is built by the method Build<name>, in a file of its own.
             MethodInfo build = typeof(Scenes).GetMethod("Build" + name, BindingFlags.NonPublic | BindingFlags.Static);
             if (build == null) { Debug.LogWarning("The host has no scene " + name); return; }
+            roots.Clear();
             build.Invoke(null, null);
             // Parts that other screens add to the scene: every method Extend<name>_<part>.
             foreach (MethodInfo part in typeof(Scenes).GetMethods(BindingFlags.NonPublic | BindingFlags.Static)
                 .Where(m => m.Name.StartsWith("Extend" + name + "_")).OrderBy(m => m.Name))
                 part.Invoke(null, null);
             // As a loaded scene does: every field is set before the first Awake runs.
-            foreach (GameObject root in roots.ToArray()) root.SetActive(true);
+            GameObject[] built = roots.ToArray();
             roots.Clear();
+            foreach (GameObject root in built) root.SetActive(true);
         }
 
         /// <summary>A scene root, inactive until the whole scene is built.</summary>

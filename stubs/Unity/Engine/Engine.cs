@@ -47,10 +47,17 @@ namespace UnityEngine
         }
         internal static void RequestScene(string name) { pendingScene = name; }
 
-        public static void Frame()
+        /// <summary>Runs Start on the scripts that have not started: the first step of a frame,
+        /// before the player's input of that frame reaches them.</summary>
+        public static void Starts()
         {
             foreach (Behaviour b in Live())
                 if (!b.started) { b.started = true; if (Call(b, "Start", null) is IEnumerator e && b is MonoBehaviour m) m.StartCoroutine(e); }
+        }
+
+        public static void Frame()
+        {
+            Starts();
             foreach (Behaviour b in Live()) if (b.started) Call(b, "FixedUpdate", null);
             foreach (Behaviour b in Live()) if (b.started) Call(b, "Update", null);
             foreach (Coroutine r in routines.ToArray()) if (!r.done && r.Ready()) r.Step();
