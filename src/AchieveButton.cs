@@ -49,7 +49,7 @@ public class AchieveButton : MonoBehaviour {
 				// advances the EarnNGold tiers.
 				GameStats.SetAchieveGold(AchieveInformation.Gold[0] + GameStats.GetAchieveGold());
 				// The stored value is the number of tiers claimed. AvailableGetAchieveButton
-				// enables tier n+1 only while this equals n.
+				// enables tier n while this is below n.
 				GameStats.SetAchieveKillButton(1);
 				// AddGoldVoid receives the same amount that was already added to the wallet above.
 				// It is given this object's position, presumably as the on-screen origin of the

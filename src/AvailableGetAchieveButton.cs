@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Decides on Awake whether one achievement row may be claimed now. The result is kept in the
-/// button state, the bar alpha and Achieve.Active.
+/// Decides on Awake, and again on each CallAchieveEvent, whether one achievement row may be claimed
+/// now. The result is kept in the button state, the bar alpha and Achieve.Active.
 /// </summary>
 public class AvailableGetAchieveButton : MonoBehaviour {
 
@@ -19,9 +19,11 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 	void Awake() {
 		Achive = Achieve.Achive;
 		Call();
+		MenuAgregator.CallAchieveEvent += Call;
 	}
 
 	void OnDestroy(){
+		MenuAgregator.CallAchieveEvent -= Call;
 	}
 
 	/// <summary>
@@ -32,13 +34,12 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 		Bar.GetComponent<UIWidget>().alpha = 1;
 		Button.GetComponent<UIButton>().isEnabled = false;
 		Active = false;
-		// Each case compares the counter's tier with the stored claim count. Tier 1 ([Count[0],
-		// Count[1])) is claimable only when the count is 0, tier 2 only when it is 1, and tier 3
-		// (Count[2] and above) only when it is 2. For example, 120 kills with counts {10, 50, 100}
-		// and a stored 1 stays locked, because tier 3 needs a stored 2.
+		// Each case compares the counter's tier with the stored claim count. Tier n is claimable
+		// while fewer than n tiers are claimed, so a counter that passed two thresholds before a
+		// claim is claimable too. For example, 120 kills with counts {10, 50, 100} and a stored 1
+		// is claimable for tier 3.
 		switch (Achive) {
-		// A counter below Count[0], or a claim count that does not match the reached tier, leaves
-		// the row locked.
+		// A counter below Count[0], or a reached tier already claimed, leaves the row locked.
 		case Achievements.KillNEnemies:
 			if(GameStats.GetAchieveKill() >= AchieveInformation.KillNEnemiesCount[0] && GameStats.GetAchieveKill() < AchieveInformation.KillNEnemiesCount[1]) {
 				if(GameStats.GetAchieveKillButton() == 0){
@@ -53,7 +54,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveKill() >= AchieveInformation.KillNEnemiesCount[1] && GameStats.GetAchieveKill() < AchieveInformation.KillNEnemiesCount[2]) {
-				if(GameStats.GetAchieveKillButton() == 1) {
+				if(GameStats.GetAchieveKillButton() < 2) {
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Active = true;
@@ -65,7 +66,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 			} else if(GameStats.GetAchieveKill() >= AchieveInformation.KillNEnemiesCount[2]) {
 				// Once 3 is stored, no branch matches, so a fully claimed row stays locked
 				// permanently.
-				if(GameStats.GetAchieveKillButton() == 2) {
+				if(GameStats.GetAchieveKillButton() < 3) {
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Active = true;
@@ -92,7 +93,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveDestroy() >= AchieveInformation.DestroyNBuildingsCount[1] && GameStats.GetAchieveDestroy() < AchieveInformation.DestroyNBuildingsCount[2]) {
-				if(GameStats.GetAchieveDestroyButton() == 1) {
+				if(GameStats.GetAchieveDestroyButton() < 2) {
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Active = true;
@@ -102,7 +103,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveDestroy() >= AchieveInformation.DestroyNBuildingsCount[2]) {
-				if(GameStats.GetAchieveDestroyButton() == 2) {
+				if(GameStats.GetAchieveDestroyButton() < 3) {
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Active = true;
@@ -129,7 +130,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveSpells() >= AchieveInformation.CastNSpellsCount[1] && GameStats.GetAchieveSpells() < AchieveInformation.CastNSpellsCount[2]) {
-				if(GameStats.GetAchieveSpellsButton() == 1){
+				if(GameStats.GetAchieveSpellsButton() < 2){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -139,7 +140,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveSpells() >= AchieveInformation.CastNSpellsCount[2]){
-				if(GameStats.GetAchieveSpellsButton() == 2){
+				if(GameStats.GetAchieveSpellsButton() < 3){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -166,7 +167,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveSummon() >= AchieveInformation.SummonNCreaturesCount[1] && GameStats.GetAchieveSummon() < AchieveInformation.SummonNCreaturesCount[2]) {
-				if(GameStats.GetAchieveSummonButton() == 1){
+				if(GameStats.GetAchieveSummonButton() < 2){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -176,7 +177,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveSummon() >= AchieveInformation.SummonNCreaturesCount[2]){
-				if(GameStats.GetAchieveSummonButton() == 2){
+				if(GameStats.GetAchieveSummonButton() < 3){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -203,7 +204,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveSilver() >= AchieveInformation.EarnNSilverCount[1] && GameStats.GetAchieveSilver() < AchieveInformation.EarnNSilverCount[2]) {
-				if(GameStats.GetAchieveSilverButton() == 1){
+				if(GameStats.GetAchieveSilverButton() < 2){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -213,7 +214,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveSilver() >= AchieveInformation.EarnNSilverCount[2]){
-				if(GameStats.GetAchieveSilverButton() == 2){
+				if(GameStats.GetAchieveSilverButton() < 3){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -242,7 +243,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveGold() >= AchieveInformation.EarnNGoldCount[1] && GameStats.GetAchieveGold() < AchieveInformation.EarnNGoldCount[2]) {
-				if(GameStats.GetAchieveGoldButton() == 1){
+				if(GameStats.GetAchieveGoldButton() < 2){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -252,7 +253,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveGold() >= AchieveInformation.EarnNGoldCount[2]){
-				if(GameStats.GetAchieveGoldButton() == 2){
+				if(GameStats.GetAchieveGoldButton() < 3){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -279,7 +280,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveOnlyWin() >= AchieveInformation.WinNTimesWithoutASingleLoseCount[1] && GameStats.GetAchieveOnlyWin() < AchieveInformation.WinNTimesWithoutASingleLoseCount[2]) {
-				if(GameStats.GetAchieveOnlyWinButton() == 1){
+				if(GameStats.GetAchieveOnlyWinButton() < 2){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -289,7 +290,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveOnlyWin() >= AchieveInformation.WinNTimesWithoutASingleLoseCount[2]){
-				if(GameStats.GetAchieveOnlyWinButton() == 2){
+				if(GameStats.GetAchieveOnlyWinButton() < 3){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -318,7 +319,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveKill() >= AchieveInformation.KillNEnemiesCount[1] && GameStats.GetAchieveKill() < AchieveInformation.KillNEnemiesCount[2]) {
-				if(GameStats.GetAchieveKillButton() == 1){
+				if(GameStats.GetAchieveKillButton() < 2){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;
@@ -328,7 +329,7 @@ public class AvailableGetAchieveButton : MonoBehaviour {
 					Active = false;
 				}
 			} else if(GameStats.GetAchieveKill() >= AchieveInformation.KillNEnemiesCount[2]){
-				if(GameStats.GetAchieveKillButton() == 2){
+				if(GameStats.GetAchieveKillButton() < 3){
 					Button.GetComponent<UIButton>().isEnabled = true;
 					Bar.GetComponent<UIWidget>().alpha = 0;
 					Active = true;

@@ -34,7 +34,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 	/// <summary>
 	/// Picks the target from three ascending thresholds in the Count arrays, using the stat value
 	/// and the matching Button value. Within tier 0 the lower target is shown only while the button
-	/// value is 0, and within tier 1 only while it is 1. Otherwise the next target is shown. For
+	/// value is 0, and within tier 1 only while it is below 2. Otherwise the next target is shown. For
 	/// example, with thresholds {10, 50, 100}, 30 kills and a button value of 1, the label shows
 	/// 50.
 	/// </summary>
@@ -51,7 +51,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]){
-				if(GameStats.GetAchieveKillButton()==1){
+				if(GameStats.GetAchieveKillButton()<2){
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
@@ -71,7 +71,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[1]&&GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[2]){
-				if(GameStats.GetAchieveDestroyButton()==1){
+				if(GameStats.GetAchieveDestroyButton()<2){
 					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[2]+"");
@@ -91,7 +91,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 					str = str.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[1]&&GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[2]){
-				if(GameStats.GetAchieveSpellsButton()==1){
+				if(GameStats.GetAchieveSpellsButton()<2){
 					str = str.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.CastNSpellsCount[2]+"");
@@ -111,7 +111,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[1]&&GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[2]){
-				if(GameStats.GetAchieveSummonButton()==1){
+				if(GameStats.GetAchieveSummonButton()<2){
 					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[2]+"");
@@ -131,7 +131,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 					str = str.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[1]&&GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[2]){
-				if(GameStats.GetAchieveSilverButton()==1){
+				if(GameStats.GetAchieveSilverButton()<2){
 					str = str.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.EarnNSilverCount[2]+"");
@@ -151,7 +151,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 					str = str.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[1]&&GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[2]){
-				if(GameStats.GetAchieveGoldButton()==1){
+				if(GameStats.GetAchieveGoldButton()<2){
 					str = str.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.EarnNGoldCount[2]+"");
@@ -171,7 +171,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[1]&&GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[2]){
-				if(GameStats.GetAchieveOnlyWinButton()==1){
+				if(GameStats.GetAchieveOnlyWinButton()<2){
 					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[2]+"");
@@ -193,7 +193,7 @@ public class DiscriptionAchieve : MonoBehaviour {
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]){
-				if(GameStats.GetAchieveKillButton()==1){
+				if(GameStats.GetAchieveKillButton()<2){
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");

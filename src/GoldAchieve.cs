@@ -31,7 +31,7 @@ public class GoldAchieve : MonoBehaviour {
 	void Call ()
 	{
 		// Every case follows one rule: with the count in tier n (Count[n] <= count < Count[n+1]),
-		// show Gold[n] while the claimed-button value is still n, otherwise Gold[n+1].
+		// show Gold[n] while the claimed-button value is at most n, otherwise Gold[n+1].
 		switch (Achive)
 		{
 		case Achievements.KillNEnemies:
@@ -53,7 +53,7 @@ public class GoldAchieve : MonoBehaviour {
 			}
 			else if (GameStats.GetAchieveKill () >= AchieveInformation.KillNEnemiesCount [1] && GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [2])
 			{
-				if (GameStats.GetAchieveKillButton () == 1)
+				if (GameStats.GetAchieveKillButton () < 2)
 				{
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [1].ToString ();
 				}
@@ -88,7 +88,7 @@ public class GoldAchieve : MonoBehaviour {
 				
 			}else if (GameStats.GetAchieveDestroy () >= AchieveInformation.DestroyNBuildingsCount [1] && GameStats.GetAchieveDestroy () < AchieveInformation.DestroyNBuildingsCount [2])
 			{
-				if (GameStats.GetAchieveDestroyButton () == 1) {
+				if (GameStats.GetAchieveDestroyButton () < 2) {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [1].ToString ();
 				} else {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [2].ToString ();
@@ -119,7 +119,7 @@ public class GoldAchieve : MonoBehaviour {
 				
 			}else if (GameStats.GetAchieveSpells () >= AchieveInformation.CastNSpellsCount [1] && GameStats.GetAchieveSpells () < AchieveInformation.CastNSpellsCount [2])
 			{
-				if (GameStats.GetAchieveSpellsButton () == 1) {
+				if (GameStats.GetAchieveSpellsButton () < 2) {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [1].ToString ();
 				} else {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [2].ToString ();
@@ -150,7 +150,7 @@ public class GoldAchieve : MonoBehaviour {
 				
 			}else if (GameStats.GetAchieveSummon () >= AchieveInformation.SummonNCreaturesCount [1] && GameStats.GetAchieveSummon () < AchieveInformation.SummonNCreaturesCount [2])
 			{
-				if (GameStats.GetAchieveSummonButton () == 1) {
+				if (GameStats.GetAchieveSummonButton () < 2) {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [1].ToString ();
 				} else {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [2].ToString ();
@@ -181,7 +181,7 @@ public class GoldAchieve : MonoBehaviour {
 				
 			}else if (GameStats.GetAchieveSilver () >= AchieveInformation.EarnNSilverCount [1] && GameStats.GetAchieveSilver () < AchieveInformation.EarnNSilverCount [2])
 			{
-				if (GameStats.GetAchieveSilverButton () == 1) {
+				if (GameStats.GetAchieveSilverButton () < 2) {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [1].ToString ();
 				} else {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [2].ToString ();
@@ -212,7 +212,7 @@ public class GoldAchieve : MonoBehaviour {
 				
 			}else if (GameStats.GetAchieveGold () >= AchieveInformation.EarnNGoldCount [1] && GameStats.GetAchieveGold () < AchieveInformation.EarnNGoldCount [2])
 			{
-				if (GameStats.GetAchieveGoldButton () == 1) {
+				if (GameStats.GetAchieveGoldButton () < 2) {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [1].ToString ();
 				} else {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [2].ToString ();
@@ -243,7 +243,7 @@ public class GoldAchieve : MonoBehaviour {
 				
 			}else if (GameStats.GetAchieveOnlyWin () >= AchieveInformation.WinNTimesWithoutASingleLoseCount [1] && GameStats.GetAchieveOnlyWin () < AchieveInformation.WinNTimesWithoutASingleLoseCount [2])
 			{
-				if (GameStats.GetAchieveOnlyWinButton () == 1) {
+				if (GameStats.GetAchieveOnlyWinButton () < 2) {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [1].ToString ();
 				} else {
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [2].ToString ();
@@ -279,7 +279,7 @@ public class GoldAchieve : MonoBehaviour {
 			}
 			else if (GameStats.GetAchieveKill () >= AchieveInformation.KillNEnemiesCount [1] && GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [2])
 			{
-				if (GameStats.GetAchieveKillButton () == 1)
+				if (GameStats.GetAchieveKillButton () < 2)
 				{
 					gameObject.GetComponent<UILabel> ().text = AchieveInformation.Gold [1].ToString ();
 				}
