@@ -190,6 +190,7 @@ public class ChestCards : MonoBehaviour {
     }
 
     public void Generate(int PSnum, int num, int set) {
+        MenuAgregator.MagicVoid(Available_Magic[num], (ChestType)PSnum);
     }
 
 }

@@ -39,6 +39,7 @@ public class ChestCost : MonoBehaviour
     void OnClick()
     {
         Debug.Log(Chest);
+        MenuAgregator.CallChestVoid(Chest);
         switch (Chest)
         {
             case ChestType.SilverChest:

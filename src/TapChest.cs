@@ -1,4 +1,3 @@
-using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -11,7 +10,7 @@ public class TapChest : MonoBehaviour {
 	public Collider Coll;
 	
 	void OnClick(){
-		AddCards.instance.AddCard (Chest);
+		ChestCards.instance.AddCard (Chest);
 		PCE.Upgrade ();
 		                          
 		// Depends on the sounds array having at least six entries.

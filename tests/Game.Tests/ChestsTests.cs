@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ChestsTests
+    {
+        static void Shop(string prefs)
+        {
+            Session.Boot(prefs);
+            Session.Scene("Shop");
+            Session.Run("wait 0.1");
+        }
+        static GameObject Find(string path) { return global::Host.Game.Find(path); }
+        static string Label(string path) { return Find(path).GetComponent<UILabel>().text; }
+        static float AllCards() { return PossibleMagic.Magic.Sum(GameStats.GetSpell_Card); }
+
+        [Fact]
+        public void BuyingAGoldChestTakesThePriceAndOpensTheChestScreen()
+        {
+            Shop("{\"Gold\":1000}");
+            int reports = global::Host.Game.Server.Count("/api/stat/chest_purchase", "Small Gold Chest");
+            Assert.Equal("100", Label("UIRoot/Shop/SmallGoldChest/Price"));
+            Session.Run("click UIRoot/Shop/SmallGoldChest");
+            Assert.Equal(900f, GameStats.GetGold());
+            Assert.Equal(Vector3.zero, Find("UIRoot/Chest").transform.localPosition);
+            Assert.Equal(Vector3.zero, Find("UIRoot/Chest/SmallGoldChest").transform.localPosition);
+            Assert.Equal(Vector3.up * 3000, Find("UIRoot/Chest/LargeGoldChest").transform.localPosition);
+            Assert.Equal("9", Label("UIRoot/Chest/CardsLeft"));
+            Assert.Equal(reports + 1, global::Host.Game.Server.Count("/api/stat/chest_purchase", "Small Gold Chest"));
+            Assert.Equal("Button: SuccessSmallGoldChest", Analytics.Events.Last());
+        }
+
+        [Fact]
+        public void AChestBoughtWithoutEnoughGoldGoesToTheBank()
+        {
+            Shop("{\"Gold\":1999}");
+            Session.Run("click UIRoot/Shop/LargeGoldChest");
+            Assert.Equal("Bank", Application.loadedLevelName);
+            Assert.Equal("Shop", BackScene.SceneName);
+            Assert.Equal(1999f, GameStats.GetGold());
+        }
+
+        [Fact]
+        public void TheSilverChestIsBoughtAsOftenAsTheSilverCoversAndDealsSmallChestCards()
+        {
+            Shop("{\"Silver\":1250}");
+            Assert.Equal("2 x ", Label("UIRoot/Shop/SilverChest/Count"));
+            Session.Run("click UIRoot/Shop/SilverChest");
+            Assert.Equal(250f, GameStats.GetSilver());
+            Assert.Equal("0 x ", Label("UIRoot/Shop/SilverChest/Count"));
+            Assert.Equal("1", Label("UIRoot/Chest/CardsLeft"));
+            Session.Run("wait 1");
+            float first = AllCards();
+            Assert.InRange(first, 2, 6);
+            Session.Run("click UIRoot/Chest/SilverChest");
+            Session.Run("wait 1");
+            Assert.InRange(AllCards() - first, 2, 6);
+        }
+    }
+}
