@@ -59,5 +59,38 @@ namespace Game.Tests
             Session.Run("wait 1");
             Assert.InRange(AllCards() - first, 2, 6);
         }
+
+        [Theory]
+        [InlineData(2, true)]
+        [InlineData(1, false)]
+        public void TheDailyChestOpensAfterTheCooldownOnceThePlayerHasFoughtTwice(int fights, bool opens)
+        {
+            Shop("{\"PlayCount\":" + fights + "}");
+            Session.Run("click UIRoot/Shop/DailyChest");
+            Assert.Equal(opens, Find("UIRoot/Chest").transform.localPosition == Vector3.zero);
+            if (!opens) return;
+            Assert.Equal("2", Label("UIRoot/Chest/CardsLeft"));
+            Assert.InRange((DateTime.Parse(GameStats.GetDailyChestCoolDown()) - DateTime.Now).TotalHours, 7.9, 8.1);
+            Session.Run("wait 0.1");
+            Assert.False(Find("UIRoot/Shop/DailyChest").GetComponent<Collider>().enabled);
+            Assert.Equal("8h 00m", Label("UIRoot/Shop/DailyChest/Timer"));
+        }
+
+        [Fact]
+        public void TheDailyGoldLimitIsResetOnceItsDayIsOver()
+        {
+            Shop("{\"Limit\":\"01/01/2020 00:00:00\",\"GoldLimit\":5}");
+            Assert.Equal(0, PlayerPrefs.GetInt("GoldLimit"));
+            Assert.InRange((DateTime.Parse(PlayerPrefs.GetString("Limit")) - DateTime.Now).TotalHours, 23.9, 24.1);
+        }
+
+        [Fact]
+        public void TheTapChestGrantsItsCardsThroughChestCards()
+        {
+            Shop(null);
+            Session.Run("click UIRoot/Chest/TapChest");
+            Session.Run("wait 1.5");
+            Assert.InRange(AllCards(), 2, 6);
+        }
     }
 }
