@@ -111,6 +111,8 @@ namespace Host
             if (label != null) text.Append(" \"").Append(label.text).Append('"');
             UISprite sprite = g.GetComponent<UISprite>();
             if (sprite != null) text.Append(" [").Append(sprite.spriteName).Append(']');
+            UI2DSprite sprite2D = g.GetComponent<UI2DSprite>();
+            if (sprite2D != null && sprite2D.sprite2D) text.Append(" [").Append(sprite2D.sprite2D.name).Append(']');
             text.AppendLine();
             foreach (Transform c in g.transform) Show(c.gameObject, depth + 1, text);
         }

@@ -15,12 +15,11 @@ public class CharacterIconClass : MonoBehaviour {
 	public string Sex = "Male";
 
 	/// <summary>
-	/// Awake passes an empty race, so the default branch picks Icons[2] or Icons[3], the same as
-	/// "Dark".
+	/// Awake shows the icon of the player's side.
 	/// </summary>
 	private void Awake() {
 		instance = this;
-		Icon(string.Empty, Sex);
+		Icon(GameStats.GetSide(), Sex);
 	}
 
 	public void Icon(string Race, string Sex) {

@@ -14,6 +14,10 @@ public class Loading : MonoBehaviour {
 		instance = this;
 	}
 
+	void Start () {
+		Load ();
+	}
+
 	public void Load () {
 		Application.LoadLevel (scenename);
 	}

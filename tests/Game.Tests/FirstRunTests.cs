@@ -1,0 +1,88 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class FirstRunTests
+    {
+        static T Get<T>(string path) where T : Component { return global::Host.Game.Find(path).GetComponent<T>(); }
+
+        [Fact]
+        public void PickingACharacterStoresItAndThePicturesFollow()
+        {
+            Session.Boot();
+            Session.Scene("Menu");
+            Session.Run("click UIRoot/Gender/DarkFemale");
+            Assert.Equal("Dark", GameStats.GetSide());
+            Assert.Equal("Female", GameStats.GetSex());
+            Assert.Equal("DarkFemale", Get<UI2DSprite>("UIRoot/Gender/Picture").sprite2D.name);
+
+            GameObject icon = new GameObject("Icon");
+            icon.SetActive(false);
+            icon.AddComponent<UI2DSprite>();
+            icon.AddComponent<CharacterIconClass>().Icons = new[] { "LM", "LF", "DM", "DF" }.Select(n => new Sprite { name = n }).ToArray();
+            icon.SetActive(true);
+            Assert.Equal("DM", icon.GetComponent<UI2DSprite>().sprite2D.name);
+
+            new GameObject("Play").AddComponent<NextScene>().SendMessage("OnClick");
+            Engine.Frame();
+            Assert.Equal("MainMenu", Application.loadedLevelName);
+        }
+
+        [Theory]
+        [InlineData(0, "TutorialLevel")]
+        [InlineData(3, "MainMenu")]
+        public void NamingStoresTheNameAndGoesOnThroughLoading(int fights, string next)
+        {
+            Session.Boot("{\"PlayCount\":" + fights + "}");
+            Session.Scene("Menu");
+            Session.Run("input UIRoot/Name/Input Merlin");
+            Assert.Contains("scene Loading", Session.Run("click UIRoot/Name/Ok"));
+            Engine.Frame();
+            Assert.Equal("Merlin", GameStats.GetName());
+            Assert.Equal(next, Application.loadedLevelName);
+        }
+
+        [Fact]
+        public void AnEmptyNameGetsADefaultOneForTheSideAndSex()
+        {
+            Session.Boot();
+            Session.Scene("Menu");
+            Session.Run("click UIRoot/Gender/LightFemale");
+            Session.Run("click UIRoot/Name/Ok");
+            Engine.Frame();
+            Assert.Contains(GameStats.GetName(), DefaulNickName.LightWoman);
+        }
+
+        [Fact]
+        public void TheProfileIsSavedToTheServerUnderTheUidItGives()
+        {
+            Session.Boot();
+            Session.Scene("Menu");
+            Session.Run("input UIRoot/Name/Input Merlin");
+            Session.Run("click UIRoot/Name/Ok");
+            Engine.Frame();
+            string uid = GameStats.GetUID();
+            Assert.Equal("Merlin", global::Host.Game.Server.Profiles[uid]["Name"]);
+
+            Session.Scene("Menu");
+            Session.Run("input UIRoot/Name/Input Morgana");
+            Session.Run("click UIRoot/Name/Ok");
+            Engine.Frame();
+            Assert.Equal(uid, GameStats.GetUID());
+            Assert.Equal("Morgana", global::Host.Game.Server.Profiles[uid]["Name"]);
+        }
+
+        [Fact]
+        public void WithTheServerDownTheNameIsKeptAndTheGameGoesOn()
+        {
+            string prefs = Session.Prefs();
+            string output = Session.Host(prefs, "127.0.0.1:1", "wait 1", "scene Menu", "input UIRoot/Name/Input Merlin", "click UIRoot/Name/Ok", "wait 0.1", "prefs");
+            Assert.Contains("Error downloading", output);
+            Assert.Contains("scene TutorialLevel", output);
+            Assert.Contains("YourName = Merlin", output);
+            Assert.DoesNotContain("UID =", output);
+        }
+    }
+}
