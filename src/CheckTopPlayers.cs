@@ -17,7 +17,7 @@ public class CheckTopPlayers : MonoBehaviour
 					OS.LoadingScene = false;
 				}
 	}
-	void Onclick ()
+	void OnClick ()
 	{
 		Check = true;
 	}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The "Loading" scene's script: it shows the loading bar and goes on to scenename once the
-/// loading is done.
+/// The "Loading" scene's script: it starts the top players download (TopPlayerClass), which moves
+/// the bar and calls Load when it is done; Load goes on to scenename.
 /// </summary>
 public class Loading : MonoBehaviour {
 
@@ -15,7 +15,7 @@ public class Loading : MonoBehaviour {
 	}
 
 	void Start () {
-		Load ();
+		TopPlayerClass.instance.CallStart ();
 	}
 
 	public void Load () {

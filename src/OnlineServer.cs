@@ -10,10 +10,8 @@ public class OnlineServer : MonoBehaviour {
     private string selectkey = "FirstGender";
     public string url = "/api/v2_0/online";
     public static OnlineServer instance;
-    void Start()
+    void Awake()
     {
-        // instance is set in Start, so calling OnInit through it works only after this Start has
-        // run.
         instance = this;
     }
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using UnityEngine;
 
 /// <summary>
@@ -183,7 +182,7 @@ public class TableRatingInformation : MonoBehaviour {
 						}
 						// Converts the place within the league into an absolute index. For
 						// example, place 6 in Stone gives 6 + 8 = 14.
-						NumberOfEnemy+=8;
+						if (i > 2) NumberOfEnemy+=8;
 					}
 				}
 			}
@@ -228,7 +227,7 @@ public class TableRatingInformation : MonoBehaviour {
 							
 						}
 						// Adds the Bronze offset. Place 4 becomes 20.
-						NumberOfEnemy+=16;
+						if (i > 2) NumberOfEnemy+=16;
 					}
 				}
 			}
@@ -273,7 +272,7 @@ public class TableRatingInformation : MonoBehaviour {
 							
 						}
 						// Adds the Silver offset. Place 3 becomes 27.
-						NumberOfEnemy+=24;
+						if (i > 2) NumberOfEnemy+=24;
 					}
 				}
 			}
@@ -318,7 +317,7 @@ public class TableRatingInformation : MonoBehaviour {
 							
 						}
 						// Adds the Gold offset. Place 7 becomes 39.
-						NumberOfEnemy+=32;
+						if (i > 2) NumberOfEnemy+=32;
 					}
 				}
 			}
@@ -363,7 +362,7 @@ public class TableRatingInformation : MonoBehaviour {
 							
 						}
 						// Adds the Diamond offset. Place 5 becomes 45.
-						NumberOfEnemy+=40;
+						if (i > 2) NumberOfEnemy+=40;
 					}
 				}
 			}

@@ -1,4 +1,5 @@
-// The loading screen between the menus and a battle: its bar, and the script that goes on.
+// The loading screen between the menus and a battle: its bar, the top players download and the
+// table that picks the next opponent from them.
 using UnityEngine;
 
 namespace Host
@@ -10,6 +11,8 @@ namespace Host
             GameObject loading = Root("Loading");
             UISlider bar = Child(loading, "Bar").Add<UISlider>();
             loading.Add<Loading>(l => l.SliderLoaded = bar);
+            loading.Add<TopPlayerClass>();
+            loading.Add<TableRatingInformation>();
         }
     }
 }

@@ -1,0 +1,113 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class TopPlayersTests
+    {
+        static T Get<T>(string path) where T : Component { return global::Host.Game.Find(path).GetComponent<T>(); }
+        static string Text(string path) { return Get<UILabel>(path).text; }
+
+        // A new player named Merlin (with the given prefs) saves the profile and goes through "Loading".
+        static void NameAndLoad(string prefs = null)
+        {
+            Session.Boot(prefs);
+            Session.Scene("Menu");
+            Session.Run("input UIRoot/Name/Input Merlin");
+            Session.Run("click UIRoot/Name/Ok");
+        }
+
+        [Fact]
+        public void LoadingFetchesTheLeaguesMovesTheBarAndGoesOn()
+        {
+            NameAndLoad();
+            Engine.Frame();
+            Assert.True(Get<UISlider>("Loading/Bar").value > 0f);
+            Engine.Wait(0.3f);
+            Assert.Equal("TutorialLevel", Application.loadedLevelName);
+            Assert.Equal("1", TopPlayersStats.GetPlace(0));
+            Assert.Equal("Merlin", TopPlayersStats.GetName(7));
+            Assert.InRange(TableRatingInformation.NumberOfEnemy, 3, 6);
+        }
+
+        [Theory]
+        [InlineData(599, Leagues.Wood, 0)]
+        [InlineData(600, Leagues.Stone, 8)]
+        [InlineData(6000, Leagues.Diamond, 40)]
+        public void ThePlayerIsRankedInTheLeagueOfTheRating(int rating, Leagues league, int slot)
+        {
+            NameAndLoad("{\"Rating\":" + rating + "}");
+            Engine.Wait(0.3f);
+            Assert.Equal(league, TableRatingInformation.MyLeague);
+            Assert.Equal(GameStats.GetUID(), TopPlayersStats.GetUID(slot));
+        }
+
+        [Fact]
+        public void TheTableShowsTheLeaguesAndMarksThePlayerAndTheOpponent()
+        {
+            NameAndLoad();
+            Engine.Wait(0.3f);
+            Session.Scene("MainMenu");
+            Engine.Frame();
+            Assert.Equal("1", Text("TopPlayers/Table/Row0/Place"));
+            Assert.Equal("Merlin", Text("TopPlayers/Table/Row7/Name"));
+            Assert.True(global::Host.Game.Find("TopPlayers/Table/Row7/You").activeSelf);
+            Assert.False(global::Host.Game.Find("TopPlayers/Table/Row6/You").activeSelf);
+            Assert.InRange(TableRatingInformation.NumberOfEnemy, 3, 6);
+            Assert.Equal(TopPlayersStats.GetName(TableRatingInformation.NumberOfEnemy), Text("TopPlayers/Enemy"));
+
+            Session.Run("click TopPlayers/Leagues/Stone");
+            Assert.Equal("", Text("TopPlayers/Table/Row0/Place"));
+            Assert.Equal(global::Host.Game.Find("TopPlayers/Leagues/Stone").transform.position.y,
+                global::Host.Game.Find("TopPlayers/Leagues/Selector").transform.position.y);
+            Session.Run("click TopPlayers/Leagues/Wood");
+            Assert.Equal("Merlin", Text("TopPlayers/Table/Row7/Name"));
+        }
+
+        [Theory]
+        [InlineData(9, 5, 5)]
+        [InlineData(14, 11, 15)]
+        public void AnOpponentIsPickedOnlyFromPlaceFourDown(int slot, int min, int max)
+        {
+            Session.Boot("{\"UID\":\"me\",\"Top" + slot + "UID\":\"me\"}");
+            TableRatingInformation.MyLeague = Leagues.Stone;
+            TableRatingInformation.NumberOfEnemy = 5;
+            Session.Scene("MainMenu");
+            Session.Run("click TopPlayers/Leagues/Stone");
+            Session.Run("click TopPlayers/Leagues/Stone");
+            Assert.InRange(TableRatingInformation.NumberOfEnemy, min, max);
+            Assert.NotEqual(slot, TableRatingInformation.NumberOfEnemy);
+        }
+
+        [Fact]
+        public void TableRatingOrdersItsRowsByRating()
+        {
+            Session.Boot();
+            GameObject table = new GameObject("Rating");
+            table.SetActive(false);
+            foreach (int rating in new[] { 10, 30, 20 })
+            {
+                GameObject row = new GameObject("R" + rating);
+                row.transform.SetParent(table.transform, false);
+                RatingInformation r = row.AddComponent<RatingInformation>();
+                r.CharacterRating = rating;
+                r.Level = rating / 10;
+                r.Name = "P" + rating;
+            }
+            TableRating sorter = table.AddComponent<TableRating>();
+            table.SetActive(true);
+            Engine.Frame();
+            Assert.Equal(new[] { "P30", "P20", "P10" }, System.Array.ConvertAll(sorter.RI, r => r.Name));
+            Assert.Equal(new[] { 3, 2, 1 }, System.Array.ConvertAll(sorter.RI, r => r.Level));
+        }
+
+        [Theory]
+        [InlineData(null, "Online : 100")]
+        [InlineData("127.0.0.1:1", "Online \"\"")]
+        public void TheOnlineCountIsTheServersPlusOneHundred(string server, string shown)
+        {
+            string output = Session.Host(Session.Prefs(), server, "wait 1", "scene MainMenu", "wait 0.1", "show TopPlayers/Online");
+            Assert.Contains(shown, output);
+        }
+    }
+}
