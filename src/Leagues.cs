@@ -1,5 +1,5 @@
 /// <summary>
-/// The six rating leagues, lowest first. The first goes by two names in the files.
+/// The six leagues by rating; the first is called both Wood and Herbs.
 /// </summary>
 public enum Leagues {
 	Wood,
