@@ -8,8 +8,8 @@ public class RestorePurchasesClick : MonoBehaviour
 	// Methods
 	private void Awake ()
 	{
-		// Starts hidden.
-		base.gameObject.SetActive(false);
+		// Shown only once the store is ready to restore.
+		base.gameObject.SetActive(Purchaser.isInitialized);
 	}
 	
 	private void OnClick ()

@@ -251,7 +251,7 @@ namespace Inapp
 
 		public void Renew()
 		{
-
+			parser = new PurchaseAmazonParser();
 		}
 	}
 

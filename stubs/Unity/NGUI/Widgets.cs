@@ -62,6 +62,10 @@ public class UIPanel : MonoBehaviour
 
 public class UIButton : MonoBehaviour
 {
+    /// <summary>The calls that the inspector lists, made on each click while the button is enabled.</summary>
+    public System.Collections.Generic.List<EventDelegate> onClick = new System.Collections.Generic.List<EventDelegate>();
+    void OnClick() { if (isEnabled) EventDelegate.Execute(onClick); }
+
     /// <summary>As in NGUI, a disabled button turns its collider off (or itself, without one), so it can't be clicked.</summary>
     public bool isEnabled
     {

@@ -1,0 +1,7 @@
+/// <summary>
+/// Reacts to the result of one in-app purchase.
+/// </summary>
+public abstract class IHandlerInapp
+{
+	public abstract void Handle (bool success);
+}
