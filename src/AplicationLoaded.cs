@@ -19,7 +19,7 @@ public class AplicationLoaded : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt ("Paid" , 1);
 		}
-		IsAdDisabled ();
+		if (PlayerPrefs.GetInt ("Paid", 0) == 0) IsNotAdDisabled (); else IsAdDisabled ();
 	}
 
 	void IsAdDisabled ()

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ApplyScore : MonoBehaviour {
 	public static bool Req = false;
-	public string value = "true";
+	public string value = "True";
 	// Use this for initialization
 	void Start () {
 		if (!Req)

@@ -21,9 +21,9 @@ public class BannerShow : MonoBehaviour {
 
     private void Banner_Show()
     {
-        // Nothing is shown until First_Load has been set to a non-zero value, so a player's very
-        // first launch sees no ads.
-        if (PlayerPrefs.GetInt("First_Load", 0) != 0)
+        // Nothing is shown until FirstShow has counted a start, so a player's very first launch
+        // sees no ads.
+        if (PlayerPrefs.GetInt("FirstShow", 0) != 0)
         {
             
             Debug.Log(ApplicationName.Name);//Название уровня

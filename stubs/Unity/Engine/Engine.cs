@@ -78,8 +78,8 @@ namespace UnityEngine
         public static void Frames(int count) { for (int i = 0; i < count && !QuitRequested; i++) Frame(); }
         public static void Wait(float seconds)
         {
-            float end = Time.time + seconds;
-            while (Time.time < end && !QuitRequested) Frame();
+            float end = Time.unscaledTime + seconds;
+            while (Time.unscaledTime < end && !QuitRequested) Frame();
         }
 
         static IEnumerable<Behaviour> Live()
