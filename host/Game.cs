@@ -60,6 +60,10 @@ namespace Host
                         Need(words[1]).GetComponent<UIDragDropItem>().DragTo(new Vector3(float.Parse(words[2]), float.Parse(words[3]), 0f));
                         Engine.Frame();
                         return "dragged " + words[1];
+                    case "tap":
+                        Need(rest).SendMessage("OnMouseDown");
+                        Engine.Frame();
+                        return "tapped " + rest;
                     case "key":
                         Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest));
                         Engine.Frame();

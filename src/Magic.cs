@@ -343,9 +343,9 @@ public class Magic : MonoBehaviour {
 	
 	void CreateCharacter(DragMagic DM,Transform go){
 		for(int i=0;i<DM.CharacterCount;i++){
-			// Spreads the creatures evenly on a unit circle in the x/y plane; with CharacterCount
-			// 4 they sit at offsets (1,0), (0,1), (-1,0) and (0,-1).
-			GameObject magic=Instantiate(AllMagicClass.instance.CharacterOnEarth[DM.num],go.position+new Vector3(Mathf.Cos(2*Mathf.PI*i/DM.CharacterCount),Mathf.Sin(2*Mathf.PI*i/DM.CharacterCount),0),AllMagicClass.instance.CharacterOnEarth[DM.num].transform.rotation) as GameObject;
+			// Spreads the creatures evenly on a unit circle on the ground; with CharacterCount
+			// 4 they sit at x/z offsets (1,0), (0,1), (-1,0) and (0,-1).
+			GameObject magic=Instantiate(AllMagicClass.instance.CharacterOnEarth[DM.num],go.position+new Vector3(Mathf.Cos(2*Mathf.PI*i/DM.CharacterCount),0,Mathf.Sin(2*Mathf.PI*i/DM.CharacterCount)),AllMagicClass.instance.CharacterOnEarth[DM.num].transform.rotation) as GameObject;
 			magic.transform.parent=Monster.transform;
 			magic.transform.localScale=Vector3.one;
 			magic.transform.localRotation=Quaternion.Euler(Vector3.zero);

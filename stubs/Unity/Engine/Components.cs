@@ -27,6 +27,12 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
         public bool orthographic;
+        /// <summary>A perspective ray from the camera through a screen point (pixels, origin bottom left).</summary>
+        public Ray ScreenPointToRay(Vector3 p)
+        {
+            float h = System.MathF.Tan(fieldOfView * Mathf.Deg2Rad / 2), w = h * Screen.width / Screen.height;
+            return new Ray(transform.position, transform.rotation * new Vector3((2 * p.x / Screen.width - 1) * w, (2 * p.y / Screen.height - 1) * h, 1));
+        }
     }
 
     public class Renderer : Component
@@ -59,7 +65,20 @@ namespace UnityEngine
         public float speed = 1f;
         /// <summary>The triggers set so far, last one last.</summary>
         public readonly List<string> Triggers = new List<string>();
-        public void SetTrigger(string name) { Triggers.Add(name); }
+        /// <summary>Per trigger, the events its clip calls: a method sent with SendMessage after a delay. Set by the host.</summary>
+        public Dictionary<string, KeyValuePair<string, float>[]> Events = new Dictionary<string, KeyValuePair<string, float>[]>();
+        readonly List<KeyValuePair<string, float>> pending = new List<KeyValuePair<string, float>>();
+        public void SetTrigger(string name)
+        {
+            Triggers.Add(name);
+            if (Events.TryGetValue(name, out var events))
+                foreach (var e in events) pending.Add(new KeyValuePair<string, float>(e.Key, Time.time + e.Value));
+        }
+        void Update()
+        {
+            foreach (var e in pending.ToArray())
+                if (e.Value <= Time.time && pending.Remove(e)) gameObject.SendMessage(e.Key);
+        }
     }
 
     public class ParticleSystem : Component

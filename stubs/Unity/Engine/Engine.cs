@@ -52,6 +52,7 @@ namespace UnityEngine
             foreach (Behaviour b in Live())
                 if (!b.started) { b.started = true; if (Call(b, "Start", null) is IEnumerator e && b is MonoBehaviour m) m.StartCoroutine(e); }
             foreach (Behaviour b in Live()) if (b.started) Call(b, "FixedUpdate", null);
+            Physics.Step();
             foreach (Behaviour b in Live()) if (b.started) Call(b, "Update", null);
             foreach (Coroutine r in routines.ToArray()) if (!r.done && r.Ready()) r.Step();
             routines.RemoveAll(r => r.done);

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Pans the camera rig when the field is dragged: Scale world units a pixel, x kept from Left to
+/// Right and z from Down to Up. SetBlock(true) holds it still.
+/// </summary>
+public class RootForBounds : MonoBehaviour {
+	public static RootForBounds instance;
+	public float Left, Right, Up, Down, Scale;
+	private bool block;
+
+	void Awake() {
+		instance = this;
+	}
+
+	public void SetBlock(bool value) {
+		block = value;
+	}
+
+	void OnDrag(Vector2 delta) {
+		if (!block) {
+			Vector3 p = transform.localPosition - new Vector3(delta.x, 0, delta.y) * Scale;
+			transform.localPosition = new Vector3(Mathf.Clamp(p.x, Left, Right), p.y, Mathf.Clamp(p.z, Down, Up));
+		}
+	}
+}

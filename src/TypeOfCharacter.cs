@@ -1,0 +1,5 @@
+public enum TypeOfCharacter {
+	Unit,
+	Building,
+	Magic
+}

@@ -1,0 +1,4 @@
+public enum TypeOfHero {
+	Player,
+	Enemy
+}
