@@ -50,10 +50,15 @@ namespace Host
             string rest = command.Substring(words[0].Length).Trim();
             try
             {
+                Engine.Starts();
                 switch (words[0])
                 {
                     case "click":
-                        Need(rest).SendMessage("OnClick");
+                        GameObject target = Need(rest);
+                        // NGUI reaches only an object whose collider is on (UIButton.isEnabled).
+                        Collider collider = target.GetComponent<Collider>();
+                        if (collider != null && !collider.enabled) return "not clickable: " + rest;
+                        target.SendMessage("OnClick");
                         Engine.Frame();
                         return "clicked " + rest + "; scene " + Application.loadedLevelName;
                     case "drag":
@@ -115,6 +120,8 @@ namespace Host
             if (label != null) text.Append(" \"").Append(label.text).Append('"');
             UISprite sprite = g.GetComponent<UISprite>();
             if (sprite != null) text.Append(" [").Append(sprite.spriteName).Append(']');
+            UI2DSprite sprite2D = g.GetComponent<UI2DSprite>();
+            if (sprite2D != null && sprite2D.sprite2D) text.Append(" [").Append(sprite2D.sprite2D.name).Append(']');
             text.AppendLine();
             foreach (Transform c in g.transform) Show(c.gameObject, depth + 1, text);
         }

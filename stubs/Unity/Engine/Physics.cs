@@ -1,26 +1,10 @@
-// Stand-in for Unity's physics (layers, raycasts, OverlapSphere, triggers): not the real engine.
+// Stand-in for Unity's physics (raycasts, OverlapSphere, triggers): not the real engine.
 // Every collider is an axis-aligned box: a BoxCollider's size, a SphereCollider's diameter, scaled.
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public struct LayerMask
-    {
-        static readonly string[] names = new string[32];
-        static LayerMask()
-        {
-            string[] table = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
-                "Heal1", "Heal2", "AttackHeal1", "AttackHeal2", "Building1", "Building2", "", "", "", "Ground" };
-            table.CopyTo(names, 0);
-        }
-        public int value;
-        public static implicit operator int(LayerMask m) { return m.value; }
-        public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-        public static int NameToLayer(string name) { return System.Array.IndexOf(names, name); }
-        public static int GetMask(params string[] layers) { return layers.Sum(n => 1 << NameToLayer(n)); }
-    }
-
     public struct RaycastHit
     {
         public Vector3 point;
