@@ -30,7 +30,7 @@ public class BotDictinaryAvailable : MonoBehaviour
         {
             Init();
 
-            for (int i = 0; i < PossibleMagic.Magic[i].Length; i++)
+            for (int i = 0; i < PossibleMagic.Magic.Length; i++)
             {
 
                 // Only spells the enemy owns at a level above zero go into the bot's pool.
@@ -40,7 +40,7 @@ public class BotDictinaryAvailable : MonoBehaviour
                     NameMagic.Add(PossibleMagic.Magic[i]);
                 }
             }
-            Call();
+            if (NameMagic.Count > 0) Call();
         }
 
     }

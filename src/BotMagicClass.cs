@@ -41,7 +41,7 @@ public class BotMagicClass : MonoBehaviour {
 	/// </summary>
 	public void Create(TypeMagic TM, int Num , int CountUnits){
 		if (!WinClass.end) {
-			if (TM == TypeMagic.Cast) {
+			if (TM == TypeMagic.GoodCast) {
 				CreateGoodCast (Num, NumberOfTargetForFriends ());
 			} else if (TM == TypeMagic.BadCast) {
 				CreateBadCast(Num, NumberOfTargetForEnemy());

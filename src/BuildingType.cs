@@ -69,6 +69,7 @@ public class BuildingType : MonoBehaviour
 		{
 		
 			death = true;
+			if(gameObject.GetComponent<Collider>() != null) gameObject.GetComponent<Collider>().enabled = false;
 		
 			if(Town.Length > 0)
 			{

@@ -35,7 +35,7 @@ public class HouseGenerate : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Puts the house in place of the slot, on the given side.
+	/// Puts the house in place of the slot, on the given side; the slot is used up.
 	/// </summary>
 	public static GameObject Build(GameObject house, GameObject slot, string side) {
 		GameObject g = (GameObject)Instantiate(house, slot.transform.position, slot.transform.rotation);
@@ -43,7 +43,8 @@ public class HouseGenerate : MonoBehaviour {
 		g.GetComponent<BuildingType>().Side = side;
 		g.GetComponent<MagicSide>().Side = side;
 		g.GetComponent<MagicSide>().Review();
-		Destroy(slot);
+		slot.tag = "Untagged";
+		slot.SetActive(false);
 		return g;
 	}
 }

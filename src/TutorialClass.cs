@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Leads the first fight: shows Steps[Number] and hides the others; Step moves on to the next. A
-/// SelectTutorialScaleClass hint grows from FROM to TO over its time when shown.
+/// Leads the first fight: shows Steps[Number] and hides the others; Step moves on to the next, and
+/// the bot builds along (OnTutorialBot). A SelectTutorialScaleClass hint grows from FROM to TO over
+/// its time when shown.
 /// </summary>
 public class TutorialClass : MonoBehaviour {
 	public static TutorialClass instance;
@@ -20,6 +21,7 @@ public class TutorialClass : MonoBehaviour {
 	public void Step() {
 		Number++;
 		Show();
+		EventAgregator.TutorialBot(Number);
 	}
 
 	void Show() {

@@ -28,7 +28,7 @@ namespace Host
 
         static void Battle(bool tutorial)
         {
-            string side = GameStats.GetSide(), other = side == "Light" ? "Dark" : "Light";
+            string side = GameStats.GetSide();
             float z = side == "Light" ? -1 : 1;
             Root("Monster").tag = "Monster";
 
@@ -36,10 +36,11 @@ namespace Host
             GameObject prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
             GameObject arrow = Shot(prefabs, "Arrow"), bolt = Shot(prefabs, "Bolt");
-            var sets = SpellSets.ToDictionary(s => s.Key, s => s.Value.Select(k => Spell(prefabs, k, s.Key)).ToArray());
+            var sets = SpellSets.ToDictionary(s => s.Key, s => s.Value.Select(k => Spell(prefabs, k, s.Key, tutorial)).ToArray());
             GameObject[] units = Summoned.Select(n => Unit(prefabs, n, n == "Beholder" ? bolt : null, n == "Dragon")).ToArray();
             GameObject archer = Unit(prefabs, "Archer", arrow, false), swordsman = Unit(prefabs, "Swordsman", null, false);
             GameObject[] houses = { House(prefabs, "Archer Building", archer), House(prefabs, "Swordsman Building", swordsman) };
+            GameObject castle = Building(prefabs, "Castle", 4, null), tower = Building(prefabs, "Tower", 2.5f, arrow);
             Root("AllMagicClass").Add<AllMagicClass>(a =>
             {
                 a.BadCast = sets[TypeMagic.BadCast]; a.GoodCast = sets[TypeMagic.GoodCast];
@@ -48,16 +49,17 @@ namespace Host
                 a.RunaCharacterOnEarth = new[] { Child(prefabs, "Runa Light"), Child(prefabs, "Runa Dark") };
             });
 
-            // The field: ground, both sides' castle, towers and unit buildings, a building slot.
+            // The field: ground, both sides' castle, towers and unit buildings, building slots, the score.
             GameObject field = Root("Field");
             Child(field, "Ground").Add<BoxCollider>(c => { c.center = new Vector3(0, -0.5f, 0); c.size = new Vector3(200, 1, 200); }).gameObject.layer = 17;
             var built = new Dictionary<string, GameObject>();
+            var towns = new List<BuildingType>();
             foreach (string s in new[] { "Light", "Dark" })
             {
                 float sz = s == "Light" ? -1 : 1;
-                Place(field, Building(prefabs, "Castle", 4, null), s, "Castle", new Vector3(0, 0, 60 * sz));
-                Place(field, Building(prefabs, "Tower", 2.5f, arrow), s, "TowerLeft", new Vector3(-15, 0, 45 * sz));
-                Place(field, Building(prefabs, "Tower", 2.5f, arrow), s, "TowerRight", new Vector3(15, 0, 45 * sz));
+                towns.Add(Place(field, castle, s, "Castle", new Vector3(0, 0, 60 * sz)).GetComponent<BuildingType>());
+                towns.Add(Place(field, tower, s, "TowerLeft", new Vector3(-15, 0, 45 * sz)).GetComponent<BuildingType>());
+                towns.Add(Place(field, tower, s, "TowerRight", new Vector3(15, 0, 45 * sz)).GetComponent<BuildingType>());
                 built[s + "Archer"] = Place(field, houses[0], s, "ArcherBuilding", new Vector3(-25, 0, 55 * sz));
                 built[s + "Swordsman"] = Place(field, houses[1], s, "SwordsmanBuilding", new Vector3(25, 0, 55 * sz));
             }
@@ -67,6 +69,12 @@ namespace Host
             GameObject ring = Child(field, "Circle");
             ring.tag = "Build0";
             ring.transform.localScale = Vector3.zero;
+            GameObject[] botSlots = { Child(field, "BotSlot"), Child(field, "BotSwamper") };
+            botSlots[0].tag = "Slot2";
+            botSlots[1].tag = "Swamper";
+            botSlots[0].transform.position = new Vector3(-30, 0, -35 * z);
+            botSlots[1].transform.position = new Vector3(30, 0, -35 * z);
+            Root("WinClass").Add<WinClass>(w => w.Towns = towns.ToArray());
 
             // The cameras and the one who casts for the player.
             GameObject rig = Root("CameraRoot");
@@ -96,8 +104,13 @@ namespace Host
                 b.LayerForLightEnemy = Heal1 | Building1; b.LayerForLightFriend = Heal2 | Building2;
                 b.LayerForDarkEnemy = Heal2 | Building2; b.LayerForDarkFriend = Heal1 | Building1;
             });
+            bot.Add<ManaCostEnemy>();
+            bot.Add<BotDictinaryAvailable>();
+            bot.Add<BotSelectHouse>(b => b.PossibleObject = botSlots.ToList());
+            bot.Add<BotHouseGenerate>(b => b.Houses = new[] { tower, tower });
 
-            // The interface: mana, the deck of spell cards, unit cards, bars, numbers, the build choice.
+            // The interface: mana, the deck of spell cards, unit cards, bars, numbers, the build choice,
+            // the opponent's or the tutorial's panel, the result.
             GameObject ui = Root("UIRoot");
             GameObject mana = Child(ui, "Mana");
             mana.Add<UI2DSprite>();
@@ -120,6 +133,7 @@ namespace Host
                     });
                     Child(card, "Level").Add<UILabel>().gameObject.Add<LevelInformationInGame>(l => l.DM = dm);
                     Child(card, "Face").Add<MovingMagicOnSelect>();
+                    if (tutorial) card.Add<OnDragClickTurorial>();
                 }
             deck.Add<AvailableMagicModification>(a => a.AimName = "Aim");
             GameObject unitCards = Child(ui, "Units");
@@ -139,6 +153,57 @@ namespace Host
             black.tag = "BlackForUpgrade";
             black.transform.localPosition = new Vector3(0, 2000, 0);
             black.Add<HouseGenerate>(h => h.Houses = houses);
+            Child(ui, "TutorialHand").Add<FightCheckPanel>(f => f.Tutorial = true);
+            Root("WinMusic").Add<AudioSource>().gameObject.Add<WinMusic>(w => w.clips = new[] { new AudioClip { name = "Win" }, new AudioClip { name = "Star" } });
+            Child(ui, "Panel").Add<PanelCreator>(p => { p.Main = Opponent(prefabs); p.Tutorial = Tutorial(prefabs); });
+            End(Child(ui, "End"));
+        }
+
+        /// <summary>The opponent's panel: name, and the player's or the opponent's spell levels on a button.</summary>
+        static GameObject Opponent(GameObject prefabs)
+        {
+            GameObject panel = Child(prefabs, "Opponent");
+            Child(panel, "Name").Add<UILabel>().gameObject.Add<NameEnemy>();
+            Child(panel, "You").Add<StatsCallClass>(s => s.Player = true);
+            Child(panel, "Enemy").Add<StatsCallClass>();
+            GameObject stats = Child(panel, "Stats");
+            foreach (string key in PossibleMagic.Magic)
+                Child(stats, key.Replace(" ", "")).Add<UILabel>().gameObject.Add<LevelEnemyInformationInGame>(l => l.DM = l.gameObject.Add<Surprise>(n => n.Name = key));
+            return panel;
+        }
+
+        /// <summary>The first fight's hints, one a step, each growing in.</summary>
+        static GameObject Tutorial(GameObject prefabs)
+        {
+            GameObject panel = Child(prefabs, "Tutorial");
+            panel.Add<TutorialClass>(t => t.Steps = PossibleMagic.HintText.Select((text, i) =>
+            {
+                GameObject hint = Child(panel, "Hint" + i);
+                hint.Add<UILabel>().text = text;
+                return (TutorialSelect)hint.Add<SelectTutorialScaleClass>(h => { h.FROM = Vector3.zero; h.TO = Vector3.one; h.time = 0.5f; });
+            }).ToArray());
+            return panel;
+        }
+
+        /// <summary>The result: both sides' stars, the effects, the rewards and the way back.</summary>
+        static void End(GameObject end)
+        {
+            foreach (bool you in new[] { true, false })
+            {
+                GameObject star = Child(end, you ? "Stars" : "EnemyStars");
+                star.Add<UILabel>();
+                star.Add<StarLabel>(s => { s.You = you; s.PS = star.Add<ParticleSystem>(); });
+            }
+            end.Add<ParticleWinEffect>(p => { p.PSwin = Child(end, "Win").Add<ParticleSystem>(); p.PSlose = Child(end, "Lose").Add<ParticleSystem>(); });
+            GameObject xp = Child(end, "XP"), rating = Child(end, "Rating"), silver = Child(end, "Silver");
+            xp.Add<NumberOfXP>(n => n.goldlabel = xp.Add<UILabel>());
+            rating.Add<AddRating>(a => a.raitinglabel = rating.Add<UILabel>());
+            silver.Add<AddSilver>(a => a.silverlabel = silver.Add<UILabel>());
+            GameObject go = Child(end, "Continue");
+            go.Add<UISprite>();
+            go.Add<AddContinueButton>();
+            go.Add<ChangeFight>();
+            go.Add<NextScene>();
         }
 
         static void Clip(Animator animator, string trigger, string method, float delay)
@@ -165,7 +230,7 @@ namespace Host
         }
 
         /// <summary>A spell: a bolt flies to its point, other spells act where they land.</summary>
-        static GameObject Spell(GameObject prefabs, string key, TypeMagic type)
+        static GameObject Spell(GameObject prefabs, string key, TypeMagic type, bool tutorial)
         {
             GameObject g = Child(prefabs, key);
             if (type == TypeMagic.CharacterOnEarth) return g;
@@ -179,7 +244,8 @@ namespace Host
             else
             {
                 Sided(g, "Heal", Heal2 | Building2 | Ground, Heal1 | Building1 | Ground, 0, 0);
-                g.Add<DamageObject>(d => d.Slow = Slowing.Contains(key));
+                DamageObject d = tutorial ? g.Add<TutorialCast>() : g.Add<DamageObject>();
+                d.Slow = Slowing.Contains(key);
             }
             if (type == TypeMagic.GoodCast || type == TypeMagic.BadCast) g.Add<FX_Direction_Mover>();
             return g;

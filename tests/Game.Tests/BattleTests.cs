@@ -139,7 +139,7 @@ namespace Game.Tests
             SelectorClass.OnSelect(1, 1);
             Engine.Frame();
             Assert.False(BuildClass.selected);
-            Assert.False(slot);
+            Assert.False(slot.activeSelf);
             GameObject house = global::Host.Game.Find("Field/Swordsman Building(Clone)");
             Assert.Equal(new Vector3(-30, 0, -35), house.transform.position);
             Assert.Equal(1 << 12, 1 << house.layer);
@@ -156,6 +156,111 @@ namespace Game.Tests
             Engine.Wait(10f);
             Assert.NotNull(global::Host.Game.Find("Field/Archer(Clone)"));
             Assert.True(card.activeSelf);
+        }
+
+        [Theory]
+        [InlineData("Fire Ball")]
+        [InlineData("Dragon")]
+        [InlineData("Gift Of Nature")]
+        [InlineData(null)]
+        public void TheBotCastsTheOpponentsSpellsAsItsManaAllows(string spell)
+        {
+            TableRatingInformation.NumberOfEnemy = 9;
+            Battle("{\"PlayCount\":3,\"Top9ReloadMana\":1" + (spell == null ? "" : ",\"Top9" + spell + "Level\":1") + "}");
+            CharacterStats friend = Stats("Field/DarkTowerLeft");
+            friend.SetCurrentHP(600);
+            Engine.Wait(6f);
+            CharacterStats[] player = new[] { "Castle", "TowerLeft", "TowerRight", "ArcherBuilding", "SwordsmanBuilding" }.Select(b => Stats("Field/Light" + b)).ToArray();
+            Assert.Equal(spell == "Fire Ball" || spell == "Dragon", player.Any(b => b.GetCurrentHP() < b.Health));
+            Assert.Equal(spell == "Dragon" ? 1 : 0, Spawned("Dragon").Length);
+            Assert.Equal(spell == "Gift Of Nature", friend.GetCurrentHP() > 600);
+            Assert.Equal(spell == "Dragon", Spawned("Runa Dark").Any());
+            Assert.Equal(spell == null, ManaCostEnemy.instance.GetMana() == 10f);
+        }
+
+        [Fact]
+        public void TheOpponentsPanelShowsItsNameAndEitherSidesSpellLevels()
+        {
+            TableRatingInformation.NumberOfEnemy = 9;
+            Battle("{\"PlayCount\":3,\"Battles\":5,\"Top9Name\":\"Zeus\",\"Top9Fire BallLevel\":4}");
+            Assert.Equal(4f, GameStats.GetBattles());
+            Assert.Null(global::Host.Game.Find("UIRoot/TutorialHand"));
+            string panel = "UIRoot/Panel/Opponent(Clone)/";
+            Assert.Equal("Zeus", global::Host.Game.Find(panel + "Name").GetComponent<UILabel>().text);
+            Session.Run("click " + panel + "Enemy");
+            Assert.Equal("4", global::Host.Game.Find(panel + "Stats/FireBall").GetComponent<UILabel>().text);
+            Session.Run("click " + panel + "You");
+            Assert.Equal("1", global::Host.Game.Find(panel + "Stats/FireBall").GetComponent<UILabel>().text);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TheBattleEndsWithTheStarsCountedAndTheRewardsKept(bool win)
+        {
+            Battle("{\"PlayCount\":3,\"FirstGender\":1,\"Rating\":40,\"YourExperience\":30,\"ProgressOnlyWin\":2}");
+            CharacterStats fallen = Stats(win ? "Field/DarkCastle" : "Field/LightTowerLeft");
+            fallen.SetRemoveCurrentHP(fallen.GetCurrentHP(), 1e6f);
+            Object.FindObjectOfType<WinClass>().BattleTime = 1;
+            Engine.Wait(1.7f);
+            Assert.True(WinClass.end);
+            Assert.Equal(win ? 1 : 0, WinClass.Star);
+            Assert.Equal(win ? 0 : 1, WinClass.Star2);
+            Assert.Equal(!win, WinLabel.lose);
+            string end = "UIRoot/End/";
+            Assert.Equal("1", global::Host.Game.Find(end + (win ? "Stars" : "EnemyStars")).GetComponent<UILabel>().text);
+            Assert.Equal(win ? "+ 20" : "+ 5", global::Host.Game.Find(end + "XP").GetComponent<UILabel>().text);
+            Assert.Equal(win ? "+10" : "-10", global::Host.Game.Find(end + "Rating").GetComponent<UILabel>().text);
+            Assert.Equal(win ? "+ 300" : "+ 180", global::Host.Game.Find(end + "Silver").GetComponent<UILabel>().text);
+            Assert.True(global::Host.Game.Find(end + (win ? "Win" : "Lose")).GetComponent<ParticleSystem>().isPlaying);
+            Assert.Equal(win ? 3f : 0f, GameStats.GetAchieveOnlyWin());
+            Session.Run("click " + end + "Continue");
+            Assert.Equal(win ? 2 : 1, GameStats.GetLevel());
+            Assert.Equal(4f, GameStats.GetFight());
+            Assert.Equal(win ? 1f : 0f, GameStats.GetWin());
+            Assert.Equal(win ? 0f : 1f, GameStats.GetLose());
+            Assert.Equal("MainMenu", Application.loadedLevelName);
+        }
+
+        [Fact]
+        public void AfterTheEndUnitsAndTheBotStandStill()
+        {
+            TableRatingInformation.NumberOfEnemy = 9;
+            Battle("{\"PlayCount\":3,\"Top9ReloadMana\":1,\"Top9Fire BallLevel\":1}");
+            CharacterStats zombie = Enemy(new Vector3(0, 0, -20));
+            CharacterStats castle = Stats("Field/DarkCastle");
+            castle.SetRemoveCurrentHP(castle.GetCurrentHP(), 1e6f);
+            Engine.Wait(0.1f);
+            Vector3 at = zombie.transform.position;
+            Engine.Wait(3f);
+            Assert.Equal(at, zombie.transform.position);
+            Assert.Empty(Spawned("Fire Ball"));
+        }
+
+        [Fact]
+        public void TheTutorialMovesOnAtTheFirstDragAndAtEachHitAndTheBotBuildsAlong()
+        {
+            Battle("{\"PlayCount\":0,\"Battles\":5}");
+            Session.Scene("TutorialLevel");
+            Engine.Wait(0.2f);
+            Assert.Equal(5f, GameStats.GetBattles());
+            Assert.NotNull(global::Host.Game.Find("UIRoot/TutorialHand"));
+            string tutorial = "UIRoot/Panel/Tutorial(Clone)/";
+            Assert.True(global::Host.Game.Find(tutorial + "Hint0").activeSelf);
+            Session.Run("drag UIRoot/Cards/Deck/FireBall" + Near);
+            GameObject hint = global::Host.Game.Find(tutorial + "Hint1");
+            Assert.True(hint.activeSelf);
+            Assert.False(global::Host.Game.Find(tutorial + "Hint0").activeSelf);
+            Assert.True(hint.transform.localScale.x < 1);
+            Assert.Equal(new Vector3(-30, 0, 35), global::Host.Game.Find("Field/Tower(Clone)").transform.position);
+            Engine.Wait(2f);
+            Assert.Equal(Vector3.one, hint.transform.localScale);
+            Assert.Equal(2, TutorialClass.instance.Number);
+            Session.Run("drag UIRoot/Cards/Deck/FireBall" + Near);
+            Assert.Equal(2, TutorialClass.instance.Number);
+            Engine.Wait(2f);
+            Assert.Equal(3, TutorialClass.instance.Number);
+            Assert.Equal(new Vector3(30, 0, 35), global::Host.Game.Find("Field/Tower(Clone)").transform.parent.GetChild(global::Host.Game.Find("Field").transform.childCount - 1).position);
         }
     }
 }
