@@ -59,6 +59,7 @@ namespace UnityEngine
         {
             Starts();
             foreach (Behaviour b in Live()) if (b.started) Call(b, "FixedUpdate", null);
+            Physics.Step();
             foreach (Behaviour b in Live()) if (b.started) Call(b, "Update", null);
             foreach (Coroutine r in routines.ToArray()) if (!r.done && r.Ready()) r.Step();
             routines.RemoveAll(r => r.done);
