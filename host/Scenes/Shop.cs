@@ -48,7 +48,10 @@ namespace Host
             {
                 GameObject chest = Child(screen, names[i]);
                 chest.Add<BoxCollider>();
-                chest.Add<Animator>();
+                // The clips deal a card through Change (an event named Open would reach ChestAnimation.Open too).
+                Animator clips = chest.Add<Animator>();
+                Clip(clips, "Open", "Change", 0.5f);
+                Clip(clips, "Tap", "Change", 0.3f);
                 ChestAnimation anim = chest.Add<ChestAnimation>();
                 chest.Add<OpenChest>(o => { o.CA = anim; o.MagicObject = card; o.CardsCountLabel = left; o.CT2 = (ChestType)i; });
                 chest.Add<NewChestPosition>(n => n.Chest = (ChestType)i);

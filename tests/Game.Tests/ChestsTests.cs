@@ -34,6 +34,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OpeningAChestDealsItsCardsOneByOneAndClosesBackToTheShop()
+        {
+            Shop("{\"Gold\":100}");
+            Session.Run("click UIRoot/Shop/SmallGoldChest");
+            Session.Run("wait 2.5");
+            string spell = PossibleMagic.Magic.Single(s => GameStats.GetSpell_Card(s) > 0);
+            float cards = GameStats.GetSpell_Card(spell);
+            Assert.InRange(cards, 10, 19);
+            Assert.Equal(PossibleMagic.Name[spell], Label("UIRoot/Chest/Card/Name"));
+            Assert.Equal("x10", Label("UIRoot/Chest/Card/Count"));
+            Assert.Equal(cards + "/" + Phibonachi.Numbers[GameStats.GetSpell_Level(spell)], Label("UIRoot/Chest/Card/Filler/FillLabel"));
+            for (int i = 0; i < 9; i++) { Session.Run("click UIRoot/Chest/SmallGoldChest"); Session.Run("wait 0.5"); }
+            string[] dealt = PossibleMagic.Magic.Where(s => GameStats.GetSpell_Card(s) > 0).ToArray();
+            Assert.Equal(10, dealt.Length);
+            Assert.All(dealt, s => Assert.True(GameStats.GetSpell_Level(s) >= 1));
+            Assert.Equal("0", Label("UIRoot/Chest/CardsLeft"));
+            Session.Run("click UIRoot/Chest/SmallGoldChest");
+            Assert.Equal(Vector3.zero, Find("UIRoot/Shop").transform.localPosition);
+            Assert.Equal(Vector3.up * 3000, Find("UIRoot/Chest").transform.localPosition);
+        }
+
+        [Fact]
         public void AChestBoughtWithoutEnoughGoldGoesToTheBank()
         {
             Shop("{\"Gold\":1999}");
@@ -71,7 +93,8 @@ namespace Game.Tests
             if (!opens) return;
             Assert.Equal("2", Label("UIRoot/Chest/CardsLeft"));
             Assert.InRange((DateTime.Parse(GameStats.GetDailyChestCoolDown()) - DateTime.Now).TotalHours, 7.9, 8.1);
-            Session.Run("wait 0.1");
+            Session.Run("wait 1");
+            Assert.InRange(AllCards(), 2, 6);
             Assert.False(Find("UIRoot/Shop/DailyChest").GetComponent<Collider>().enabled);
             Assert.Equal("8h 00m", Label("UIRoot/Shop/DailyChest/Timer"));
         }
