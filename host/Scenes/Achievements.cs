@@ -1,5 +1,5 @@
 // The achievements screen, a panel of "MainMenu": a row for each achievement, and the mark that
-// moves while one can be claimed.
+// moves while one can be claimed; in the battle, the notice of a tier reached.
 using System;
 using UnityEngine;
 
@@ -35,6 +35,19 @@ namespace Host
             GameObject mark = Child(root, "New");
             ChangeMove move = mark.Add<ChangeMove>(c => { c.OnStart = false; c.Move = Vector3.up * 10; c.BeforeMove = Vector3.zero; });
             mark.Add<NewUgradeAchieve>(c => { c.Grid = grid; c.CM = move; });
+        }
+
+        static void ExtendTutorialLevel_Achievements() { ExtendLevel_Achievements(); }
+
+        static void ExtendLevel_Achievements()
+        {
+            GameObject root = Root("Achievement");
+            root.Add<AudioSource>();
+            root.Add<SoundManager>();
+            GameObject notice = Child(root, "New");
+            notice.transform.localPosition = new Vector3(0, 635, 0);
+            notice.Add<BoxCollider>();
+            notice.Add<NewAchieve>(n => n.Text = Child(notice, "Text").Add<UILabel>());
         }
     }
 }

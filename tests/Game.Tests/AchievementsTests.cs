@@ -16,6 +16,20 @@ namespace Game.Tests
         static bool Claimable(string row) { return Find("Achievements/Grid/" + row + "/Get").GetComponent<UIButton>().isEnabled; }
 
         [Fact]
+        public void ReachingATierInBattleSlidesInItsTitleAndHidesItAgain()
+        {
+            Session.Boot("{\"PlayCount\":5,\"ProgressSpells\":99}");
+            Session.Scene("Level");
+            Session.Run("wait 0.2");
+            Session.Run("drag UIRoot/Cards/Deck/FireBall 640 620");
+            Session.Run("wait 0.6");
+            Assert.Equal("I Put a Spell on You", Label("Achievement/New/Text"));
+            Assert.Equal(445f, Find("Achievement/New").transform.localPosition.y);
+            Session.Run("wait 6");
+            Assert.Equal(635f, Find("Achievement/New").transform.localPosition.y);
+        }
+
+        [Fact]
         public void EachRowShowsItsTierAndTheMenuIsMarkedWhileOneCanBeClaimed()
         {
             Menu("{\"ProgressKill\":150,\"ProgressSummon\":400,\"AchieveSummonButton\":2}");
