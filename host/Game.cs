@@ -22,6 +22,8 @@ namespace Host
             }
             ServerUrl = server.Replace("http://", "").TrimEnd('/');
             Engine.Reset();
+            // The project's Script Execution Order: Escape picks the screen to go back to before the buttons look.
+            Engine.ExecutionOrder[typeof(EscapeStateClass)] = -1;
             Engine.SceneBuilder = Scenes.Build;
             Engine.LoadScene(Scenes.First);
             Engine.Frame();
@@ -72,6 +74,10 @@ namespace Host
                     case "input":
                         Need(words[1]).GetComponent<UIInput>().value = rest.Substring(words[1].Length).Trim();
                         return "input " + words[1];
+                    case "focus":
+                        foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy).ToArray()) g.SendMessage("OnApplicationFocus", rest == "on");
+                        Engine.Frame();
+                        return "focus " + rest + "; time scale " + Time.timeScale;
                     case "wait":
                         Engine.Wait(float.Parse(rest));
                         return "time " + Time.time.ToString("0.00") + "; scene " + Application.loadedLevelName;

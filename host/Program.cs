@@ -15,6 +15,12 @@ namespace Host
             {
                 if (args[i] == "--server") server = args[i + 1];
                 if (args[i] == "--prefs") UnityEngine.PlayerPrefs.Path = args[i + 1];
+                if (args[i] == "--screen")
+                {
+                    string[] size = args[i + 1].Split('x');
+                    UnityEngine.Screen.width = int.Parse(size[0]);
+                    UnityEngine.Screen.height = int.Parse(size[1]);
+                }
             }
             Game.Start(server);
             Console.WriteLine("Started on " + Game.ServerUrl + ", scene " + UnityEngine.Application.loadedLevelName);

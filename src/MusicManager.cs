@@ -11,15 +11,18 @@ public class MusicManager : MonoBehaviour {
 	public AudioClip[] music = new AudioClip[3];
 	public AudioSource source;
 
+	void Awake () {
+		if (source == null) {
+			source = gameObject.GetComponent<AudioSource>();
+		}
+	}
+
 	void Start () {
 		if (!start) {
 			Destroy (gameObject);
 			return;
 		}
 		DontDestroyOnLoad (gameObject);
-		if (source == null) {
-			source = gameObject.GetComponent<AudioSource>();
-		}
 		Play ();
 	}
 

@@ -23,7 +23,7 @@ public class TweenLocalPosition : MonoBehaviour
 	{
 		if (Key == key) {
 			LeanTween.cancel (gameObject);
-			LeanTween.scale (gameObject, localposition, time).setDelay (delay).setEase (LTT).setIgnoreTimeScale (IgnoreTimescale);
+			LeanTween.moveLocal (gameObject, localposition, time).setDelay (delay).setEase (LTT).setIgnoreTimeScale (IgnoreTimescale);
 		}
 	}
 }

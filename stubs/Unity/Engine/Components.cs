@@ -27,6 +27,17 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
         public bool orthographic;
+        /// <summary>The part of the screen the camera draws to, from 0 to 1.</summary>
+        public Rect rect = new Rect(0, 0, 1, 1);
+
+        /// <summary>A world point in screen pixels, for an orthographic camera (as NGUI's is).</summary>
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            float w = Screen.width * rect.width, h = Screen.height * rect.height;
+            return new Vector3(Screen.width * rect.x + (local.x * h / w / orthographicSize + 1f) * w / 2f,
+                Screen.height * rect.y + (local.y / orthographicSize + 1f) * h / 2f, local.z);
+        }
     }
 
     public class Renderer : Component
@@ -67,5 +78,8 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
+        /// <summary>The particles emitted at once so far (Emit).</summary>
+        public int emitted { get; private set; }
+        public void Emit(int count) { emitted += count; }
     }
 }

@@ -19,6 +19,8 @@ namespace UnityEngine
 
         /// <summary>Builds the objects of the named scene; set by the host.</summary>
         public static Action<string> SceneBuilder;
+        /// <summary>The project's Script Execution Order: scripts of a type with a lower number run first (default 0).</summary>
+        public static readonly Dictionary<Type, int> ExecutionOrder = new Dictionary<Type, int>();
         /// <summary>Set when the game asks to quit.</summary>
         public static bool QuitRequested;
 
@@ -78,15 +80,16 @@ namespace UnityEngine
         public static void Frames(int count) { for (int i = 0; i < count && !QuitRequested; i++) Frame(); }
         public static void Wait(float seconds)
         {
-            float end = Time.time + seconds;
-            while (Time.time < end && !QuitRequested) Frame();
+            float end = Time.unscaledTime + seconds;
+            while (Time.unscaledTime < end && !QuitRequested) Frame();
         }
 
         static IEnumerable<Behaviour> Live()
         {
             return objects.ToArray().Where(g => g && g.activeInHierarchy)
                 .SelectMany(g => g.components.OfType<Behaviour>().ToArray())
-                .Where(b => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy);
+                .Where(b => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy)
+                .OrderBy(b => ExecutionOrder.TryGetValue(b.GetType(), out int order) ? order : 0);
         }
 
         internal static IEnumerable<GameObject> Tree(GameObject g)

@@ -1,0 +1,117 @@
+// The main menu "MainMenu": the tab bar, the money and rank counters, the panels that slide or pop,
+// the music and its settings, Escape, and the scripts that fit the screen.
+using UnityEngine;
+using UnityEngine.Audio;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        // The mixer asset and its two snapshots: one for the whole run, as assets are.
+        static readonly AudioMixer mixer = new AudioMixer { parameters = { ["MusicVolume"] = 0f } };
+        static readonly AudioMixerSnapshot musicOn = new AudioMixerSnapshot { audioMixer = mixer, values = { ["MusicVolume"] = 0f } };
+        static readonly AudioMixerSnapshot musicOff = new AudioMixerSnapshot { audioMixer = mixer, values = { ["MusicVolume"] = -80f } };
+
+        static void BuildMainMenu()
+        {
+            GameObject Button(GameObject parent, string name) { GameObject g = Child(parent, name); g.Add<BoxCollider>(); return g; }
+            T W<T>(GameObject parent, string name) where T : UIWidget { return Child(parent, name).Add<T>(); }
+            AudioClip[] Clips(string folder, params string[] names) { return System.Array.ConvertAll(names, n => Resources.Load<AudioClip>(folder + "/" + n)); }
+            Vector3 away = new Vector3(0, 1500, 0);
+
+            GameObject music = Root("Music");
+            music.Add<AudioSource>();
+            music.Add<MusicManager>(m => m.music = Clips("Music", "Game", "Town", "Menu"));
+            music.Add<FirstMusic>();
+            Root("ApplicationPause").Add<ApplicationPauseSingleton>();
+
+            GameObject ui = Root("UIRoot");
+            ui.Add<AudioSource>();
+            ui.Add<SoundManager>(s => s.sounds = Clips("Sounds", "Jump", "Upgrade", "Click", "Coin", "Purchase", "Chest", "Card"));
+            ui.Add<MacCorrector>();
+            ui.Add<ResizeManager>();
+            GameObject camera = Child(ui, "Camera");
+            camera.tag = "MainCamera";
+            camera.Add<Camera>(c => { c.orthographic = true; c.orthographicSize = 1f; });
+
+            GameObject top = Child(ui, "Top");
+            top.Add<UISprite>();
+            top.Add<WidthWidgetCorrector>();
+            GameObject gold = Child(top, "Gold");
+            gold.Add<UILabel>();
+            GameObject coins = Child(gold, "Coins");
+            for (int i = 0; i < 10; i++)
+            {
+                GameObject coin = Child(coins, "Coin" + i);
+                coin.Add<UISprite>();
+                coin.Add<ParticleCoin>(p => p.PS = coin.Add<ParticleSystem>());
+            }
+            gold.Add<GoldCost>(g => { g.Gold = W<UISprite>(gold, "Icon").transform; g.Parent = coins; });
+            GameObject silver = Child(top, "Silver");
+            silver.Add<UILabel>();
+            silver.Add<SilverCost>();
+            silver.Add<GoldScale>();
+            W<UILabel>(top, "Rating").gameObject.Add<RatingCost>();
+
+            // The tabs, top to bottom, and the marker that StartMenuSelect puts on the chosen one.
+            GameObject tabs = Child(ui, "Tabs");
+            MenuSelector[] order = { MenuSelector.Spells, MenuSelector.Shop, MenuSelector.Menu, MenuSelector.TopPlayers, MenuSelector.Bank };
+            State[] states = { State.Base, State.Shop, State.MainMenu, State.TopPlayers, State.Bank };
+            Transform[] emblems = new Transform[5];
+            for (int i = 0; i < 5; i++)
+            {
+                int n = i;
+                GameObject tab = Button(tabs, order[n].ToString());
+                tab.transform.localPosition = new Vector3(0, 200 - 100 * n, 0);
+                tab.Add<UISprite>();
+                tab.Add<MenuSelect>(m => m.sel = order[n]);
+                tab.Add<ClickStateClass>(c => { c.state = states[n]; c.ImpossibleClick = order[n] == MenuSelector.Menu; });
+                emblems[n] = tab.transform;
+            }
+            W<UISprite>(tabs.transform.Find("Shop").gameObject, "Glow").gameObject.Add<ButtonShopEffect>();
+            Child(tabs, "Marker").Add<StartMenuSelect>(s => s.Emblems = emblems);
+            W<UISprite>(ui, "Battle").gameObject.Add<ChangeScale>();
+
+            // Settings slide in on their key (the shade behind them snaps); the profile pops.
+            Button(ui, "SettingsButton").Add<UpgradeMenuLocalPosition>(u => u.Key = "Settings").gameObject
+                .Add<ClickStateClass>(c => c.state = State.MenuSettings);
+            GameObject shade = W<UISprite>(ui, "Shade").gameObject;
+            shade.transform.localPosition = away;
+            shade.Add<NewLocalPosition>(n => n.key = "Settings");
+            GameObject settings = Child(ui, "Settings");
+            settings.transform.localPosition = away;
+            settings.Add<TweenLocalPosition>(t => t.key = "Settings");
+            settings.Add<WidgetCorrector>();
+            Button(settings, "Close").Add<UpgradeMenuLocalPosition>(u => { u.Key = "Settings"; u.NewPosition = away; }).gameObject
+                .Add<ClickStateClass>(c => c.state = State.MainMenu);
+            AudioSource player = settings.Add<AudioSource>();
+            AudioClip[] tracks = Clips("Music", "Menu1", "Menu2");
+            Button(settings, "MusicOn").Add<MusicSnapshoter>(m => { m.musicSource = player; m.mixer = mixer; m.snapshotForApply = musicOn;
+                m.stringNameExposedParameter = "MusicVolume"; m.clip = tracks; });
+            Button(settings, "MusicOff").Add<MusicSnapshoter>(m => { m.musicSource = player; m.mixer = mixer; m.snapshotForApply = musicOff;
+                m.stringNameExposedParameter = "MusicVolume"; m.clip = tracks; });
+
+            Button(ui, "ProfileButton").Add<MenuLocalScale>(m => m.Key = "Profile");
+            GameObject profile = Child(ui, "Profile");
+            profile.transform.localScale = Vector3.zero;
+            profile.Add<NewLocalScale>(n => n.key = "Profile");
+            profile.Add<NewLocalScale>(n => { n.key = "ProfileClose"; n.Startscale = Vector3.one; n.Finishscale = Vector3.zero; });
+            Button(profile, "Close").Add<MenuLocalScale>(m => m.Key = "ProfileClose");
+            W<UILabel>(profile, "Gold").gameObject.Add<GoldCount>();
+            W<UILabel>(profile, "Silver").gameObject.Add<SilverCount>();
+            GameObject rename = Button(profile, "Rename");
+            rename.Add<ChangeName>(c => c.text = W<UILabel>(rename, "Price"));
+            W<UILabel>(rename, "Coins").gameObject.Add<GoldLocalization>(g => g.Number = 100);
+
+            // The town seen through a window of the menu, fitted to the screen.
+            GameObject view = Child(ui, "View");
+            Child(view, "TopLeft").transform.localPosition = new Vector3(-0.5f, 0.5f, 0);
+            Child(view, "BottomRight").transform.localPosition = new Vector3(0.5f, -0.5f, 0);
+            GameObject town = Child(Root("Town"), "Camera");
+            town.Add<Camera>();
+            town.Add<UIViewport>(v => { v.topLeft = view.transform.Find("TopLeft"); v.bottomRight = view.transform.Find("BottomRight"); });
+            town.Add<CameraCorrector>();
+            Root("Escape").Add<EscapeStateClass>().gameObject.Add<StartStateClass>(s => s.state = State.MainMenu);
+        }
+    }
+}
