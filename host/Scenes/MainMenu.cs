@@ -57,6 +57,8 @@ namespace Host
             GameObject tabs = Child(ui, "Tabs");
             MenuSelector[] order = { MenuSelector.Spells, MenuSelector.Shop, MenuSelector.Menu, MenuSelector.TopPlayers, MenuSelector.Bank };
             State[] states = { State.Base, State.Shop, State.MainMenu, State.TopPlayers, State.Bank };
+            // The top players are a screen of the main menu, reached through "Loading" the first time.
+            string[] scenes = { "Base", "Shop", "MainMenu", "MainMenu", "Bank" };
             Transform[] emblems = new Transform[5];
             for (int i = 0; i < 5; i++)
             {
@@ -66,11 +68,15 @@ namespace Host
                 tab.Add<UISprite>();
                 tab.Add<MenuSelect>(m => m.sel = order[n]);
                 tab.Add<ClickStateClass>(c => { c.state = states[n]; c.ImpossibleClick = order[n] == MenuSelector.Menu; });
+                tab.Add<OpenScene>(o => { o.FirstSceneName = o.SceneName = scenes[n]; o.LoadingScene = false; o.SM = SceneMusic.Menu; });
+                if (order[n] == MenuSelector.TopPlayers) tab.Add<CheckTopPlayers>();
                 emblems[n] = tab.transform;
             }
             W<UISprite>(tabs.transform.Find("Shop").gameObject, "Glow").gameObject.Add<ButtonShopEffect>();
             Child(tabs, "Marker").Add<StartMenuSelect>(s => s.Emblems = emblems);
-            W<UISprite>(ui, "Battle").gameObject.Add<ChangeScale>();
+            GameObject battle = Button(ui, "Battle");
+            battle.Add<ChangeScale>();
+            battle.Add<OpenSceneRedactor>(r => r.OS = battle.Add<OpenScene>(o => o.SM = SceneMusic.Game));
 
             // Settings slide in on their key (the shade behind them snaps); the profile pops.
             Button(ui, "SettingsButton").Add<UpgradeMenuLocalPosition>(u => u.Key = "Settings").gameObject
@@ -112,6 +118,17 @@ namespace Host
             town.Add<UIViewport>(v => { v.topLeft = view.transform.Find("TopLeft"); v.bottomRight = view.transform.Find("BottomRight"); });
             town.Add<CameraCorrector>();
             Root("Escape").Add<EscapeStateClass>().gameObject.Add<StartStateClass>(s => s.state = State.MainMenu);
+        }
+
+        // The Bank's way back: its button returns to the screen that opened it, and Escape presses it.
+        static void ExtendBank_Back()
+        {
+            GameObject back = Root("Back");
+            back.Add<EscapeStateClass>();
+            back.Add<StartStateClass>(s => s.state = State.Bank);
+            back.Add<BoxCollider>();
+            back.Add<BackScene>();
+            back.Add<ClickStateClass>(c => c.state = State.MainMenu);
         }
     }
 }

@@ -24,12 +24,41 @@ namespace Game.Tests
             Assert.Equal(0f, Find("UIRoot/Tabs/Marker").transform.position.y);
             Assert.Equal(Vector3.one * 1.1f, Find("UIRoot/Tabs/Menu").transform.localScale);
             Session.Run("click UIRoot/Tabs/Spells");
+            Assert.Equal("Base", Application.loadedLevelName);
             Assert.Equal(State.Base, EscapeStateClass.state);
+            Assert.Equal("MainMenu", BackScene.SceneName);
             Session.Scene("MainMenu");
             Session.Run("wait 0.1");
             Assert.Equal(200f, Find("UIRoot/Tabs/Marker").transform.position.y);
             Assert.Equal(Vector3.one * 1.1f, Find("UIRoot/Tabs/Spells").transform.localScale);
             Assert.Equal(Vector3.one, Find("UIRoot/Tabs/Menu").transform.localScale);
+        }
+
+        [Theory]
+        [InlineData(0, "TutorialLevel")]
+        [InlineData(3, "Level")]
+        public void TheBattleButtonLoadsTheTutorialFirstThroughTheLoadingScreen(int fights, string battle)
+        {
+            Menu("{\"PlayCount\":" + fights + "}");
+            Session.Run("click UIRoot/Battle");
+            Assert.Equal("Loading", Application.loadedLevelName);
+            Assert.Equal(battle, Loading.scenename);
+            Assert.Equal(SceneMusic.Game, MusicManager.SM);
+            MusicManager.SM = SceneMusic.Menu;
+        }
+
+        [Fact]
+        public void TheTopPlayersTabGoesThroughLoadingOnlyTheFirstTime()
+        {
+            CheckTopPlayers.Check = false;
+            Menu();
+            Session.Run("click UIRoot/Tabs/TopPlayers");
+            Assert.Equal("Loading", Application.loadedLevelName);
+            Session.Run("wait 1");
+            Assert.Equal("MainMenu", Application.loadedLevelName);
+            Session.Run("click UIRoot/Tabs/TopPlayers");
+            Assert.Equal("MainMenu", Application.loadedLevelName);
+            Assert.Equal(MenuSelector.TopPlayers, StartMenuSelect.sel);
         }
 
         [Fact]
@@ -77,14 +106,16 @@ namespace Game.Tests
             Assert.Equal(State.MainMenu, EscapeStateClass.state);
             Assert.False(Engine.QuitRequested);
             Assert.EndsWith("quit", Session.Run("key Escape"));
-            Engine.QuitRequested = false;
         }
 
         [Fact]
-        public void FromTheStartAKnownPlayerGoesToTheMainMenuWhereEscapeQuits()
+        public void FromTheStartAKnownPlayerGoesToTheMainMenuWhereEscapeComesBackFromTheBankThenQuits()
         {
-            string output = Session.Host(Session.Prefs("{\"FirstGender\":1}"), null, "wait 1", "click UIRoot/Play", "key Escape");
+            string output = Session.Host(Session.Prefs("{\"FirstGender\":1}"), null, "wait 1", "click UIRoot/Play",
+                "click UIRoot/Tabs/Bank", "key Escape", "key Escape");
             Assert.Contains("clicked UIRoot/Play; scene MainMenu", output);
+            Assert.Contains("clicked UIRoot/Tabs/Bank; scene Bank", output);
+            Assert.Contains("key Escape; scene MainMenu\n", output);
             Assert.Contains("key Escape; scene MainMenu; quit", output);
         }
 
