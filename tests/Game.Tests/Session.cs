@@ -42,6 +42,7 @@ namespace Game.Tests
         {
             PlayerPrefs.Path = Prefs(prefsJson);
             PlayerPrefs.Reload();
+            Engine.QuitRequested = false;
             if (!booted) { global::Host.Game.Start(null); Engine.Wait(1f); booted = true; }
         }
 
