@@ -60,6 +60,7 @@ namespace Game.Tests
             Assert.Equal(50 + paid, GameStats.GetGold());
             Assert.Equal(295 + paid, GameStats.GetAchieveGold());
             Assert.Equal(recorded, GameStats.GetAchieveKillButton());
+            Assert.Equal(paid > 0, Find("UIRoot/Top/Gold/Coins/Coin0").activeSelf);
             Assert.False(Claimable("KillNEnemies"));
             Assert.Equal(paid > 0, Claimable("EarnNGold"));
         }
