@@ -122,6 +122,8 @@ namespace Host
             if (sprite != null) text.Append(" [").Append(sprite.spriteName).Append(']');
             UI2DSprite sprite2D = g.GetComponent<UI2DSprite>();
             if (sprite2D != null && sprite2D.sprite2D) text.Append(" [").Append(sprite2D.sprite2D.name).Append(']');
+            CharacterStats stats = g.GetComponent<CharacterStats>();
+            if (stats != null && stats.Health > 0) text.Append(" hp ").Append(stats.GetCurrentHP().ToString("0")).Append('/').Append(stats.Health.ToString("0"));
             text.AppendLine();
             foreach (Transform c in g.transform) Show(c.gameObject, depth + 1, text);
         }
