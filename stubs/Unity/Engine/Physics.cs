@@ -74,7 +74,7 @@ namespace UnityEngine
             return Vector3.Distance(p, new Vector3(Mathf.Clamp(p.x, min.x, max.x), Mathf.Clamp(p.y, min.y, max.y), Mathf.Clamp(p.z, min.z, max.z)));
         }
 
-        /// <summary>Run each frame: a trigger that starts to touch another collider sends both OnTriggerEnter.</summary>
+        /// <summary>Run each frame: a trigger that starts to touch another collider, one of them with a Rigidbody, sends both OnTriggerEnter.</summary>
         internal static void Step()
         {
             Collider[] all = All(-1).ToArray();
@@ -83,7 +83,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < all.Length; j++)
                 {
                     Collider a = all[i], b = all[j];
-                    if (!(a.isTrigger || b.isTrigger) || a.gameObject == b.gameObject) continue;
+                    if (!(a.isTrigger || b.isTrigger) || a.gameObject == b.gameObject || !(a.GetComponent<Rigidbody>() || b.GetComponent<Rigidbody>())) continue;
                     Box(a, out Vector3 amin, out Vector3 amax); Box(b, out Vector3 bmin, out Vector3 bmax);
                     if (amin.x > bmax.x || bmin.x > amax.x || amin.y > bmax.y || bmin.y > amax.y || amin.z > bmax.z || bmin.z > amax.z) continue;
                     now.Add((a, b));
