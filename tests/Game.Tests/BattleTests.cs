@@ -182,8 +182,7 @@ namespace Game.Tests
         public void TheOpponentsPanelShowsItsNameAndEitherSidesSpellLevels()
         {
             TableRatingInformation.NumberOfEnemy = 9;
-            Battle("{\"PlayCount\":3,\"Battles\":5,\"Top9Name\":\"Zeus\",\"Top9Fire BallLevel\":4}");
-            Assert.Equal(4f, GameStats.GetBattles());
+            Battle("{\"PlayCount\":3,\"Top9Name\":\"Zeus\",\"Top9Fire BallLevel\":4}");
             Assert.Null(global::Host.Game.Find("UIRoot/TutorialHand"));
             string panel = "UIRoot/Panel/Opponent(Clone)/";
             Assert.Equal("Zeus", global::Host.Game.Find(panel + "Name").GetComponent<UILabel>().text);
@@ -261,6 +260,35 @@ namespace Game.Tests
             Engine.Wait(2f);
             Assert.Equal(3, TutorialClass.instance.Number);
             Assert.Equal(new Vector3(30, 0, 35), global::Host.Game.Find("Field/Tower(Clone)").transform.parent.GetChild(global::Host.Game.Find("Field").transform.childCount - 1).position);
+        }
+
+        static void Menu(int battles, double cooldownMinutes)
+        {
+            Session.Boot("{\"PlayCount\":3,\"FirstGender\":1,\"FirstTime\":1,\"Battles\":" + battles + ",\"Cooldown\":\"" + System.DateTime.Now.AddMinutes(cooldownMinutes) + "\"}");
+            Session.Scene("MainMenu");
+            Engine.Wait(0.2f);
+        }
+
+        [Fact]
+        public void AFightSpendsABattleAndTheCooldownGivesFiveBack()
+        {
+            Menu(1, -1);
+            Assert.Equal("Available 5 battles", global::Host.Game.Find("UIRoot/Battles").GetComponent<UILabel>().text);
+            Assert.True(System.DateTime.Parse(GameStats.GetBattleCoolDown()) > System.DateTime.Now.AddMinutes(119));
+            Session.Run("click UIRoot/Battle");
+            Engine.Wait(3f);
+            Assert.Equal("Level", Application.loadedLevelName);
+            Assert.Equal(4f, GameStats.GetBattles());
+        }
+
+        [Fact]
+        public void WithNoBattlesLeftTheBattleButtonGivesWayToTheCooldown()
+        {
+            Menu(0, 150.5);
+            Assert.Equal(2000f, global::Host.Game.Find("UIRoot/Battle").transform.localPosition.y);
+            Assert.Equal(-38f, global::Host.Game.Find("UIRoot/PlayCooldown").transform.localPosition.y);
+            Assert.Equal("2h 30m", global::Host.Game.Find("UIRoot/PlayCooldown/Timer").GetComponent<UILabel>().text);
+            Assert.Equal("Available 0 battles", global::Host.Game.Find("UIRoot/Battles").GetComponent<UILabel>().text);
         }
     }
 }
