@@ -7,12 +7,6 @@ using UnityEngine;
 public class AnimationClass : MonoBehaviour {
 	public Animator animator;
 
-	void Awake() {
-		if (animator == null) {
-			animator = GetComponent<Animator>();
-		}
-	}
-
 	public void SetSpeed(float speed) {
 		animator.speed = speed;
 	}

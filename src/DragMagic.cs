@@ -29,7 +29,7 @@ public class DragMagic : UIDragDropItem {
 		ManaLabel.text = Mana.ToString();
 	}
 
-	bool OnCast() {
+	bool IsCast() {
 		return TypeOfMagic != TypeMagic.CharacterOnEarth;
 	}
 
@@ -42,7 +42,7 @@ public class DragMagic : UIDragDropItem {
 		SelectorClass.SelectMagic(Key);
 		if (TypeOfMagic == TypeMagic.GoodCast || TypeOfMagic == TypeMagic.GoodMagicOnEarth) {
 			Magic.instance.HealCursor(RadiusAOE);
-		} else if (OnCast()) {
+		} else if (IsCast()) {
 			Magic.instance.DamageCursor(RadiusAOE);
 		} else {
 			Magic.instance.CreateCursor(RadiusAOE);
@@ -51,7 +51,7 @@ public class DragMagic : UIDragDropItem {
 
 	protected override void OnDragDropMove(Vector2 delta) {
 		base.OnDragDropMove(delta);
-		Magic.instance.CirclePositionOn(Deviation, OnCast());
+		Magic.instance.CirclePositionOn(Deviation, IsCast());
 	}
 
 	/// <summary>
@@ -63,7 +63,7 @@ public class DragMagic : UIDragDropItem {
 		if (success) {
 			Magic.instance.Create(this, Deviation);
 		}
-		Magic.instance.CirclePositionOffWithDelay(0.3f, Deviation, OnCast());
+		Magic.instance.CirclePositionOffWithDelay(0.3f, Deviation, IsCast());
 		GetComponentInParent<AvailableMagicModification>().moving(success);
 		base.OnDragDropRelease(surface);
 	}
