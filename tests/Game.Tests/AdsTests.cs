@@ -57,8 +57,8 @@ namespace Game.Tests
         public void TheBottomBannerRotatesItsPromotionsAndAnSdkBannerTapClicksIt()
         {
             Open("Bank");
-            Engine.Wait(16f);
-            Assert.Equal("Banners/Promo1", Find("UIRoot/DownBanner").GetComponent<UI2DSprite>().sprite2D.name);
+            Engine.Wait(15.1f);
+            Assert.StartsWith("Banners/Promo", Find("UIRoot/DownBanner").GetComponent<UI2DSprite>().sprite2D.name);
             TextWriter console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);

@@ -137,6 +137,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheBankTabReportsAStoreVisit()
+        {
+            Session.Boot();
+            Session.Scene("MainMenu");
+            int visits = Server.Count("/api/stat/store_visit");
+            Session.Run("click UIRoot/Tabs/Bank");
+            Assert.Equal(visits + 1, Server.Count("/api/stat/store_visit"));
+        }
+
+        [Fact]
         public void TheInappHandlersDoWhatTheirCodeSays()
         {
             Bank();
