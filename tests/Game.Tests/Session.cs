@@ -43,7 +43,6 @@ namespace Game.Tests
             PlayerPrefs.Path = Prefs(prefsJson);
             PlayerPrefs.Reload();
             Engine.QuitRequested = false;
-            UnityEngine.Random.InitState(0);
             if (!booted) { global::Host.Game.Start(null); Engine.Wait(1f); booted = true; }
         }
 
