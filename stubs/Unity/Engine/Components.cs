@@ -27,12 +27,6 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
         public bool orthographic;
-        /// <summary>A perspective ray from the camera through a screen point (pixels, origin bottom left).</summary>
-        public Ray ScreenPointToRay(Vector3 p)
-        {
-            float h = System.MathF.Tan(fieldOfView * Mathf.Deg2Rad / 2), w = h * Screen.width / Screen.height;
-            return new Ray(transform.position, transform.rotation * new Vector3((2 * p.x / Screen.width - 1) * w, (2 * p.y / Screen.height - 1) * h, 1));
-        }
         /// <summary>The part of the screen the camera draws to, from 0 to 1.</summary>
         public Rect rect = new Rect(0, 0, 1, 1);
 
@@ -43,6 +37,12 @@ namespace UnityEngine
             float w = Screen.width * rect.width, h = Screen.height * rect.height;
             return new Vector3(Screen.width * rect.x + (local.x * h / w / orthographicSize + 1f) * w / 2f,
                 Screen.height * rect.y + (local.y / orthographicSize + 1f) * h / 2f, local.z);
+        }
+        /// <summary>A perspective ray from the camera through a screen point (pixels, origin bottom left).</summary>
+        public Ray ScreenPointToRay(Vector3 p)
+        {
+            float h = System.MathF.Tan(fieldOfView * Mathf.Deg2Rad / 2), w = h * Screen.width / Screen.height;
+            return new Ray(transform.position, transform.rotation * new Vector3((2 * p.x / Screen.width - 1) * w, (2 * p.y / Screen.height - 1) * h, 1));
         }
     }
 
