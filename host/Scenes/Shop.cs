@@ -48,10 +48,11 @@ namespace Host
             {
                 GameObject chest = Child(screen, names[i]);
                 chest.Add<BoxCollider>();
-                // The clips deal a card through Change (an event named Open would reach ChestAnimation.Open too).
+                // The clips deal a card through Change at their start (an event named Open would reach
+                // ChestAnimation.Open too; a later one would read the count of a click that came since).
                 Animator clips = chest.Add<Animator>();
-                Clip(clips, "Open", "Change", 0.5f);
-                Clip(clips, "Tap", "Change", 0.3f);
+                Clip(clips, "Open", "Change", 0f);
+                Clip(clips, "Tap", "Change", 0f);
                 ChestAnimation anim = chest.Add<ChestAnimation>();
                 chest.Add<OpenChest>(o => { o.CA = anim; o.MagicObject = card; o.CardsCountLabel = left; o.CT2 = (ChestType)i; });
                 chest.Add<NewChestPosition>(n => n.Chest = (ChestType)i);
