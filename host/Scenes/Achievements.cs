@@ -41,11 +41,10 @@ namespace Host
 
         static void ExtendLevel_Achievements()
         {
-            GameObject root = Root("Achievement");
-            root.Add<AudioSource>();
-            root.Add<SoundManager>();
-            GameObject notice = Child(root, "New");
+            GameObject notice = Root("NewAchieve");
             notice.transform.localPosition = new Vector3(0, 635, 0);
+            notice.Add<AudioSource>();
+            notice.Add<SoundManager>();
             notice.Add<BoxCollider>();
             notice.Add<NewAchieve>(n => n.Text = Child(notice, "Text").Add<UILabel>());
         }

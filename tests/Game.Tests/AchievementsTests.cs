@@ -23,10 +23,10 @@ namespace Game.Tests
             Session.Run("wait 0.2");
             Session.Run("drag UIRoot/Cards/Deck/FireBall 640 620");
             Session.Run("wait 0.6");
-            Assert.Equal("I Put a Spell on You", Label("Achievement/New/Text"));
-            Assert.Equal(445f, Find("Achievement/New").transform.localPosition.y);
+            Assert.Equal("I Put a Spell on You", Label("NewAchieve/Text"));
+            Assert.Equal(445f, Find("NewAchieve").transform.localPosition.y);
             Session.Run("wait 6");
-            Assert.Equal(635f, Find("Achievement/New").transform.localPosition.y);
+            Assert.Equal(635f, Find("NewAchieve").transform.localPosition.y);
         }
 
         [Fact]
