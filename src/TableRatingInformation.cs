@@ -1,5 +1,6 @@
 using System;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using UnityEngine;
 
 /// <summary>
