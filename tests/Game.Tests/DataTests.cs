@@ -28,12 +28,10 @@ namespace Game.Tests
         [Fact]
         public void OnAFirstRunWithNoServerTheBundledFilesLoad()
         {
-            Session.Boot();
-            string prefs = Session.Prefs();
-            string output = Session.Host(prefs, "127.0.0.1:1", "wait 3", "prefs");
+            string output = Session.Host(Session.Prefs(), "127.0.0.1:1", "wait 3", "scene Base", "wait 0.1", "show UIRoot/Cards/Fire Ball/Mana", "prefs");
             Assert.DoesNotContain("error", output);
+            Assert.Contains("Mana \"3\"", output);
             Assert.DoesNotContain("Spells =", output);
-            Assert.Equal(19, SpellParser.Mana.Count);
         }
 
         [Fact]
