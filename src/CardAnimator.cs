@@ -12,14 +12,14 @@ public class CardAnimator : MonoBehaviour
             {
                 flag = true;
                 Anim.SetBool("Open", true);
-                Anim.SetBool("Open",false);
+                Anim.SetBool("Close",false);
 
             }
-            if (flag)
+            else
             {
                 flag = false;
                 Anim.SetBool("Close", true);
-                Anim.SetBool("Close", false);
+                Anim.SetBool("Open", false);
             }
         }
     }

@@ -15,7 +15,7 @@ public class ChangeMapMaterial : MonoBehaviour {
     public Material[] Tree_Dif;
     public static Material New_Tree_Dif;
 
-    void Start()
+    void Awake()
     {
 
         if (_Random)
@@ -24,7 +24,7 @@ public class ChangeMapMaterial : MonoBehaviour {
             // the same length.
             rand = Random.Range(0, Alpha_Deka_All.Length);
         }
-        // Static so other scripts can use the chosen materials after Start.
+        // Static so other scripts can use the chosen materials after Awake, before any Start.
         New_Alpha_Deka_All = Alpha_Deka_All[rand];
         New_Bridge_Stone_Dif = Bridge_Stone_Dif[rand];
         New_Loca_Dif = Loca_Dif[rand];

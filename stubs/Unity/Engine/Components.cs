@@ -51,6 +51,7 @@ namespace UnityEngine
         public bool enabled = true;
         public Material material = new Material();
         public Material sharedMaterial { get { return material; } set { material = value; } }
+        public Material[] materials { get { return new[] { material }; } }
     }
     public class MeshRenderer : Renderer { }
     public class SpriteRenderer : Renderer
@@ -76,6 +77,8 @@ namespace UnityEngine
         public float speed = 1f;
         /// <summary>The triggers set so far, last one last.</summary>
         public readonly List<string> Triggers = new List<string>();
+        public readonly Dictionary<string, bool> Bools = new Dictionary<string, bool>();
+        public void SetBool(string name, bool value) { Bools[name] = value; }
         /// <summary>Per trigger, the events its clip calls: a method sent with SendMessage after a delay. Set by the host.</summary>
         public Dictionary<string, KeyValuePair<string, float>[]> Events = new Dictionary<string, KeyValuePair<string, float>[]>();
         readonly List<KeyValuePair<string, float>> pending = new List<KeyValuePair<string, float>>();

@@ -29,14 +29,12 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static readonly HashSet<int> buttons = new HashSet<int>();
         public static Vector3 mousePosition { get; set; }
-        /// <summary>The host presses a key or a mouse button for the next frame.</summary>
+        /// <summary>The host presses a key (Mouse0 is the mouse button) for the next frame.</summary>
         public static void Press(KeyCode key) { down.Add(key); }
-        public static void PressMouse(int button) { buttons.Add(button); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetMouseButtonDown(int button) { return buttons.Contains(button); }
-        internal static void EndFrame() { down.Clear(); buttons.Clear(); }
+        public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
+        internal static void EndFrame() { down.Clear(); }
         internal static void Reset() { EndFrame(); mousePosition = Vector3.zero; }
     }
 
@@ -116,7 +114,7 @@ namespace UnityEngine
     public class Sprite : Object { }
     public class Texture : Object { }
     public class Texture2D : Texture { }
-    public class Material : Object { }
+    public class Material : Object { public int renderQueue = 2000; }
     public class AudioClip : Object { }
 
     public static class Resources
