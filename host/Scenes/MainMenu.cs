@@ -120,12 +120,17 @@ namespace Host
             Root("Escape").Add<EscapeStateClass>().gameObject.Add<StartStateClass>(s => s.state = State.MainMenu);
         }
 
-        // The Bank's way back: its button returns to the screen that opened it, and Escape presses it.
-        static void ExtendBank_Back()
+        // The way back from the Bank, the spells and the shop: the button returns to the screen that
+        // opened it, and Escape presses it.
+        static void ExtendBank_Back() { Back(State.Bank); }
+        static void ExtendBase_Back() { Back(State.Base); }
+        static void ExtendShop_Back() { Back(State.Shop); }
+
+        static void Back(State screen)
         {
             GameObject back = Root("Back");
             back.Add<EscapeStateClass>();
-            back.Add<StartStateClass>(s => s.state = State.Bank);
+            back.Add<StartStateClass>(s => s.state = screen);
             back.Add<BoxCollider>();
             back.Add<BackScene>();
             back.Add<ClickStateClass>(c => c.state = State.MainMenu);
