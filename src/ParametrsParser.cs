@@ -21,9 +21,9 @@ public class ParametrsParser : MonoBehaviour {
 	}
 
 	private void delay() {
-		// The bundled resource is used only when no cached copy is stored under JsonLink.
+		// The server is asked only when no cached copy is stored under JsonLink.
 		if (PlayerPrefs.GetString(JsonLink,string.Empty) == string.Empty) {
-			 JSoninUnity();
+			 JSoninServer();
 		}
 		else {
 			JsonPrefs();
@@ -66,6 +66,12 @@ public class ParametrsParser : MonoBehaviour {
 		WWW www = new WWW(url);
 		yield return www;
 
+		// Without an answer the bundled resource is used, and nothing is cached.
+		if (!string.IsNullOrEmpty(www.error)) {
+			print( "Error downloading: " + www.error );
+			JSoninUnity();
+			yield break;
+		}
 		text = www.text;
 		inform = new JSONObject(text);
 		parseJson();

@@ -10,7 +10,8 @@ namespace Game.Tests
         public void DataLoadsFromTheServerAndIsCached()
         {
             string prefs = Session.Prefs();
-            string output = Session.Host(prefs, null, "wait 1", "prefs");
+            string output = Session.Host(prefs, null, "wait 3", "prefs");
+            Assert.Contains("Parametrs = {", output);
             Assert.Contains("Spells = {\"Ice Hammer\"", output);
             Assert.Contains("Units = {", output);
             Assert.Contains("BotInformation = {\"1\"", output);
