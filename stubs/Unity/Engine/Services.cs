@@ -17,8 +17,6 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float deltaTime { get { return Step * timeScale; } }
         public static float unscaledDeltaTime { get { return Step; } }
-        public static float fixedDeltaTime { get { return Step * timeScale; } }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static int frameCount { get; private set; }
         internal static void Advance() { time += deltaTime; unscaledTime += Step; frameCount++; Input.EndFrame(); PlayerPrefs.Flush(); }
         internal static void Reset() { time = unscaledTime = 0f; frameCount = 0; timeScale = 1f; }
