@@ -79,7 +79,7 @@ namespace Game.Tests
             Open("Base", "{\"Fire BallCurrentCards\":2,\"Gold\":10}");
             Session.Run("click UIRoot/Cards/Fire Ball");
             Session.Run("click UIRoot/Upgrade/Button");
-            Session.Run("wait 0.08");
+            Engine.Frames(4);
             Assert.Equal(1.1f, Find("UIRoot/Upgrade/Icon").transform.localScale.x, 3);
             Assert.Equal(100, Get<ParticleSystem>("UIRoot/Upgrade/Icon/Sparks").emitted);
             Session.Run("wait 0.2");
