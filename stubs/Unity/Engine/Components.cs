@@ -91,7 +91,7 @@ namespace UnityEngine
         void Update()
         {
             foreach (var e in pending.ToArray())
-                if (e.Value <= Time.time && pending.Remove(e)) gameObject.SendMessage(e.Key);
+                if (Time.Due(e.Value) && pending.Remove(e)) gameObject.SendMessage(e.Key);
         }
     }
 

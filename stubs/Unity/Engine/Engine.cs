@@ -67,12 +67,12 @@ namespace UnityEngine
             routines.RemoveAll(r => r.done);
             foreach (Invocation i in invokes.OrderBy(i => i.at).ToArray())
             {
-                if (i.at > Time.time || !invokes.Contains(i)) continue;
+                if (!Time.Due(i.at) || !invokes.Contains(i)) continue;
                 if (i.repeat < 0) invokes.Remove(i); else i.at += Math.Max(i.repeat, 0.0001f);
                 if (i.owner) Call(i.owner, i.method, null);
             }
             foreach (Behaviour b in Live()) if (b.started) Call(b, "LateUpdate", null);
-            foreach (var d in doomed.ToArray()) if (d.Value <= Time.time) { doomed.Remove(d); DestroyNow(d.Key); }
+            foreach (var d in doomed.ToArray()) if (Time.Due(d.Value)) { doomed.Remove(d); DestroyNow(d.Key); }
             objects.RemoveAll(g => !g);
             if (pendingScene != null) { string s = pendingScene; pendingScene = null; LoadScene(s); }
             Time.Advance();
@@ -81,8 +81,8 @@ namespace UnityEngine
         public static void Frames(int count) { for (int i = 0; i < count && !QuitRequested; i++) Frame(); }
         public static void Wait(float seconds)
         {
-            float end = Time.unscaledTime + seconds;
-            while (Time.unscaledTime < end && !QuitRequested) Frame();
+            // Counted in whole frames, so the count does not drift with the float clock.
+            Frames((int)Math.Ceiling(seconds / Time.Step - 0.001));
         }
 
         static IEnumerable<Behaviour> Live()
@@ -216,7 +216,7 @@ namespace UnityEngine
         internal bool Ready()
         {
             if (!owner || !owner.gameObject.activeInHierarchy) { done = true; return false; }
-            return Time.time >= resumeAt && (waitFor == null || waitFor.done);
+            return Time.Due(resumeAt) && (waitFor == null || waitFor.done);
         }
         internal void Step()
         {

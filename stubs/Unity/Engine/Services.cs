@@ -13,13 +13,17 @@ namespace UnityEngine
         /// <summary>The fixed length of one frame in seconds: time never follows the wall clock.</summary>
         public const float Step = 0.02f;
         public static float timeScale = 1f;
-        public static float time { get; private set; }
+        static double clock;
+        /// <summary>Game time, summed in double so that waits end on the same frame whatever the hour.</summary>
+        public static float time { get { return (float)clock; } }
         public static float unscaledTime { get; private set; }
         public static float deltaTime { get { return Step * timeScale; } }
         public static float unscaledDeltaTime { get { return Step; } }
         public static int frameCount { get; private set; }
-        internal static void Advance() { time += deltaTime; unscaledTime += Step; frameCount++; Input.EndFrame(); PlayerPrefs.Flush(); }
-        internal static void Reset() { time = unscaledTime = 0f; frameCount = 0; timeScale = 1f; }
+        internal static void Advance() { clock += deltaTime; unscaledTime += Step; frameCount++; Input.EndFrame(); PlayerPrefs.Flush(); }
+        /// <summary>Whether a moment set as time + delay has come, allowing for float rounding.</summary>
+        internal static bool Due(float at) { return time >= at - 0.001f; }
+        internal static void Reset() { clock = unscaledTime = 0f; frameCount = 0; timeScale = 1f; }
     }
 
     public enum KeyCode { None, Backspace, Return, Escape, Space, Mouse0 }
