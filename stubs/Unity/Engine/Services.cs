@@ -16,14 +16,13 @@ namespace UnityEngine
         static double clock;
         /// <summary>Game time, summed in double so that waits end on the same frame whatever the hour.</summary>
         public static float time { get { return (float)clock; } }
-        public static float unscaledTime { get; private set; }
         public static float deltaTime { get { return Step * timeScale; } }
         public static float unscaledDeltaTime { get { return Step; } }
         public static int frameCount { get; private set; }
-        internal static void Advance() { clock += deltaTime; unscaledTime += Step; frameCount++; Input.EndFrame(); PlayerPrefs.Flush(); }
+        internal static void Advance() { clock += deltaTime; frameCount++; Input.EndFrame(); PlayerPrefs.Flush(); }
         /// <summary>Whether a moment set as time + delay has come, allowing for float rounding.</summary>
         internal static bool Due(float at) { return time >= at - 0.001f; }
-        internal static void Reset() { clock = unscaledTime = 0f; frameCount = 0; timeScale = 1f; }
+        internal static void Reset() { clock = 0; frameCount = 0; timeScale = 1f; }
     }
 
     public enum KeyCode { None, Backspace, Return, Escape, Space, Mouse0 }
