@@ -51,18 +51,21 @@ namespace UnityEngine
 
         /// <summary>Runs Start on the scripts that have not started: the first step of a frame,
         /// before the player's input of that frame reaches them.</summary>
-        public static void Starts()
+        public static void Starts() { Starts(Scripts()); }
+        static void Starts(Behaviour[] scripts)
         {
-            foreach (Behaviour b in Live())
-                if (!b.started) { b.started = true; if (Call(b, "Start", null) is IEnumerator e && b is MonoBehaviour m) m.StartCoroutine(e); }
+            foreach (Behaviour b in scripts)
+                if (!b.started && Runs(b)) { b.started = true; if (Call(b, "Start", null) is IEnumerator e && b is MonoBehaviour m) m.StartCoroutine(e); }
         }
 
         public static void Frame()
         {
-            Starts();
-            foreach (Behaviour b in Live()) if (b.started) Call(b, "FixedUpdate", null);
+            // One list for the frame: scripts made during it start on the next frame, as before.
+            Behaviour[] scripts = Scripts();
+            Starts(scripts);
+            foreach (Behaviour b in scripts) if (b.started && Runs(b)) Call(b, "FixedUpdate", null);
             Physics.Step();
-            foreach (Behaviour b in Live()) if (b.started) Call(b, "Update", null);
+            foreach (Behaviour b in scripts) if (b.started && Runs(b)) Call(b, "Update", null);
             foreach (Coroutine r in routines.ToArray()) if (!r.done && r.Ready()) r.Step();
             routines.RemoveAll(r => r.done);
             foreach (Invocation i in invokes.OrderBy(i => i.at).ToArray())
@@ -71,7 +74,7 @@ namespace UnityEngine
                 if (i.repeat < 0) invokes.Remove(i); else i.at += Math.Max(i.repeat, 0.0001f);
                 if (i.owner) Call(i.owner, i.method, null);
             }
-            foreach (Behaviour b in Live()) if (b.started) Call(b, "LateUpdate", null);
+            foreach (Behaviour b in scripts) if (b.started && Runs(b)) Call(b, "LateUpdate", null);
             foreach (var d in doomed.ToArray()) if (Time.Due(d.Value)) { doomed.Remove(d); DestroyNow(d.Key); }
             objects.RemoveAll(g => !g);
             if (pendingScene != null) { string s = pendingScene; pendingScene = null; LoadScene(s); }
@@ -85,13 +88,13 @@ namespace UnityEngine
             Frames((int)Math.Ceiling(seconds / Time.Step - 0.001));
         }
 
-        static IEnumerable<Behaviour> Live()
+        /// <summary>The scripts of the living objects, in the order they run; whether each runs is asked when its turn comes.</summary>
+        static Behaviour[] Scripts()
         {
-            return objects.ToArray().Where(g => g && g.activeInHierarchy)
-                .SelectMany(g => g.components.OfType<Behaviour>().ToArray())
-                .Where(b => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy)
-                .OrderBy(b => ExecutionOrder.TryGetValue(b.GetType(), out int order) ? order : 0);
+            return objects.Where(g => g).SelectMany(g => g.components.OfType<Behaviour>())
+                .OrderBy(b => ExecutionOrder.TryGetValue(b.GetType(), out int order) ? order : 0).ToArray();
         }
+        static bool Runs(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
         internal static IEnumerable<GameObject> Tree(GameObject g)
         {
