@@ -38,6 +38,7 @@ namespace UnityEngine
                 copy.gameObject = g;
                 g.components.Add(copy);
                 map[c] = copy;
+                if (copy is Collider) Physics.Forget();
             }
             foreach (Transform child in src.transform.children.ToArray())
             {

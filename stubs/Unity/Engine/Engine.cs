@@ -34,7 +34,7 @@ namespace UnityEngine
             foreach (GameObject g in objects.ToArray()) if (g && g.transform.parent == null) DestroyNow(g);
             objects.Clear(); invokes.Clear(); routines.Clear(); doomed.Clear();
             pendingScene = null; QuitRequested = false;
-            Time.Reset(); Input.Reset();
+            Time.Reset(); Input.Reset(); Physics.Forget();
             Application.loadedLevelName = "";
         }
 

@@ -107,6 +107,7 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
+            if (c is Collider) Physics.Forget();
             if (activeInHierarchy && c is Behaviour b) Engine.Wake(b);
             return c;
         }

@@ -25,6 +25,8 @@ namespace UnityEngine
             if (listed != Time.frameCount) { colliders = Engine.Objects.SelectMany(g => g.GetComponents<Collider>()).ToArray(); listed = Time.frameCount; }
             return colliders.Where(c => c && c.enabled && c.gameObject.activeInHierarchy && (mask & (1 << c.gameObject.layer)) != 0);
         }
+        /// <summary>Drops the listed colliders, so the next query lists them again: a collider was added, or the engine reset.</summary>
+        internal static void Forget() { colliders = null; listed = -1; }
         static void Box(Collider c, out Vector3 min, out Vector3 max)
         {
             Vector3 s = c.transform.lossyScale, half;
