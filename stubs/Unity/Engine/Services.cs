@@ -102,7 +102,7 @@ namespace UnityEngine
         {
             if (!dirty) return;
             dirty = false;
-            File.WriteAllText(Path, JsonSerializer.Serialize(values));
+            File.WriteAllText(Path, JsonSerializer.Serialize(Values));
         }
     }
 
