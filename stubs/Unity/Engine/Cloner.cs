@@ -10,17 +10,21 @@ namespace UnityEngine
 {
     static class Cloner
     {
-        internal static GameObject Clone(GameObject original, Transform parent)
+        /// <summary>Clones the tree of original, placed at position and rotation when given, before any
+        /// script of it wakes; returns the copy of wanted (the object or one of its components).</summary>
+        internal static Object Clone(GameObject original, Object wanted, Transform parent, Vector3? position, Quaternion? rotation)
         {
             var map = new Dictionary<Object, Object>();
             GameObject clone = Copy(original, map);
             clone.name = original.name + "(Clone)";
             if (parent != null) clone.transform.SetParent(parent, false);
+            if (position.HasValue) clone.transform.position = position.Value;
+            if (rotation.HasValue) clone.transform.rotation = rotation.Value;
             foreach (var pair in map.ToArray())
                 if (pair.Key is Component src && !(src is Transform)) CopyFields(src, (Component)pair.Value, map);
             foreach (GameObject g in Engine.Tree(clone).ToArray())
                 if (g.activeInHierarchy) foreach (Behaviour b in g.components.OfType<Behaviour>().ToArray()) Engine.Wake(b);
-            return clone;
+            return map[wanted];
         }
 
         static GameObject Copy(GameObject src, Dictionary<Object, Object> map)

@@ -37,25 +37,17 @@ namespace UnityEngine
             if (go) go.transform.root.gameObject.keep = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T clone = (T)Clone(original, null);
-            Transform t = (clone as GameObject)?.transform ?? (clone as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return clone;
-        }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, null, null); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent, null, null); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, null, position, rotation); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Instantiate<Object>(original, position, rotation); }
         public static Object Instantiate(Object original) { return Instantiate<Object>(original); }
 
-        static Object Clone(Object original, Transform parent)
+        static Object Clone(Object original, Transform parent, Vector3? position, Quaternion? rotation)
         {
             GameObject go = original as GameObject ?? (original as Component)?.gameObject;
             if (go == null) return (Object)original.MemberwiseClone();
-            GameObject clone = Cloner.Clone(go, parent);
-            if (original is Component c) return clone.GetComponents<Component>()[Array.IndexOf(go.GetComponents<Component>(), c)];
-            return clone;
+            return Cloner.Clone(go, original, parent, position, rotation);
         }
 
         public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
