@@ -11,19 +11,17 @@ public class UIDragDropItem : MonoBehaviour
     protected virtual void Update() { }
 
     /// <summary>
-    /// The host's drag: the pointer goes from Input.mousePosition to screenPoint and is let go over
-    /// surface. As UICamera does, it sends OnDragStart, OnDrag(delta) and OnDragEnd to every script on
-    /// this object (this class turns them into the OnDragDrop* steps), then OnDrop to the surface.
+    /// The host's drag: the pointer goes from Input.mousePosition to screenPoint and is let go there.
+    /// As UICamera does, it sends OnDragStart, OnDrag(delta) and OnDragEnd to every script on this
+    /// object (this class turns them into the OnDragDrop* steps).
     /// </summary>
-    public void DragTo(Vector3 screenPoint, GameObject surface = null)
+    public void DragTo(Vector3 screenPoint)
     {
         Vector2 delta = screenPoint - Input.mousePosition;
         UICamera.Notify(gameObject, "OnDragStart", null);
         Input.mousePosition = screenPoint;
         UICamera.Notify(gameObject, "OnDrag", delta);
-        UICamera.hoveredObject = surface;
         UICamera.Notify(gameObject, "OnDragEnd", null);
-        if (surface != null && surface != gameObject) UICamera.Notify(surface, "OnDrop", gameObject);
     }
 
     protected virtual void OnDragStart()
@@ -42,7 +40,7 @@ public class UIDragDropItem : MonoBehaviour
     {
         if (!enabled || !mDragging) return;
         mDragging = false;
-        OnDragDropRelease(UICamera.hoveredObject);
+        OnDragDropRelease(null);
     }
 
     protected virtual void OnDragDropStart()

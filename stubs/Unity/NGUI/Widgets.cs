@@ -105,8 +105,6 @@ public class UIInput : MonoBehaviour
 
 public class UICamera : MonoBehaviour
 {
-    /// <summary>The object under the pointer when a drag ends: the surface it drops on.</summary>
-    public static GameObject hoveredObject;
     static int mNotifying;
 
     /// <summary>Sends an NGUI event (OnClick, OnDrag…) to every script on an active object.</summary>
