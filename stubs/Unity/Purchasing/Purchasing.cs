@@ -44,22 +44,20 @@ namespace UnityEngine.Purchasing
         public static StandardPurchasingModule Instance() { return new StandardPurchasingModule(); }
     }
 
-    /// <summary>A product's ids in each store.</summary>
+    /// <summary>A product's ids in each store. This store knows products by their own id only, so none is kept.</summary>
     public class IDs : IEnumerable<KeyValuePair<string, string>>
     {
-        readonly Dictionary<string, string> ids = new Dictionary<string, string>();
-        public void Add(string id, params string[] stores) { foreach (string s in stores) ids[s] = id; }
-        public IEnumerator<KeyValuePair<string, string>> GetEnumerator() { return ids.GetEnumerator(); }
+        public void Add(string id, params string[] stores) { }
+        public IEnumerator<KeyValuePair<string, string>> GetEnumerator() { return Enumerable.Empty<KeyValuePair<string, string>>().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class ConfigurationBuilder : IGooglePlayConfiguration
     {
         internal readonly List<Product> products = new List<Product>();
-        internal string publicKey;
         public static ConfigurationBuilder Instance(StandardPurchasingModule module) { return new ConfigurationBuilder(); }
         public T Configure<T>() where T : IStoreConfiguration { return (T)(IStoreConfiguration)this; }
-        public void SetPublicKey(string key) { publicKey = key; }
+        public void SetPublicKey(string key) { }
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
             products.Add(new Product { definition = new ProductDefinition { id = id, type = type } });
@@ -113,10 +111,9 @@ namespace UnityEngine.Purchasing
         class Store : IStoreController, IExtensionProvider, IAppleExtensions
         {
             internal IStoreListener listener;
-            Action<Product> deferred;
             public ProductCollection products { get; internal set; }
             public T GetExtension<T>() where T : IStoreExtension { return (T)(IStoreExtension)this; }
-            public void RegisterPurchaseDeferredListener(Action<Product> callback) { deferred = callback; }
+            public void RegisterPurchaseDeferredListener(Action<Product> callback) { } // this store never defers
 
             public void InitiatePurchase(Product product)
             {
