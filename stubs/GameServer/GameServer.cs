@@ -180,14 +180,16 @@ public class GameServer
     // a = [name, level, rating, sex, side, 19 spell levels, frequency]
     static JsonObject BotEntry(string id, string[] a)
     {
-        double rating = Number(a[2]);
         var levels = new JsonObject();
         for (int i = 0; i < Spells.Length; i++) levels[Spells[i]] = (int)Number(a[5 + i]);
-        return Entry(new Dictionary<string, string>
+        JsonObject e = Entry(new Dictionary<string, string>
         {
             ["Name"] = a[0], ["UID"] = "bot" + id, ["Sex"] = a[3], ["Side"] = a[4], ["Level"] = a[1], ["Rating"] = a[2],
-            ["Reload Mana"] = ReloadMana(rating).ToString(CultureInfo.InvariantCulture), ["Spell Level"] = levels.ToJsonString(),
         });
+        // Replacing a value keeps the key where Entry put it.
+        e["Reload Mana"] = ReloadMana(Number(a[2]));
+        e["Spell Level"] = levels;
+        return e;
     }
 
     // The game's own rating-to-mana-reload rule (GameStats.GetReloadMana).
