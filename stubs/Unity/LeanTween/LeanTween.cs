@@ -35,13 +35,11 @@ public static class LeanTween
     }
     public static LTDescr moveX(GameObject go, float to, float time)
     {
-        return Add(go, time, new Vector3(to, 0, 0), d => d.from = new Vector3(go.transform.position.x, 0, 0),
-            v => { Vector3 p = go.transform.position; p.x = v.x; go.transform.position = p; });
+        return MoveAxis(go, to, time, false, p => p.x, (p, x) => new Vector3(x, p.y, p.z));
     }
     public static LTDescr moveZ(GameObject go, float to, float time)
     {
-        return Add(go, time, new Vector3(to, 0, 0), d => d.from = new Vector3(go.transform.position.z, 0, 0),
-            v => { Vector3 p = go.transform.position; p.z = v.x; go.transform.position = p; });
+        return MoveAxis(go, to, time, false, p => p.z, (p, z) => new Vector3(p.x, p.y, z));
     }
     public static LTDescr moveLocal(GameObject go, Vector3 to, float time)
     {
@@ -49,8 +47,7 @@ public static class LeanTween
     }
     public static LTDescr moveLocalY(GameObject go, float to, float time)
     {
-        return Add(go, time, new Vector3(to, 0, 0), d => d.from = new Vector3(go.transform.localPosition.y, 0, 0),
-            v => { Vector3 p = go.transform.localPosition; p.y = v.x; go.transform.localPosition = p; });
+        return MoveAxis(go, to, time, true, p => p.y, (p, y) => new Vector3(p.x, y, p.z));
     }
     public static LTDescr scale(GameObject go, Vector3 to, float time)
     {
@@ -78,6 +75,18 @@ public static class LeanTween
     public static void cancel(GameObject go)
     {
         foreach (LTDescr d in tweens) if (d.go == go) d.done = true;
+    }
+
+    /// <summary>Moves one axis (read by axis, written by with) of the position or local position; the others stay.</summary>
+    static LTDescr MoveAxis(GameObject go, float to, float time, bool local, Func<Vector3, float> axis, Func<Vector3, float, Vector3> with)
+    {
+        return Add(go, time, new Vector3(to, 0, 0),
+            d => d.from = new Vector3(axis(local ? go.transform.localPosition : go.transform.position), 0, 0),
+            v =>
+            {
+                Transform t = go.transform;
+                if (local) t.localPosition = with(t.localPosition, v.x); else t.position = with(t.position, v.x);
+            });
     }
 
     static float Turn(float from, float to)
