@@ -36,7 +36,8 @@ namespace Host
             GameObject prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
             GameObject arrow = Shot(prefabs, "Arrow"), bolt = Shot(prefabs, "Bolt");
-            var sets = SpellSets.ToDictionary(s => s.Key, s => s.Value.Select(k => Spell(prefabs, k, s.Key, tutorial)).ToArray());
+            var sets = SpellSets.Where(s => s.Key != TypeMagic.CharacterOnEarth)
+                .ToDictionary(s => s.Key, s => s.Value.Select(k => Spell(prefabs, k, s.Key, tutorial)).ToArray());
             GameObject[] units = Summoned.Select(n => Unit(prefabs, n, n == "Beholder" ? bolt : null, n == "Dragon")).ToArray();
             GameObject archer = Unit(prefabs, "Archer", arrow, false), swordsman = Unit(prefabs, "Swordsman", null, false);
             GameObject[] houses = { House(prefabs, "Archer Building", archer), House(prefabs, "Swordsman Building", swordsman) };
@@ -233,7 +234,6 @@ namespace Host
         static GameObject Spell(GameObject prefabs, string key, TypeMagic type, bool tutorial)
         {
             GameObject g = Child(prefabs, key);
-            if (type == TypeMagic.CharacterOnEarth) return g;
             bool heal = type == TypeMagic.GoodCast || type == TypeMagic.GoodMagicOnEarth;
             g.Add<CharacterStats>(s =>
             {
