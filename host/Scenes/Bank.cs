@@ -1,6 +1,5 @@
 // The "Bank": the gold packs and the no-ads item bought from the store, restoring purchases and
 // the ads panels. The store objects live from the first scene on, as every scene may buy.
-using System.Linq;
 using UnityEngine;
 
 namespace Host
@@ -20,8 +19,7 @@ namespace Host
         // The Bank tab's click list also reports a visit to the store.
         static void ExtendMainMenu_Store()
         {
-            foreach (MenuSelect tab in Engine.Objects.SelectMany(g => g.GetComponents<MenuSelect>()).Where(t => t.sel == MenuSelector.Bank))
-                (tab.GetComponent<UIButton>() ?? tab.gameObject.Add<UIButton>()).onClick.Add(new EventDelegate(ShopClickServer.Instance.Click));
+            Game.Find("UIRoot/Tabs/Bank").Add<UIButton>(b => b.onClick.Add(new EventDelegate(ShopClickServer.Instance.Click)));
         }
 
         static void BuildBank()
