@@ -1,7 +1,6 @@
 // The start: does the engine's part for the game. It starts the server stand-in, builds the
 // scenes and reads the player's typed commands, one a line, from standard input.
 using System;
-using System.Globalization;
 
 namespace Host
 {
@@ -9,7 +8,6 @@ namespace Host
     {
         public static int Main(string[] args)
         {
-            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             string server = null;
             for (int i = 0; i + 1 < args.Length; i++)
             {
