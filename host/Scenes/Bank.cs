@@ -57,7 +57,7 @@ namespace Host
             Child(offline, "Close").Add<NoInternetAlertClose>();
             GameObject banner = Child(ui, "DownBanner");
             banner.Add<UI2DSprite>();
-            banner.Add<DownBanner>(d => d.downBanner = new[] { Resources.Load<Sprite>("Banners/Promo1"), Resources.Load<Sprite>("Banners/Promo2") });
+            banner.Add<DownBanner>(d => d.downBanner = Load<Sprite>("Banners/Promo1", "Banners/Promo2"));
             banner.Add<BannerRegulation>();
             // After the panels, so that they listen when it first places them.
             Child(ui, "AdsPosition").Add<AdsPosition>();

@@ -34,7 +34,7 @@ namespace Host
                 L(card, "Mana").Add<ManaInformation>(c => c.MI = mi);
                 L(card, "Cards").Add<CardsInformation>(c => c.MI = mi);
                 Child(card, "Fill").Add<UI2DSprite>().gameObject.Add<CardsFillInformation>(c => { c.MI = mi;
-                    c.OrangeSprite = Resources.Load<Sprite>("orange"); c.GreenSprite = new[] { Resources.Load<Sprite>("green") }; });
+                    c.OrangeSprite = Resources.Load<Sprite>("orange"); c.GreenSprite = Load<Sprite>("green"); });
                 S(card, "Arrow").Add<CardsFillArrowInformation>(c => c.MI = mi);
                 for (int i = 1; i <= 5; i++) { int n = i; S(card, "Star" + n).Add<StarInformation>(c => { c.MI = mi; c.StarNumber = n; }); }
                 Child(card, "Info").Add<UpgradeInformation>(c => c.MI = mi);

@@ -93,7 +93,7 @@ namespace Host
             magic.Add<Magic>(m =>
             {
                 m.Circle = circle; m.camera = camera; m.layerforcast = Ground; m.layerforMagicOnEarth = Ground;
-                m.Radius = 5; m.damageicon = new Sprite { name = "damage" }; m.healicon = new Sprite { name = "heal" }; m.createicon = new Sprite { name = "create" };
+                m.Radius = 5; m.damageicon = Resources.Load<Sprite>("damage"); m.healicon = Resources.Load<Sprite>("heal"); m.createicon = Resources.Load<Sprite>("create");
             });
 
             // The bot: it casts from above the middle of the field.
@@ -155,7 +155,7 @@ namespace Host
             black.transform.localPosition = new Vector3(0, 2000, 0);
             black.Add<HouseGenerate>(h => h.Houses = houses);
             Child(ui, "TutorialHand").Add<FightCheckPanel>(f => f.Tutorial = true);
-            Root("WinMusic").Add<AudioSource>().gameObject.Add<WinMusic>(w => w.clips = new[] { new AudioClip { name = "Win" }, new AudioClip { name = "Star" } });
+            Root("WinMusic").Add<AudioSource>().gameObject.Add<WinMusic>(w => w.clips = Load<AudioClip>("Win", "Star"));
             Child(ui, "Panel").Add<PanelCreator>(p => { p.Main = Opponent(prefabs); p.Tutorial = Tutorial(prefabs); });
             End(Child(ui, "End"));
         }

@@ -16,18 +16,17 @@ namespace Host
         {
             GameObject Button(GameObject parent, string name) { GameObject g = Child(parent, name); g.Add<BoxCollider>(); return g; }
             T W<T>(GameObject parent, string name) where T : UIWidget { return Child(parent, name).Add<T>(); }
-            AudioClip[] Clips(string folder, params string[] names) { return System.Array.ConvertAll(names, n => Resources.Load<AudioClip>(folder + "/" + n)); }
             Vector3 away = new Vector3(0, 1500, 0);
 
             GameObject music = Root("Music");
             music.Add<AudioSource>();
-            music.Add<MusicManager>(m => m.music = Clips("Music", "Game", "Town", "Menu"));
+            music.Add<MusicManager>(m => m.music = Load<AudioClip>("Music/Game", "Music/Town", "Music/Menu"));
             music.Add<FirstMusic>();
             Root("ApplicationPause").Add<ApplicationPauseSingleton>();
 
             GameObject ui = Root("UIRoot");
             ui.Add<AudioSource>();
-            ui.Add<SoundManager>(s => s.sounds = Clips("Sounds", "Jump", "Upgrade", "Click", "Coin", "Purchase", "Chest", "Card"));
+            ui.Add<SoundManager>(s => s.sounds = Load<AudioClip>("Sounds/Jump", "Sounds/Upgrade", "Sounds/Click", "Sounds/Coin", "Sounds/Purchase", "Sounds/Chest", "Sounds/Card"));
             ui.Add<MacCorrector>();
             ui.Add<ResizeManager>();
             GameObject camera = Child(ui, "Camera");
@@ -91,7 +90,7 @@ namespace Host
             Button(settings, "Close").Add<UpgradeMenuLocalPosition>(u => { u.Key = "Settings"; u.NewPosition = away; }).gameObject
                 .Add<ClickStateClass>(c => c.state = State.MainMenu);
             AudioSource player = settings.Add<AudioSource>();
-            AudioClip[] tracks = Clips("Music", "Menu1", "Menu2");
+            AudioClip[] tracks = Load<AudioClip>("Music/Menu1", "Music/Menu2");
             Button(settings, "MusicOn").Add<MusicSnapshoter>(m => { m.musicSource = player; m.mixer = mixer; m.snapshotForApply = musicOn;
                 m.stringNameExposedParameter = "MusicVolume"; m.clip = tracks; });
             Button(settings, "MusicOff").Add<MusicSnapshoter>(m => { m.musicSource = player; m.mixer = mixer; m.snapshotForApply = musicOff;

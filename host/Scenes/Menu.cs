@@ -5,6 +5,9 @@ namespace Host
 {
     public static partial class Scenes
     {
+        /// <summary>The characters' pictures, side then sex, as the profile's icons are indexed.</summary>
+        static readonly string[] Characters = { "LightMale", "LightFemale", "DarkMale", "DarkFemale" };
+
         static void BuildMenu()
         {
             GameObject ui = Root("UIRoot");
@@ -12,12 +15,10 @@ namespace Host
             foreach (string side in new[] { "Light", "Dark" })
                 foreach (string sex in new[] { "Male", "Female" })
                     Child(gender, side + sex).Add<UpgradeMenuSex>(u => { u.Side = side; u.Sex = sex; });
+            Sprite[] pictures = Load<Sprite>(Characters);
             Child(gender, "Picture").Add<UI2DSprite>().gameObject.Add<SelectSidePicture>(p =>
             {
-                p.LightMale = Resources.Load<Sprite>("LightMale");
-                p.LightFemale = Resources.Load<Sprite>("LightFemale");
-                p.DarkMale = Resources.Load<Sprite>("DarkMale");
-                p.DarkFemale = Resources.Load<Sprite>("DarkFemale");
+                p.LightMale = pictures[0]; p.LightFemale = pictures[1]; p.DarkMale = pictures[2]; p.DarkFemale = pictures[3];
             });
             GameObject name = Child(ui, "Name");
             UILabel typed = Child(name, "Input").Add<UILabel>();

@@ -10,15 +10,13 @@ namespace Host
 {
     public static partial class Scenes
     {
-        static Sprite[] Sprites(params string[] names) { return Array.ConvertAll(names, n => Resources.Load<Sprite>(n)); }
-
         static void ExtendLevel_Remaining()
         {
             // The map's meshes wear one skin, drawn at random for each battle.
             GameObject field = Game.Find("Field");
             foreach (Map m in Enum.GetValues(typeof(Map)))
                 Child(field, m.ToString()).Add<MeshRenderer>().gameObject.Add<MeshRendererChangeMaterial>(r => r.map = m);
-            Material[] Skins(Map m) { return Enumerable.Range(0, 3).Select(i => Resources.Load<Material>("Maps/" + m + i)).ToArray(); }
+            Material[] Skins(Map m) { return Load<Material>("Maps/" + m + 0, "Maps/" + m + 1, "Maps/" + m + 2); }
             Root("Map").Add<ChangeMapMaterial>(c =>
             {
                 c._Random = true; c.Alpha_Deka_All = Skins(Map.Alpha_Deka_All); c.Bridge_Stone_Dif = Skins(Map.Bridge_Stone_Dif);
@@ -33,7 +31,7 @@ namespace Host
                 town.gameObject.Add<SearchObjectRedactor>(s => s.Side = town.Side);
                 Child(stars, town.name).Add<StarFly>(s => s.Parent = town.gameObject);
             }
-            Sprite[] towns = Sprites("LightTown", "DarkTown");
+            Sprite[] towns = Load<Sprite>("LightTown", "DarkTown");
             Child(Game.Find("UIRoot/End/Stars"), "Town").Add<UI2DSprite>().gameObject.Add<StarTown>(s => { s.LightTown = towns[0]; s.DarkTown = towns[1]; });
 
             // The spell cards' stars, and the grid of the deck.
@@ -85,7 +83,7 @@ namespace Host
         {
             GameObject silver = Game.Find("UIRoot/Shop/SilverChest");
             silver.Add<UI2DSprite>();
-            silver.Add<AvailableSilverChestButton>(a => a.Button = Sprites("SilverChest", "SilverChestGray"));
+            silver.Add<AvailableSilverChestButton>(a => a.Button = Load<Sprite>("SilverChest", "SilverChestGray"));
             silver.Add<ChestRotator>();
             GameObject screen = Game.Find("UIRoot/Chest");
             foreach (Animator clips in screen.GetComponentsInChildren<Animator>(true).Where(a => a.GetComponent<ChestAnimation>()))
@@ -116,8 +114,8 @@ namespace Host
 
             // The profile: the character, the side's background and icon.
             GameObject profile = Game.Find("UIRoot/Profile");
-            Sprite[] characters = Sprites("LightMale", "LightFemale", "DarkMale", "DarkFemale");
-            Child(profile, "Background").Add<UI2DSprite>().gameObject.Add<CharacterBackground>(c => c.Sprit = Sprites("DarkBackground", "LightBackground"));
+            Sprite[] characters = Load<Sprite>(Characters);
+            Child(profile, "Background").Add<UI2DSprite>().gameObject.Add<CharacterBackground>(c => c.Sprit = Load<Sprite>("DarkBackground", "LightBackground"));
             Child(profile, "Character").Add<UI2DSprite>().gameObject.Add<Character2DSpriteClass>(c => c.Icons = characters);
             Child(profile, "Icon").Add<UI2DSprite>().gameObject.Add<CharacterIconClass>(c => c.Icons = characters);
         }
@@ -144,7 +142,7 @@ namespace Host
         {
             GameObject ok = Game.Find("UIRoot/Name/Ok");
             ok.Add<UI2DSprite>();
-            ok.Add<GrayButton>(g => { g.Button = Sprites("Ok", "OkGray"); g.UII = Game.Find("UIRoot/Name/Input").GetComponent<UIInput>(); });
+            ok.Add<GrayButton>(g => { g.Button = Load<Sprite>("Ok", "OkGray"); g.UII = Game.Find("UIRoot/Name/Input").GetComponent<UIInput>(); });
         }
     }
 }

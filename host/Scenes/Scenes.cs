@@ -53,6 +53,12 @@ namespace Host
             return c;
         }
 
+        /// <summary>The assets at the paths, in order.</summary>
+        static T[] Load<T>(params string[] paths) where T : UnityEngine.Object
+        {
+            return Array.ConvertAll(paths, p => Resources.Load<T>(p));
+        }
+
         static string Http(string path) { return "http://" + Game.ServerUrl + path; }
     }
 }

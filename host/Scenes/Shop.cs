@@ -43,7 +43,7 @@ namespace Host
             card.Add<NewCardInformation>(n => { n.Icon = L<UISprite>(card, "Icon"); n.NameLabel = L<UILabel>(card, "Name");
                 n.LevelLabel = L<UILabel>(card, "Level"); n.CardsCountLabel = L<UILabel>(card, "Count"); n.BonusCountLabel = L<UILabel>(card, "Bonus");
                 n.Filler = filler; n.Stars = stars; n.Fill = L<UI2DSprite>(filler, "Fill"); n.FillLabel = L<UILabel>(filler, "FillLabel");
-                n.OrangeSprite = Resources.Load<Sprite>("orange"); n.GreenSprite = new[] { Resources.Load<Sprite>("green") }; });
+                n.OrangeSprite = Resources.Load<Sprite>("orange"); n.GreenSprite = Load<Sprite>("green"); });
             for (int i = 0; i < names.Length; i++)
             {
                 GameObject chest = Child(screen, names[i]);
