@@ -15,7 +15,6 @@ namespace Host
         static void BuildMainMenu()
         {
             GameObject Button(GameObject parent, string name) { GameObject g = Child(parent, name); g.Add<BoxCollider>(); return g; }
-            T W<T>(GameObject parent, string name) where T : UIWidget { return Child(parent, name).Add<T>(); }
             Vector3 away = new Vector3(0, 1500, 0);
 
             GameObject music = Root("Music");
@@ -45,12 +44,12 @@ namespace Host
                 coin.Add<UISprite>();
                 coin.Add<ParticleCoin>(p => p.PS = coin.Add<ParticleSystem>());
             }
-            gold.Add<GoldCost>(g => { g.Gold = W<UISprite>(gold, "Icon").transform; g.Parent = coins; });
+            gold.Add<GoldCost>(g => { g.Gold = Widget<UISprite>(gold, "Icon").transform; g.Parent = coins; });
             GameObject silver = Child(top, "Silver");
             silver.Add<UILabel>();
             silver.Add<SilverCost>();
             silver.Add<GoldScale>();
-            W<UILabel>(top, "Rating").gameObject.Add<RatingCost>();
+            Widget<UILabel>(top, "Rating").gameObject.Add<RatingCost>();
 
             // The tabs, top to bottom, and the marker that StartMenuSelect puts on the chosen one.
             GameObject tabs = Child(ui, "Tabs");
@@ -71,7 +70,7 @@ namespace Host
                 if (order[n] == MenuSelector.TopPlayers) tab.Add<CheckTopPlayers>();
                 emblems[n] = tab.transform;
             }
-            W<UISprite>(tabs.transform.Find("Shop").gameObject, "Glow").gameObject.Add<ButtonShopEffect>();
+            Widget<UISprite>(tabs.transform.Find("Shop").gameObject, "Glow").gameObject.Add<ButtonShopEffect>();
             Child(tabs, "Marker").Add<StartMenuSelect>(s => s.Emblems = emblems);
             GameObject battle = Button(ui, "Battle");
             battle.Add<ChangeScale>();
@@ -80,7 +79,7 @@ namespace Host
             // Settings slide in on their key (the shade behind them snaps); the profile pops.
             Button(ui, "SettingsButton").Add<UpgradeMenuLocalPosition>(u => u.Key = "Settings").gameObject
                 .Add<ClickStateClass>(c => c.state = State.MenuSettings);
-            GameObject shade = W<UISprite>(ui, "Shade").gameObject;
+            GameObject shade = Widget<UISprite>(ui, "Shade").gameObject;
             shade.transform.localPosition = away;
             shade.Add<NewLocalPosition>(n => n.key = "Settings");
             GameObject settings = Child(ui, "Settings");
@@ -102,11 +101,11 @@ namespace Host
             profile.Add<NewLocalScale>(n => n.key = "Profile");
             profile.Add<NewLocalScale>(n => { n.key = "ProfileClose"; n.Startscale = Vector3.one; n.Finishscale = Vector3.zero; });
             Button(profile, "Close").Add<MenuLocalScale>(m => m.Key = "ProfileClose");
-            W<UILabel>(profile, "Gold").gameObject.Add<GoldCount>();
-            W<UILabel>(profile, "Silver").gameObject.Add<SilverCount>();
+            Widget<UILabel>(profile, "Gold").gameObject.Add<GoldCount>();
+            Widget<UILabel>(profile, "Silver").gameObject.Add<SilverCount>();
             GameObject rename = Button(profile, "Rename");
-            rename.Add<ChangeName>(c => c.text = W<UILabel>(rename, "Price"));
-            W<UILabel>(rename, "Coins").gameObject.Add<GoldLocalization>(g => g.Number = 100);
+            rename.Add<ChangeName>(c => c.text = Widget<UILabel>(rename, "Price"));
+            Widget<UILabel>(rename, "Coins").gameObject.Add<GoldLocalization>(g => g.Number = 100);
 
             // The town seen through a window of the menu, fitted to the screen.
             GameObject view = Child(ui, "View");

@@ -46,6 +46,9 @@ namespace Host
             return g;
         }
 
+        /// <summary>A child that shows the widget T.</summary>
+        static T Widget<T>(GameObject parent, string name) where T : UIWidget { return Child(parent, name).Add<T>(); }
+
         static T Add<T>(this GameObject g, Action<T> set = null) where T : Component
         {
             T c = g.AddComponent<T>();

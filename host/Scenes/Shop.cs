@@ -7,7 +7,6 @@ namespace Host
     {
         static void BuildShop()
         {
-            T L<T>(GameObject parent, string name) where T : UIWidget { return Child(parent, name).Add<T>(); }
             string[] names = { "SilverChest", "SmallGoldChest", "AvarageGoldChest", "LargeGoldChest", "BonusChest" };
             float[] prices = { 500, 100, 500, 2000 };
 
@@ -21,28 +20,28 @@ namespace Host
             for (int i = 0; i < 4; i++)
             {
                 GameObject button = Child(shop, names[i]);
-                UILabel price = L<UILabel>(button, "Price");
+                UILabel price = Widget<UILabel>(button, "Price");
                 ChestCost cost = button.Add<ChestCost>(c => { c.Chest = (ChestType)i; c.Price = prices[i]; c.text = price;
-                    c.textSilver = L<UILabel>(button, "Count"); c.sprite = L<UISprite>(button, "Coin"); });
+                    c.textSilver = Widget<UILabel>(button, "Count"); c.sprite = Widget<UISprite>(button, "Coin"); });
                 price.gameObject.Add<AvailableGoldChestLabel>(a => { a.coins = cost; a.Silver = i == 0; a.color = new[] { Color.white, Color.red }; });
             }
             GameObject daily = Child(shop, "DailyChest");
             daily.Add<BoxCollider>();
             daily.Add<ChestCost>(c => { c.Chest = ChestType.BonusChest; c.CardsCount = 3; });
-            daily.Add<TimerForCooldownOfChest>(t => { t.Text = L<UILabel>(daily, "Timer"); t.Anim = daily.Add<Animator>(); });
+            daily.Add<TimerForCooldownOfChest>(t => { t.Text = Widget<UILabel>(daily, "Timer"); t.Anim = daily.Add<Animator>(); });
 
             GameObject screen = Child(ui, "Chest");
             screen.transform.localPosition = Vector3.up * 3000;
             screen.Add<NewLocalPosition>(n => n.key = "Chest");
-            UILabel left = L<UILabel>(screen, "CardsLeft");
+            UILabel left = Widget<UILabel>(screen, "CardsLeft");
             GameObject card = Child(screen, "Card");
             card.Add<Animator>();
             GameObject stars = Child(card, "Stars");
-            for (int i = 0; i < 5; i++) L<UISprite>(stars, "Star" + i);
+            for (int i = 0; i < 5; i++) Widget<UISprite>(stars, "Star" + i);
             GameObject filler = Child(card, "Filler");
-            card.Add<NewCardInformation>(n => { n.Icon = L<UISprite>(card, "Icon"); n.NameLabel = L<UILabel>(card, "Name");
-                n.LevelLabel = L<UILabel>(card, "Level"); n.CardsCountLabel = L<UILabel>(card, "Count"); n.BonusCountLabel = L<UILabel>(card, "Bonus");
-                n.Filler = filler; n.Stars = stars; n.Fill = L<UI2DSprite>(filler, "Fill"); n.FillLabel = L<UILabel>(filler, "FillLabel");
+            card.Add<NewCardInformation>(n => { n.Icon = Widget<UISprite>(card, "Icon"); n.NameLabel = Widget<UILabel>(card, "Name");
+                n.LevelLabel = Widget<UILabel>(card, "Level"); n.CardsCountLabel = Widget<UILabel>(card, "Count"); n.BonusCountLabel = Widget<UILabel>(card, "Bonus");
+                n.Filler = filler; n.Stars = stars; n.Fill = Widget<UI2DSprite>(filler, "Fill"); n.FillLabel = Widget<UILabel>(filler, "FillLabel");
                 n.OrangeSprite = Resources.Load<Sprite>("orange"); n.GreenSprite = Load<Sprite>("green"); });
             for (int i = 0; i < names.Length; i++)
             {
