@@ -36,7 +36,8 @@ namespace Host
             GameObject prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
             GameObject arrow = Shot(prefabs, "Arrow"), bolt = Shot(prefabs, "Bolt");
-            var sets = SpellSets.ToDictionary(s => s.Key, s => s.Value.Select(k => Spell(prefabs, k, s.Key, tutorial)).ToArray());
+            var sets = SpellSets.Where(s => s.Key != TypeMagic.CharacterOnEarth)
+                .ToDictionary(s => s.Key, s => s.Value.Select(k => Spell(prefabs, k, s.Key, tutorial)).ToArray());
             GameObject[] units = Summoned.Select(n => Unit(prefabs, n, n == "Beholder" ? bolt : null, n == "Dragon")).ToArray();
             GameObject archer = Unit(prefabs, "Archer", arrow, false), swordsman = Unit(prefabs, "Swordsman", null, false);
             GameObject[] houses = { House(prefabs, "Archer Building", archer), House(prefabs, "Swordsman Building", swordsman) };
@@ -92,7 +93,7 @@ namespace Host
             magic.Add<Magic>(m =>
             {
                 m.Circle = circle; m.camera = camera; m.layerforcast = Ground; m.layerforMagicOnEarth = Ground;
-                m.Radius = 5; m.damageicon = new Sprite { name = "damage" }; m.healicon = new Sprite { name = "heal" }; m.createicon = new Sprite { name = "create" };
+                m.Radius = 5; m.damageicon = Resources.Load<Sprite>("damage"); m.healicon = Resources.Load<Sprite>("heal"); m.createicon = Resources.Load<Sprite>("create");
             });
 
             // The bot: it casts from above the middle of the field.
@@ -154,7 +155,7 @@ namespace Host
             black.transform.localPosition = new Vector3(0, 2000, 0);
             black.Add<HouseGenerate>(h => h.Houses = houses);
             Child(ui, "TutorialHand").Add<FightCheckPanel>(f => f.Tutorial = true);
-            Root("WinMusic").Add<AudioSource>().gameObject.Add<WinMusic>(w => w.clips = new[] { new AudioClip { name = "Win" }, new AudioClip { name = "Star" } });
+            Root("WinMusic").Add<AudioSource>().gameObject.Add<WinMusic>(w => w.clips = Load<AudioClip>("Win", "Star"));
             Child(ui, "Panel").Add<PanelCreator>(p => { p.Main = Opponent(prefabs); p.Tutorial = Tutorial(prefabs); });
             End(Child(ui, "End"));
         }
@@ -233,7 +234,6 @@ namespace Host
         static GameObject Spell(GameObject prefabs, string key, TypeMagic type, bool tutorial)
         {
             GameObject g = Child(prefabs, key);
-            if (type == TypeMagic.CharacterOnEarth) return g;
             bool heal = type == TypeMagic.GoodCast || type == TypeMagic.GoodMagicOnEarth;
             g.Add<CharacterStats>(s =>
             {

@@ -46,11 +46,20 @@ namespace Host
             return g;
         }
 
+        /// <summary>A child that shows the widget T.</summary>
+        static T Widget<T>(GameObject parent, string name) where T : UIWidget { return Child(parent, name).Add<T>(); }
+
         static T Add<T>(this GameObject g, Action<T> set = null) where T : Component
         {
             T c = g.AddComponent<T>();
             if (set != null) set(c);
             return c;
+        }
+
+        /// <summary>The assets at the paths, in order.</summary>
+        static T[] Load<T>(params string[] paths) where T : UnityEngine.Object
+        {
+            return Array.ConvertAll(paths, p => Resources.Load<T>(p));
         }
 
         static string Http(string path) { return "http://" + Game.ServerUrl + path; }
