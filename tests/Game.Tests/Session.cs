@@ -37,12 +37,13 @@ namespace Game.Tests
 
         static bool booted;
 
-        /// <summary>Starts the game in this process once, then gives each test fresh PlayerPrefs.</summary>
+        /// <summary>Starts the game in this process once, then gives each test fresh PlayerPrefs and no lost battle.</summary>
         public static void Boot(string prefsJson = null)
         {
             PlayerPrefs.Path = Prefs(prefsJson);
             PlayerPrefs.Reload();
             Engine.QuitRequested = false;
+            WinLabel.lose = false;
             if (!booted) { global::Host.Game.Start(null); Engine.Wait(1f); booted = true; }
         }
 

@@ -104,8 +104,8 @@ namespace Game.Tests
         [InlineData("{\"PlayCount\":5}", true, "Shop")]
         public void MenuLightsBlinkOnTheButtonsWorthAVisit(string prefs, bool lose, string lit)
         {
-            WinLabel.lose = lose;
             Open(prefs);
+            WinLabel.lose = lose;
             float[] max = new float[4];
             string[] names = { "Spells", "Shop", "OtherMenu", "Battle" };
             for (int f = 0; f < 60; f++)
@@ -113,7 +113,6 @@ namespace Game.Tests
                 Engine.Frame();
                 for (int i = 0; i < 4; i++) max[i] = Mathf.Max(max[i], Get<UISprite>("Lights/" + names[i]).alpha);
             }
-            WinLabel.lose = false;
             Assert.Equal(lit, string.Join(" ", names.Where((n, i) => max[i] > 0.5f)));
         }
     }
