@@ -64,6 +64,12 @@ public class GameServer
         get { lock (gate) return profiles.ToDictionary(p => p.Key, p => new Dictionary<string, string>(p.Value)); }
     }
 
+    // Drops the saved profiles and the players heard from: a server that has kept nothing.
+    public void Forget()
+    {
+        lock (gate) { profiles.Clear(); heard.Clear(); }
+    }
+
     void Serve()
     {
         while (true)

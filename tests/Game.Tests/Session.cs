@@ -37,13 +37,15 @@ namespace Game.Tests
 
         static bool booted;
 
-        /// <summary>Starts the game in this process once, then gives each test fresh PlayerPrefs and no lost battle.</summary>
+        /// <summary>Starts the game in this process once, then gives each test fresh PlayerPrefs, no lost battle
+        /// and a server that has kept nothing.</summary>
         public static void Boot(string prefsJson = null)
         {
             PlayerPrefs.Path = Prefs(prefsJson);
             PlayerPrefs.Reload();
             Engine.QuitRequested = false;
             WinLabel.lose = false;
+            global::Host.Game.Server?.Forget();
             if (!booted) { global::Host.Game.Start(null); Engine.Wait(1f); booted = true; }
         }
 
