@@ -55,6 +55,12 @@ namespace Game.Tests
             Engine.Frame();
         }
 
-        public static string Run(string command) { return global::Host.Game.Run(command); }
+        /// <summary>Carries out one typed command, which must not fail (a missing object, an exception, a typo).</summary>
+        public static string Run(string command)
+        {
+            string result = global::Host.Game.Run(command);
+            Assert.False(result.StartsWith("error:") || result.StartsWith("unknown command"), command + ": " + result);
+            return result;
+        }
     }
 }

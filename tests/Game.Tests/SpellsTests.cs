@@ -91,7 +91,7 @@ namespace Game.Tests
         {
             Open("{\"Fire BallLevel\":" + level + ",\"Fire BallCurrentCards\":1000000,\"Gold\":1000000}");
             Session.Run("click UIRoot/Cards/Fire Ball");
-            Assert.DoesNotContain("error", Session.Run("click UIRoot/Upgrade/Button"));
+            Session.Run("click UIRoot/Upgrade/Button");
             Assert.Equal(level + 1, GameStats.GetSpell_Level("Fire Ball"));
             Assert.Equal(level + 1 + "", Text("Cards/Fire Ball/LevelBack/Level"));
         }
