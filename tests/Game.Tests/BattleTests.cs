@@ -239,7 +239,7 @@ namespace Game.Tests
         [Fact]
         public void TheTutorialMovesOnAtTheFirstDragAndAtEachHitAndTheBotBuildsAlong()
         {
-            Battle("{\"PlayCount\":0,\"Battles\":5}");
+            Session.Boot("{\"PlayCount\":0,\"Battles\":5}");
             Session.Scene("TutorialLevel");
             Engine.Wait(0.2f);
             Assert.Equal(5f, GameStats.GetBattles());
