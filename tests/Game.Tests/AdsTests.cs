@@ -8,15 +8,7 @@ namespace Game.Tests
 {
     public class AdsTests
     {
-        static GameObject Find(string path) { return global::Host.Game.Find(path); }
-        static Vector3 At(string path) { return Find(path).transform.localPosition; }
-
-        static void Open(string scene, string prefs = null)
-        {
-            Session.Boot(prefs);
-            Session.Scene(scene);
-            Engine.Frame();
-        }
+        static Vector3 At(string path) { return Session.Find(path).transform.localPosition; }
 
         [Theory]
         [InlineData(null, "wait 9", true)]
@@ -35,16 +27,16 @@ namespace Game.Tests
         [InlineData("{\"FirstShow\":1,\"Paid\":1}", false)]
         public void TheNoAdsOfferOpensFromTheSecondStartWhileUnpaid(string prefs, bool offered)
         {
-            Open("MainMenu", prefs);
+            Session.Open("MainMenu", prefs, Time.Step);
             Assert.Equal(offered, At("AdsMenu/BadAds") == Vector3.zero);
             Assert.Equal(offered, Analytics.Events.Last() == "Button: Call Phrases");
-            Assert.Contains(Find("AdsMenu/BadAds/Text").GetComponent<UILabel>().text, new[] { Words.GetWords("NoAdsPhrases"), Words.GetWords("NoAdsPhrases2") });
+            Assert.Contains(Session.Label("AdsMenu/BadAds/Text"), new[] { Words.GetWords("NoAdsPhrases"), Words.GetWords("NoAdsPhrases2") });
         }
 
         [Fact]
         public void CancellingTheOfferShowsAnInterstitialAndClosesIt()
         {
-            Open("MainMenu", "{\"FirstShow\":1}");
+            Session.Open("MainMenu", "{\"FirstShow\":1}", Time.Step);
             int asked = AMEvents.Ad.Asked.Count;
             Session.Run("click AdsMenu/BadAds/Cancel");
             Assert.Equal("Button: Cancel Button", Analytics.Events.Last());
@@ -56,9 +48,9 @@ namespace Game.Tests
         [Fact]
         public void TheBottomBannerRotatesItsPromotionsAndAnSdkBannerTapClicksIt()
         {
-            Open("Bank");
+            Session.Open("Bank", null, Time.Step);
             Engine.Wait(15.1f);
-            Assert.StartsWith("Banners/Promo", Find("UIRoot/DownBanner").GetComponent<UI2DSprite>().sprite2D.name);
+            Assert.StartsWith("Banners/Promo", Session.Get<UI2DSprite>("UIRoot/DownBanner").sprite2D.name);
             TextWriter console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
@@ -72,16 +64,16 @@ namespace Game.Tests
         [InlineData(2, "AdsWait", "Ads")]
         public void TheAdCooldownShowsTheAdsOrTheWait(int minutes, string shown, string hidden)
         {
-            Open("MainMenu", "{\"FirstTimeAds\":1,\"CooldownAds\":\"" + DateTime.Now.AddMinutes(minutes).ToString() + "\"}");
+            Session.Open("MainMenu", "{\"FirstTimeAds\":1,\"CooldownAds\":\"" + DateTime.Now.AddMinutes(minutes).ToString() + "\"}", Time.Step);
             Assert.Equal(Vector3.zero, At("AdsMenu/" + shown));
             Assert.NotEqual(Vector3.zero, At("AdsMenu/" + hidden));
-            if (minutes > 0) Assert.Matches("^01:5[0-9]$", Find("AdsMenu/AdsWait/Time").GetComponent<UILabel>().text);
+            if (minutes > 0) Assert.Matches("^01:5[0-9]$", Session.Label("AdsMenu/AdsWait/Time"));
         }
 
         [Fact]
         public void TheRewardedVideoPaysAGoldSavesAndStartsItsWait()
         {
-            Open("Bank", "{\"Gold\":5}");
+            Session.Open("Bank", "{\"Gold\":5}", Time.Step);
             Assert.Equal(Vector3.zero, At("Rewarded/RewardedAvailable"));
             Session.Run("click Rewarded/RewardedAvailable/Watch");
             Assert.Equal("rewarded video", AMEvents.Ad.Asked.Last());
@@ -89,7 +81,7 @@ namespace Game.Tests
             Assert.Equal(1f, GameStats.GetAchieveGold());
             Assert.Equal("6", global::Host.Game.Server.Profiles[GameStats.GetUID()]["Gold"]);
             Engine.Frame();
-            Assert.Matches("^3m 5[0-9]s$", Find("Rewarded/RewardedNotAvailableWithTimer/Time").GetComponent<UILabel>().text);
+            Assert.Matches("^3m 5[0-9]s$", Session.Label("Rewarded/RewardedNotAvailableWithTimer/Time"));
             Assert.Equal(Vector3.zero, At("Rewarded/RewardedNotAvailableWithTimer"));
             Assert.NotEqual(Vector3.zero, At("Rewarded/RewardedAvailable"));
         }
@@ -100,15 +92,15 @@ namespace Game.Tests
             Session.Boot();
             // Only the Mac branches play it (ResizeManager.IsMac is false here): played as they would.
             VideoBannerShow.PlayVideo();
-            Assert.Equal(1f, Find("VideoBanner").GetComponent<UITexture>().alpha);
-            Assert.True(Find("VideoBanner").GetComponent<AudioSource>().isPlaying);
+            Assert.Equal(1f, Session.Get<UITexture>("VideoBanner").alpha);
+            Assert.True(Session.Get<AudioSource>("VideoBanner").isPlaying);
             Assert.StartsWith("not clickable", Session.Run("click VideoBanner/Cross"));
             Engine.Wait(5.1f);
-            Assert.True(Find("VideoBanner/Cross").GetComponent<UIButton>().isEnabled);
+            Assert.True(Session.Get<UIButton>("VideoBanner/Cross").isEnabled);
             Session.Run("click VideoBanner/Sound");
-            Assert.True(Find("VideoBanner").GetComponent<AudioSource>().mute);
+            Assert.True(Session.Get<AudioSource>("VideoBanner").mute);
             Session.Run("click VideoBanner/Cross");
-            Assert.Equal(0f, Find("VideoBanner").GetComponent<UITexture>().alpha);
+            Assert.Equal(0f, Session.Get<UITexture>("VideoBanner").alpha);
         }
 
         [Theory]
@@ -117,7 +109,7 @@ namespace Game.Tests
         public void TheRatingRequestKeepsTheAnswer(string button, string answer, bool askedAgain)
         {
             ApplyScore.Req = false;
-            Open("MainMenu");
+            Session.Open("MainMenu", null, Time.Step);
             Assert.Equal(Vector3.zero, At("AdsMenu/ApplyScore"));
             Session.Run("click AdsMenu/ApplyScore/" + button);
             Assert.Equal(answer, GameStats.GetApplyScore());
@@ -150,7 +142,7 @@ namespace Game.Tests
         [Fact]
         public void SceneButtonAndPurchaseEventsReachAnalytics()
         {
-            Open("Bank");
+            Session.Open("Bank", null, Time.Step);
             int start = Analytics.Events.Count - 1;
             Session.Run("click UIRoot/Gold300");
             Engine.Frame();

@@ -10,14 +10,7 @@ namespace Game.Tests
     public class BankTests
     {
         static GameServer.GameServer Server { get { return global::Host.Game.Server; } }
-        static Vector3 At(string path) { return global::Host.Game.Find(path).transform.localPosition; }
-
-        static void Bank(string prefs = null)
-        {
-            Session.Boot(prefs);
-            Session.Scene("Bank");
-            Engine.Frame();
-        }
+        static Vector3 At(string path) { return Session.Find(path).transform.localPosition; }
 
         /// <summary>Clicks with the store set to take the payment, and gives its answer.</summary>
         static void Pay(string path)
@@ -37,10 +30,10 @@ namespace Game.Tests
             Purchaser.instance.Initialize();
             Engine.Frame();
             UnityPurchasing.Prices.Clear();
-            Bank();
-            Assert.Equal("$1.99", global::Host.Game.Find("UIRoot/Gold300/Price").GetComponent<UILabel>().text);
-            Assert.Equal("$5.99", global::Host.Game.Find("UIRoot/Gold6500/Price").GetComponent<UILabel>().text);
-            Assert.Equal("$6.99", global::Host.Game.Find("UIRoot/Ads/Buy/Price").GetComponent<UILabel>().text);
+            Session.Open("Bank", null, Time.Step);
+            Assert.Equal("$1.99", Session.Label("UIRoot/Gold300/Price"));
+            Assert.Equal("$5.99", Session.Label("UIRoot/Gold6500/Price"));
+            Assert.Equal("$6.99", Session.Label("UIRoot/Ads/Buy/Price"));
         }
 
         [Fact]
@@ -57,7 +50,7 @@ namespace Game.Tests
         [Fact]
         public void APaidPackAddsItsGoldFliesTheCoinsSavesAndReports()
         {
-            Bank("{\"Gold\":20}");
+            Session.Open("Bank", "{\"Gold\":20}", Time.Step);
             int clicked = Server.Count("/api/stat/store_item_clicked", "3000 GOLDS"), success = Server.Count("/api/stat/store_item_purchase", "Success");
             var coins = new List<float>();
             GameStats.AddGoldRewiewDelegate fly = (at, value) => coins.Add(value);
@@ -71,7 +64,7 @@ namespace Game.Tests
             Assert.Equal(clicked + 1, Server.Count("/api/stat/store_item_clicked", "3000 GOLDS"));
             Assert.Equal(success + 1, Server.Count("/api/stat/store_item_purchase", "Success"));
             Assert.Contains("Purchase: purchase Success 3000 Golds", Analytics.Events);
-            Assert.Equal(Vector3.zero, global::Host.Game.Find("UIRoot/Wait").transform.localScale);
+            Assert.Equal(Vector3.zero, Session.Find("UIRoot/Wait").transform.localScale);
         }
 
         [Fact]
@@ -85,14 +78,14 @@ namespace Game.Tests
         [Fact]
         public void PaidNoAdsSwapsThePanelsAndIsKept()
         {
-            Bank();
+            Session.Open("Bank", null, Time.Step);
             Assert.Equal(Vector3.zero, At("UIRoot/Ads"));
             Assert.Equal(new Vector3(0, -400, 0), At("UIRoot/Gold3000"));
             Pay("UIRoot/Ads/Buy");
             Assert.Equal(Vector3.up * 6000, At("UIRoot/Ads"));
             Assert.Equal(Vector3.zero, At("UIRoot/NoAds"));
             Assert.Equal(new Vector3(0, -300, 0), At("UIRoot/Gold3000"));
-            Assert.Equal(0f, global::Host.Game.Find("UIRoot/DownBanner").GetComponent<UI2DSprite>().alpha);
+            Assert.Equal(0f, Session.Get<UI2DSprite>("UIRoot/DownBanner").alpha);
             Assert.Equal(1, PlayerPrefs.GetInt("NoAds"));
             Assert.Equal(1, PlayerPrefs.GetInt("Paid"));
             Assert.True(AMEvents.Ad.Banner.IsAdDisabled());
@@ -109,7 +102,7 @@ namespace Game.Tests
         [Fact]
         public void TheCrossButtonBuysNoAdsOnlyWhileTheSdkShowsIt()
         {
-            Bank();
+            Session.Open("Bank", null, Time.Step);
             int asked = Server.Count("/api/stat/store_item_purchase", "NO ADS"), events = Analytics.Events.Count;
             AMEvents.Ad.TapCross();
             Engine.Frame();
@@ -127,10 +120,10 @@ namespace Game.Tests
             string output = Session.Host(Session.Prefs(), null, "scene Bank", "wait 0.1", "click UIRoot/Restore", "wait 0.1", "prefs");
             Assert.Contains("Transactions restored.", output);
             Assert.DoesNotContain("NoAds =", output);
-            Bank();
+            Session.Open("Bank", null, Time.Step);
             Pay("UIRoot/Ads/Buy");
-            Bank();
-            Assert.True(global::Host.Game.Find("UIRoot/Restore").activeSelf);
+            Session.Open("Bank", null, Time.Step);
+            Assert.True(Session.Find("UIRoot/Restore").activeSelf);
             Session.Run("click UIRoot/Restore");
             Engine.Frame();
             Assert.Equal(1, PlayerPrefs.GetInt("NoAds"));
@@ -149,7 +142,7 @@ namespace Game.Tests
         [Fact]
         public void TheInappHandlersDoWhatTheirCodeSays()
         {
-            Bank();
+            Session.Open("Bank", null, Time.Step);
             new Purchase { Golds = 500 }.Handle(true);
             Assert.Equal(510f, GameStats.GetGold());
             Assert.Equal(500f, GameStats.GetAchieveGold());

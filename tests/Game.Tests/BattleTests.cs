@@ -9,20 +9,13 @@ namespace Game.Tests
         // With the Light side's camera, these screen points fall on the ground at z -30 and -48.
         const string Near = " 640 620", Far = " 640 500";
 
-        static void Battle(string prefs)
-        {
-            Session.Boot(prefs);
-            Session.Scene("Level");
-            Engine.Wait(0.2f);
-        }
-
         static GameObject[] Spawned(string name)
         {
             return GameObject.FindWithTag("Monster").GetComponentsInChildren<Transform>().Select(t => t.gameObject)
                 .Where(g => g.name == name + "(Clone)").ToArray();
         }
 
-        static CharacterStats Stats(string path) { return global::Host.Game.Find(path).GetComponent<CharacterStats>(); }
+        static CharacterStats Stats(string path) { return Session.Get<CharacterStats>(path); }
 
         /// <summary>A creature of the Dark side, summoned as the bot does, with its bar.</summary>
         static CharacterStats Enemy(Vector3 at)
@@ -40,7 +33,7 @@ namespace Game.Tests
         [InlineData("Dark", 3, 85, -85)]
         public void ABattleSetsItselfUpForThePlayersSide(string side, int fight, float camera, float bot)
         {
-            Battle("{\"Side\":\"" + side + "\",\"PlayCount\":" + fight + ",\"Rating\":250}");
+            Session.Open("Level", "{\"Side\":\"" + side + "\",\"PlayCount\":" + fight + ",\"Rating\":250}", 0.2f);
             string other = side == "Light" ? "Dark" : "Light";
             Assert.Equal(camera, Camera.main.transform.localPosition.z);
             Assert.Equal(bot, BotManagment.instance.transform.localPosition.z);
@@ -55,13 +48,13 @@ namespace Game.Tests
         [Fact]
         public void ManaFillsOverTimeAndItsRegenDoublesLater()
         {
-            Battle("{\"PlayCount\":1}");
+            Session.Open("Level", "{\"PlayCount\":1}", 0.2f);
             ManaCost.instance.RemoveMana(10);
             Engine.Wait(4f);
             Assert.Equal(3f, ManaCost.instance.GetMana());
             Assert.Equal(0.3f, ManaCost.instance.UIS.fillAmount, 3);
             Engine.Wait(27f);
-            GameObject x2 = global::Host.Game.Find("UIRoot/Manax2");
+            GameObject x2 = Session.Find("UIRoot/Manax2");
             Assert.Contains("Mana", x2.GetComponent<Animator>().Triggers);
             Assert.Equal(3000f, x2.transform.localPosition.y);
             Assert.Equal(3f, ManaCost.instance.ManaReg);
@@ -70,7 +63,7 @@ namespace Game.Tests
         [Fact]
         public void ABoltDroppedOnTheFieldHurtsTheEnemiesThereAndSpendsMana()
         {
-            Battle("{\"PlayCount\":5}");
+            Session.Open("Level", "{\"PlayCount\":5}", 0.2f);
             CharacterStats zombie = Enemy(new Vector3(0, 0, -30));
             Session.Run("drag UIRoot/Cards/Deck/FireBall" + Near);
             Assert.Equal(7f, ManaCost.instance.GetMana());
@@ -84,7 +77,7 @@ namespace Game.Tests
         [Fact]
         public void ACardDroppedWithoutEnoughManaCastsNothing()
         {
-            Battle("{\"PlayCount\":5}");
+            Session.Open("Level", "{\"PlayCount\":5}", 0.2f);
             ManaCost.instance.SetMana(2);
             Session.Run("drag UIRoot/Cards/Deck/FireBall" + Near);
             Assert.Equal(2f, ManaCost.instance.GetMana());
@@ -95,7 +88,7 @@ namespace Game.Tests
         [Fact]
         public void ASummonSetsARuneAndItsCreaturesComeLater()
         {
-            Battle("{\"PlayCount\":5,\"Zombie ArmyLevel\":1}");
+            Session.Open("Level", "{\"PlayCount\":5,\"Zombie ArmyLevel\":1}", 0.2f);
             Session.Run("drag UIRoot/Cards/Deck/ZombieArmy" + Far);
             Assert.Equal(4f, ManaCost.instance.GetMana());
             Assert.Single(Spawned("Runa Light"));
@@ -112,7 +105,7 @@ namespace Game.Tests
         [Fact]
         public void AnEnemyWalksToATowerThatShootsItDown()
         {
-            Battle("{\"PlayCount\":5}");
+            Session.Open("Level", "{\"PlayCount\":5}", 0.2f);
             CharacterStats zombie = Enemy(new Vector3(-10, 0, -25));
             GameObject bar = BarPool.instance.BarObject.Last();
             CharacterStats tower = Stats("Field/LightTowerLeft");
@@ -129,8 +122,8 @@ namespace Game.Tests
         [Fact]
         public void ATappedBuildingSlotTakesTheHouseChosen()
         {
-            Battle("{\"PlayCount\":5}");
-            GameObject slot = global::Host.Game.Find("Field/Slot");
+            Session.Open("Level", "{\"PlayCount\":5}", 0.2f);
+            GameObject slot = Session.Find("Field/Slot");
             Session.Run("tap Field/Slot");
             Assert.True(BuildClass.selected);
             Assert.Same(slot, HouseGenerate.instance.isSelectedGo);
@@ -140,7 +133,7 @@ namespace Game.Tests
             Engine.Frame();
             Assert.False(BuildClass.selected);
             Assert.False(slot.activeSelf);
-            GameObject house = global::Host.Game.Find("Field/Swordsman Building(Clone)");
+            GameObject house = Session.Find("Field/Swordsman Building(Clone)");
             Assert.Equal(new Vector3(-30, 0, -35), house.transform.position);
             Assert.Equal(1 << 12, 1 << house.layer);
         }
@@ -148,13 +141,13 @@ namespace Game.Tests
         [Fact]
         public void AUnitCardStartsItsBuildingSendingOutUnits()
         {
-            Battle("{\"PlayCount\":5}");
-            GameObject card = global::Host.Game.Find("UIRoot/Units/Archer");
+            Session.Open("Level", "{\"PlayCount\":5}", 0.2f);
+            GameObject card = Session.Find("UIRoot/Units/Archer");
             Session.Run("click UIRoot/Units/Archer");
             Assert.False(card.activeSelf);
             Assert.True(card.GetComponent<CharacteristicCard>().GC.AutoReload);
             Engine.Wait(10f);
-            Assert.NotNull(global::Host.Game.Find("Field/Archer(Clone)"));
+            Assert.NotNull(Session.Find("Field/Archer(Clone)"));
             Assert.True(card.activeSelf);
         }
 
@@ -166,7 +159,7 @@ namespace Game.Tests
         public void TheBotCastsTheOpponentsSpellsAsItsManaAllows(string spell)
         {
             TableRatingInformation.NumberOfEnemy = 9;
-            Battle("{\"PlayCount\":3,\"Top9ReloadMana\":1" + (spell == null ? "" : ",\"Top9" + spell + "Level\":1") + "}");
+            Session.Open("Level", "{\"PlayCount\":3,\"Top9ReloadMana\":1" + (spell == null ? "" : ",\"Top9" + spell + "Level\":1") + "}", 0.2f);
             CharacterStats friend = Stats("Field/DarkTowerLeft");
             friend.SetCurrentHP(600);
             Engine.Wait(6f);
@@ -182,14 +175,14 @@ namespace Game.Tests
         public void TheOpponentsPanelShowsItsNameAndEitherSidesSpellLevels()
         {
             TableRatingInformation.NumberOfEnemy = 9;
-            Battle("{\"PlayCount\":3,\"Top9Name\":\"Zeus\",\"Top9Fire BallLevel\":4}");
-            Assert.Null(global::Host.Game.Find("UIRoot/TutorialHand"));
+            Session.Open("Level", "{\"PlayCount\":3,\"Top9Name\":\"Zeus\",\"Top9Fire BallLevel\":4}", 0.2f);
+            Assert.Null(Session.Find("UIRoot/TutorialHand"));
             string panel = "UIRoot/Panel/Opponent(Clone)/";
-            Assert.Equal("Zeus", global::Host.Game.Find(panel + "Name").GetComponent<UILabel>().text);
+            Assert.Equal("Zeus", Session.Label(panel + "Name"));
             Session.Run("click " + panel + "Enemy");
-            Assert.Equal("4", global::Host.Game.Find(panel + "Stats/FireBall").GetComponent<UILabel>().text);
+            Assert.Equal("4", Session.Label(panel + "Stats/FireBall"));
             Session.Run("click " + panel + "You");
-            Assert.Equal("1", global::Host.Game.Find(panel + "Stats/FireBall").GetComponent<UILabel>().text);
+            Assert.Equal("1", Session.Label(panel + "Stats/FireBall"));
         }
 
         [Theory]
@@ -197,7 +190,7 @@ namespace Game.Tests
         [InlineData(false)]
         public void TheBattleEndsWithTheStarsCountedAndTheRewardsKept(bool win)
         {
-            Battle("{\"PlayCount\":3,\"FirstGender\":1,\"Rating\":40,\"YourExperience\":30,\"ProgressOnlyWin\":2}");
+            Session.Open("Level", "{\"PlayCount\":3,\"FirstGender\":1,\"Rating\":40,\"YourExperience\":30,\"ProgressOnlyWin\":2}", 0.2f);
             CharacterStats fallen = Stats(win ? "Field/DarkCastle" : "Field/LightTowerLeft");
             fallen.SetRemoveCurrentHP(fallen.GetCurrentHP(), 1e6f);
             Object.FindObjectOfType<WinClass>().BattleTime = 1;
@@ -207,11 +200,11 @@ namespace Game.Tests
             Assert.Equal(win ? 0 : 1, WinClass.Star2);
             Assert.Equal(!win, WinLabel.lose);
             string end = "UIRoot/End/";
-            Assert.Equal("1", global::Host.Game.Find(end + (win ? "Stars" : "EnemyStars")).GetComponent<UILabel>().text);
-            Assert.Equal(win ? "+ 20" : "+ 5", global::Host.Game.Find(end + "XP").GetComponent<UILabel>().text);
-            Assert.Equal(win ? "+10" : "-10", global::Host.Game.Find(end + "Rating").GetComponent<UILabel>().text);
-            Assert.Equal(win ? "+ 300" : "+ 180", global::Host.Game.Find(end + "Silver").GetComponent<UILabel>().text);
-            Assert.True(global::Host.Game.Find(end + (win ? "Win" : "Lose")).GetComponent<ParticleSystem>().isPlaying);
+            Assert.Equal("1", Session.Label(end + (win ? "Stars" : "EnemyStars")));
+            Assert.Equal(win ? "+ 20" : "+ 5", Session.Label(end + "XP"));
+            Assert.Equal(win ? "+10" : "-10", Session.Label(end + "Rating"));
+            Assert.Equal(win ? "+ 300" : "+ 180", Session.Label(end + "Silver"));
+            Assert.True(Session.Get<ParticleSystem>(end + (win ? "Win" : "Lose")).isPlaying);
             Assert.Equal(win ? 3f : 0f, GameStats.GetAchieveOnlyWin());
             Session.Run("click " + end + "Continue");
             Assert.Equal(win ? 2 : 1, GameStats.GetLevel());
@@ -225,7 +218,7 @@ namespace Game.Tests
         public void AfterTheEndUnitsAndTheBotStandStill()
         {
             TableRatingInformation.NumberOfEnemy = 9;
-            Battle("{\"PlayCount\":3,\"Top9ReloadMana\":1,\"Top9Fire BallLevel\":1}");
+            Session.Open("Level", "{\"PlayCount\":3,\"Top9ReloadMana\":1,\"Top9Fire BallLevel\":1}", 0.2f);
             CharacterStats zombie = Enemy(new Vector3(0, 0, -20));
             CharacterStats castle = Stats("Field/DarkCastle");
             castle.SetRemoveCurrentHP(castle.GetCurrentHP(), 1e6f);
@@ -239,19 +232,17 @@ namespace Game.Tests
         [Fact]
         public void TheTutorialMovesOnAtTheFirstDragAndAtEachHitAndTheBotBuildsAlong()
         {
-            Session.Boot("{\"PlayCount\":0,\"Battles\":5}");
-            Session.Scene("TutorialLevel");
-            Engine.Wait(0.2f);
+            Session.Open("TutorialLevel", "{\"PlayCount\":0,\"Battles\":5}", 0.2f);
             Assert.Equal(5f, GameStats.GetBattles());
-            Assert.NotNull(global::Host.Game.Find("UIRoot/TutorialHand"));
+            Assert.NotNull(Session.Find("UIRoot/TutorialHand"));
             string tutorial = "UIRoot/Panel/Tutorial(Clone)/";
-            Assert.True(global::Host.Game.Find(tutorial + "Hint0").activeSelf);
+            Assert.True(Session.Find(tutorial + "Hint0").activeSelf);
             Session.Run("drag UIRoot/Cards/Deck/FireBall" + Near);
-            GameObject hint = global::Host.Game.Find(tutorial + "Hint1");
+            GameObject hint = Session.Find(tutorial + "Hint1");
             Assert.True(hint.activeSelf);
-            Assert.False(global::Host.Game.Find(tutorial + "Hint0").activeSelf);
+            Assert.False(Session.Find(tutorial + "Hint0").activeSelf);
             Assert.True(hint.transform.localScale.x < 1);
-            Assert.Equal(new Vector3(-30, 0, 35), global::Host.Game.Find("Field/Tower(Clone)").transform.position);
+            Assert.Equal(new Vector3(-30, 0, 35), Session.Find("Field/Tower(Clone)").transform.position);
             Engine.Wait(2f);
             Assert.Equal(Vector3.one, hint.transform.localScale);
             Assert.Equal(2, TutorialClass.instance.Number);
@@ -259,21 +250,19 @@ namespace Game.Tests
             Assert.Equal(2, TutorialClass.instance.Number);
             Engine.Wait(2f);
             Assert.Equal(3, TutorialClass.instance.Number);
-            Assert.Equal(new Vector3(30, 0, 35), global::Host.Game.Find("Field/Tower(Clone)").transform.parent.GetChild(global::Host.Game.Find("Field").transform.childCount - 1).position);
+            Assert.Equal(new Vector3(30, 0, 35), Session.Find("Field/Tower(Clone)").transform.parent.GetChild(Session.Find("Field").transform.childCount - 1).position);
         }
 
         static void Menu(int battles, double cooldownMinutes)
         {
-            Session.Boot("{\"PlayCount\":3,\"FirstGender\":1,\"FirstTime\":1,\"Battles\":" + battles + ",\"Cooldown\":\"" + System.DateTime.Now.AddMinutes(cooldownMinutes) + "\"}");
-            Session.Scene("MainMenu");
-            Engine.Wait(0.2f);
+            Session.Open("MainMenu", "{\"PlayCount\":3,\"FirstGender\":1,\"FirstTime\":1,\"Battles\":" + battles + ",\"Cooldown\":\"" + System.DateTime.Now.AddMinutes(cooldownMinutes) + "\"}", 0.2f);
         }
 
         [Fact]
         public void AFightSpendsABattleAndTheCooldownGivesFiveBack()
         {
             Menu(1, -1);
-            Assert.Equal("Available 5 battles", global::Host.Game.Find("UIRoot/Battles").GetComponent<UILabel>().text);
+            Assert.Equal("Available 5 battles", Session.Label("UIRoot/Battles"));
             Assert.True(System.DateTime.Parse(GameStats.GetBattleCoolDown()) > System.DateTime.Now.AddMinutes(119));
             Session.Run("click UIRoot/Battle");
             Engine.Wait(3f);
@@ -285,10 +274,10 @@ namespace Game.Tests
         public void WithNoBattlesLeftTheBattleButtonGivesWayToTheCooldown()
         {
             Menu(0, 150.5);
-            Assert.Equal(2000f, global::Host.Game.Find("UIRoot/Battle").transform.localPosition.y);
-            Assert.Equal(-38f, global::Host.Game.Find("UIRoot/PlayCooldown").transform.localPosition.y);
-            Assert.Equal("2h 30m", global::Host.Game.Find("UIRoot/PlayCooldown/Timer").GetComponent<UILabel>().text);
-            Assert.Equal("Available 0 battles", global::Host.Game.Find("UIRoot/Battles").GetComponent<UILabel>().text);
+            Assert.Equal(2000f, Session.Find("UIRoot/Battle").transform.localPosition.y);
+            Assert.Equal(-38f, Session.Find("UIRoot/PlayCooldown").transform.localPosition.y);
+            Assert.Equal("2h 30m", Session.Label("UIRoot/PlayCooldown/Timer"));
+            Assert.Equal("Available 0 battles", Session.Label("UIRoot/Battles"));
         }
     }
 }

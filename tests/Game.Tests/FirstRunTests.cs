@@ -6,8 +6,6 @@ namespace Game.Tests
 {
     public class FirstRunTests
     {
-        static T Get<T>(string path) where T : Component { return global::Host.Game.Find(path).GetComponent<T>(); }
-
         [Fact]
         public void PickingACharacterStoresItAndThePicturesFollow()
         {
@@ -16,7 +14,7 @@ namespace Game.Tests
             Session.Run("click UIRoot/Gender/DarkFemale");
             Assert.Equal("Dark", GameStats.GetSide());
             Assert.Equal("Female", GameStats.GetSex());
-            Assert.Equal("DarkFemale", Get<UI2DSprite>("UIRoot/Gender/Picture").sprite2D.name);
+            Assert.Equal("DarkFemale", Session.Get<UI2DSprite>("UIRoot/Gender/Picture").sprite2D.name);
 
             GameObject icon = new GameObject("Icon");
             icon.SetActive(false);

@@ -10,10 +10,8 @@ namespace Game.Tests
 
         static InvEquipment Open()
         {
-            Session.Boot();
             UIItemSlot.draggedItem = null;
-            Session.Scene("Inventory");
-            Session.Run("wait 0.1");
+            Session.Open("Inventory");
             return GameObject.Find("Player").GetComponent<InvEquipment>();
         }
 

@@ -6,32 +6,22 @@ namespace Game.Tests
 {
     public class MenuTests
     {
-        static GameObject Find(string path) { return global::Host.Game.Find(path); }
-        static string Label(string path) { return Find(path).GetComponent<UILabel>().text; }
-
-        static void Menu(string prefs = null)
-        {
-            Session.Boot(prefs);
-            Session.Scene("MainMenu");
-            Session.Run("wait 0.1");
-        }
-
         [Fact]
         public void ATabMarksItselfForTheNextScreenThatShowsTheTabs()
         {
             StartMenuSelect.sel = MenuSelector.Menu;
-            Menu();
-            Assert.Equal(0f, Find("UIRoot/Tabs/Marker").transform.position.y);
-            Assert.Equal(Vector3.one * 1.1f, Find("UIRoot/Tabs/Menu").transform.localScale);
+            Session.Open("MainMenu");
+            Assert.Equal(0f, Session.Find("UIRoot/Tabs/Marker").transform.position.y);
+            Assert.Equal(Vector3.one * 1.1f, Session.Find("UIRoot/Tabs/Menu").transform.localScale);
             Session.Run("click UIRoot/Tabs/Spells");
             Assert.Equal("Base", Application.loadedLevelName);
             Assert.Equal(State.Base, EscapeStateClass.state);
             Assert.Equal("MainMenu", BackScene.SceneName);
             Session.Scene("MainMenu");
             Session.Run("wait 0.1");
-            Assert.Equal(200f, Find("UIRoot/Tabs/Marker").transform.position.y);
-            Assert.Equal(Vector3.one * 1.1f, Find("UIRoot/Tabs/Spells").transform.localScale);
-            Assert.Equal(Vector3.one, Find("UIRoot/Tabs/Menu").transform.localScale);
+            Assert.Equal(200f, Session.Find("UIRoot/Tabs/Marker").transform.position.y);
+            Assert.Equal(Vector3.one * 1.1f, Session.Find("UIRoot/Tabs/Spells").transform.localScale);
+            Assert.Equal(Vector3.one, Session.Find("UIRoot/Tabs/Menu").transform.localScale);
         }
 
         [Theory]
@@ -39,7 +29,7 @@ namespace Game.Tests
         [InlineData(3, "Level")]
         public void TheBattleButtonLoadsTheTutorialFirstThroughTheLoadingScreen(int fights, string battle)
         {
-            Menu("{\"PlayCount\":" + fights + "}");
+            Session.Open("MainMenu", "{\"PlayCount\":" + fights + "}");
             Session.Run("click UIRoot/Battle");
             Assert.Equal("Loading", Application.loadedLevelName);
             Assert.Equal(battle, Loading.scenename);
@@ -51,7 +41,7 @@ namespace Game.Tests
         public void TheTopPlayersTabGoesThroughLoadingOnlyTheFirstTime()
         {
             CheckTopPlayers.Check = false;
-            Menu();
+            Session.Open("MainMenu");
             Session.Run("click UIRoot/Tabs/TopPlayers");
             Assert.Equal("Loading", Application.loadedLevelName);
             Session.Run("wait 1");
@@ -64,19 +54,19 @@ namespace Game.Tests
         [Fact]
         public void PanelsSlideAndPopOnTheirKeys()
         {
-            Menu();
+            Session.Open("MainMenu");
             Session.Run("click UIRoot/SettingsButton");
-            Assert.Equal(Vector3.zero, Find("UIRoot/Shade").transform.localPosition);
-            Assert.NotEqual(Vector3.zero, Find("UIRoot/Settings").transform.localPosition);
+            Assert.Equal(Vector3.zero, Session.Find("UIRoot/Shade").transform.localPosition);
+            Assert.NotEqual(Vector3.zero, Session.Find("UIRoot/Settings").transform.localPosition);
             Session.Run("wait 0.6");
-            Assert.Equal(Vector3.zero, Find("UIRoot/Settings").transform.localPosition);
-            Assert.Equal(Vector3.one, Find("UIRoot/Settings").transform.localScale);
+            Assert.Equal(Vector3.zero, Session.Find("UIRoot/Settings").transform.localPosition);
+            Assert.Equal(Vector3.one, Session.Find("UIRoot/Settings").transform.localScale);
             Session.Run("click UIRoot/ProfileButton");
             Session.Run("wait 0.6");
-            Assert.Equal(Vector3.one, Find("UIRoot/Profile").transform.localScale);
+            Assert.Equal(Vector3.one, Session.Find("UIRoot/Profile").transform.localScale);
             Session.Run("click UIRoot/Profile/Close");
             Session.Run("wait 0.6");
-            Assert.Equal(Vector3.zero, Find("UIRoot/Profile").transform.localScale);
+            Assert.Equal(Vector3.zero, Session.Find("UIRoot/Profile").transform.localScale);
         }
 
         [Theory]
@@ -84,9 +74,9 @@ namespace Game.Tests
         [InlineData(99, "Bank", 99, State.Bank)]
         public void RenamingCosts100GoldElseGoesToTheBank(float gold, string scene, float left, State state)
         {
-            Menu("{\"Gold\":" + gold + "}");
-            Assert.Equal("100", Label("UIRoot/Profile/Rename/Price"));
-            Assert.Equal("100 GOLD COINS", Label("UIRoot/Profile/Rename/Coins"));
+            Session.Open("MainMenu", "{\"Gold\":" + gold + "}");
+            Assert.Equal("100", Session.Label("UIRoot/Profile/Rename/Price"));
+            Assert.Equal("100 GOLD COINS", Session.Label("UIRoot/Profile/Rename/Coins"));
             Session.Run("click UIRoot/Profile/Rename");
             Assert.Equal(scene, Application.loadedLevelName);
             Assert.Equal(left, GameStats.GetGold());
@@ -96,13 +86,13 @@ namespace Game.Tests
         [Fact]
         public void EscapeClosesTheSettingsThenQuitsTheMainMenu()
         {
-            Menu();
+            Session.Open("MainMenu");
             Session.Run("click UIRoot/SettingsButton");
             Session.Run("wait 0.6");
             Assert.Equal(State.MenuSettings, EscapeStateClass.state);
             Session.Run("key Escape");
             Session.Run("wait 0.6");
-            Assert.Equal(new Vector3(0, 1500, 0), Find("UIRoot/Settings").transform.localPosition);
+            Assert.Equal(new Vector3(0, 1500, 0), Session.Find("UIRoot/Settings").transform.localPosition);
             Assert.Equal(State.MainMenu, EscapeStateClass.state);
             Assert.False(Engine.QuitRequested);
             Assert.EndsWith("quit", Session.Run("key Escape"));
@@ -122,48 +112,48 @@ namespace Game.Tests
         [Fact]
         public void CoinsFlyToTheGoldCounterWhichClimbsAsTheyLand()
         {
-            Menu("{\"Gold\":500,\"Silver\":700,\"Rating\":1234}");
-            Assert.Equal("[504343]00[-][FFFFFF]500[-]", Label("UIRoot/Top/Gold"));
-            Assert.Equal("[504343]0000[-]700", Label("UIRoot/Top/Silver"));
-            Assert.Equal("1234", Label("UIRoot/Top/Rating"));
-            Assert.Equal("500", Label("UIRoot/Profile/Gold"));
+            Session.Open("MainMenu", "{\"Gold\":500,\"Silver\":700,\"Rating\":1234}");
+            Assert.Equal("[504343]00[-][FFFFFF]500[-]", Session.Label("UIRoot/Top/Gold"));
+            Assert.Equal("[504343]0000[-]700", Session.Label("UIRoot/Top/Silver"));
+            Assert.Equal("1234", Session.Label("UIRoot/Top/Rating"));
+            Assert.Equal("500", Session.Label("UIRoot/Profile/Gold"));
             GameStats.SetGold(800);
             GameStats.AddGoldVoid(Vector3.zero, 300);
             Session.Run("wait 0.3");
-            Assert.Equal("[504343]00[-][FFFFFF]530[-]", Label("UIRoot/Top/Gold"));
-            Assert.True(Find("UIRoot/Top/Gold/Coins/Coin0").activeSelf);
+            Assert.Equal("[504343]00[-][FFFFFF]530[-]", Session.Label("UIRoot/Top/Gold"));
+            Assert.True(Session.Find("UIRoot/Top/Gold/Coins/Coin0").activeSelf);
             Session.Run("wait 1.5");
-            Assert.Equal("[504343]00[-][FFFFFF]800[-]", Label("UIRoot/Top/Gold"));
-            Assert.False(Find("UIRoot/Top/Gold/Coins/Coin9").activeSelf);
-            Assert.Equal("Sounds/Coin", Find("UIRoot").GetComponent<AudioSource>().clip.name);
-            Assert.Equal("800", Label("UIRoot/Profile/Gold"));
+            Assert.Equal("[504343]00[-][FFFFFF]800[-]", Session.Label("UIRoot/Top/Gold"));
+            Assert.False(Session.Find("UIRoot/Top/Gold/Coins/Coin9").activeSelf);
+            Assert.Equal("Sounds/Coin", Session.Get<AudioSource>("UIRoot").clip.name);
+            Assert.Equal("800", Session.Label("UIRoot/Profile/Gold"));
         }
 
         [Fact]
         public void SilverPulsesItsCounterAndLightsTheShopTabFromAChest()
         {
-            Menu("{\"Silver\":499,\"PlayCount\":5}");
-            UIWidget glow = Find("UIRoot/Tabs/Shop/Glow").GetComponent<UISprite>();
+            Session.Open("MainMenu", "{\"Silver\":499,\"PlayCount\":5}");
+            UIWidget glow = Session.Get<UISprite>("UIRoot/Tabs/Shop/Glow");
             float[] Blink() { return Enumerable.Range(0, 4).Select(i => { Session.Run("wait 0.2"); return glow.alpha; }).ToArray(); }
             Assert.DoesNotContain(1f, Blink());
             GameStats.SetSilver(1500);
-            Assert.Equal("[504343]000[-]1500", Label("UIRoot/Top/Silver"));
+            Assert.Equal("[504343]000[-]1500", Session.Label("UIRoot/Top/Silver"));
             Session.Run("wait 0.3");
-            Assert.Equal(Vector3.one * 1.1f, Find("UIRoot/Top/Silver").transform.localScale);
+            Assert.Equal(Vector3.one * 1.1f, Session.Find("UIRoot/Top/Silver").transform.localScale);
             Assert.DoesNotContain(1f, Blink());
             WinLabel.lose = true;
             Assert.Contains(1f, Blink());
             WinLabel.lose = false;
             Session.Run("wait 1");
-            Assert.Equal(Vector3.one, Find("UIRoot/Top/Silver").transform.localScale);
-            Assert.Equal(Color.white, Find("UIRoot/Top/Silver").GetComponent<UILabel>().color);
+            Assert.Equal(Vector3.one, Session.Find("UIRoot/Top/Silver").transform.localScale);
+            Assert.Equal(Color.white, Session.Get<UILabel>("UIRoot/Top/Silver").color);
         }
 
         [Fact]
         public void MusicFollowsTheSceneAndItsButtonsAndLosingFocusPausesTheGame()
         {
             MusicManager.SM = SceneMusic.Menu;
-            Menu();
+            Session.Open("MainMenu");
             MusicManager music = Object.FindObjectsOfType<MusicManager>().Single();
             Assert.True(music.start);
             Assert.Equal("Music/Menu", music.source.clip.name);
@@ -172,9 +162,9 @@ namespace Game.Tests
             Assert.Equal("Music/Game", music.source.clip.name);
             MusicManager.SM = SceneMusic.Menu;
             Session.Run("click UIRoot/Settings/MusicOff");
-            AudioSource player = Find("UIRoot/Settings").GetComponent<AudioSource>();
+            AudioSource player = Session.Get<AudioSource>("UIRoot/Settings");
             Assert.True(player.isPlaying);
-            Assert.True(Find("UIRoot/Settings/MusicOff").GetComponent<MusicSnapshoter>().MixerGet());
+            Assert.True(Session.Get<MusicSnapshoter>("UIRoot/Settings/MusicOff").MixerGet());
             Assert.Equal(-80f, Volume());
             Session.Run("click UIRoot/Settings/MusicOn");
             Assert.Equal(0f, Volume());
@@ -189,7 +179,7 @@ namespace Game.Tests
 
         static float Volume()
         {
-            Find("UIRoot/Settings/MusicOn").GetComponent<MusicSnapshoter>().mixer.GetFloat("MusicVolume", out float v);
+            Session.Get<MusicSnapshoter>("UIRoot/Settings/MusicOn").mixer.GetFloat("MusicVolume", out float v);
             return v;
         }
 
@@ -200,13 +190,13 @@ namespace Game.Tests
         {
             Screen.width = width;
             Screen.height = height;
-            Menu();
+            Session.Open("MainMenu");
             Screen.width = 1280;
             Screen.height = 720;
-            Assert.Equal(Vector3.one * scale, Find("UIRoot/Settings").transform.localScale);
-            Assert.Equal(top, Find("UIRoot/Top").GetComponent<UIWidget>().width);
-            Assert.Equal(z, Find("Town/Camera").transform.localPosition.z);
-            Camera town = Find("Town/Camera").GetComponent<Camera>();
+            Assert.Equal(Vector3.one * scale, Session.Find("UIRoot/Settings").transform.localScale);
+            Assert.Equal(top, Session.Get<UIWidget>("UIRoot/Top").width);
+            Assert.Equal(z, Session.Find("Town/Camera").transform.localPosition.z);
+            Camera town = Session.Get<Camera>("Town/Camera");
             Assert.Equal(viewX, town.rect.x, 4);
             Assert.Equal(0.25f, town.rect.y, 4);
             Assert.Equal(0.5f, town.orthographicSize, 4);

@@ -6,16 +6,7 @@ namespace Game.Tests
 {
     public class RemainingTests
     {
-        static GameObject Find(string path) { return global::Host.Game.Find(path); }
-        static T Get<T>(string path) { return Find(path).GetComponent<T>(); }
-        static string Sprite2D(string path) { return Get<UI2DSprite>(path).sprite2D.name; }
-
-        static void Open(string scene, string prefs = null)
-        {
-            Session.Boot(prefs);
-            Session.Scene(scene);
-            Session.Run("wait 0.1");
-        }
+        static string Sprite2D(string path) { return Session.Get<UI2DSprite>(path).sprite2D.name; }
 
         [Fact]
         public void EachBattleDrawsOneSkinForAllTheMapsMeshes()
@@ -24,10 +15,10 @@ namespace Game.Tests
             var skins = new System.Collections.Generic.HashSet<int>();
             while (skins.Count < 2)
             {
-                Open("Level");
-                int skin = Get<ChangeMapMaterial>("Map").rand;
+                Session.Open("Level");
+                int skin = Session.Get<ChangeMapMaterial>("Map").rand;
                 skins.Add(skin);
-                MeshRendererChangeMaterial[] meshes = Find("Field").GetComponentsInChildren<MeshRendererChangeMaterial>();
+                MeshRendererChangeMaterial[] meshes = Session.Find("Field").GetComponentsInChildren<MeshRendererChangeMaterial>();
                 Assert.Equal(4, meshes.Length);
                 Assert.All(meshes, m => Assert.Equal("Maps/" + m.map + skin, m.GetComponent<MeshRenderer>().material.name));
             }
@@ -38,20 +29,20 @@ namespace Game.Tests
         [InlineData("Dark")]
         public void TheFieldsMarksFollowThePlayersSide(string side)
         {
-            Open("Level", "{\"Side\":\"" + side + "\",\"PlayCount\":5,\"Fire BallLevel\":12}");
-            Assert.Equal(side == "Light", Get<SearchObject>("Field/LightCastle").Player);
-            Assert.Equal(side == "Dark", Get<SearchObject>("Field/DarkTowerLeft").Player);
+            Session.Open("Level", "{\"Side\":\"" + side + "\",\"PlayCount\":5,\"Fire BallLevel\":12}");
+            Assert.Equal(side == "Light", Session.Get<SearchObject>("Field/LightCastle").Player);
+            Assert.Equal(side == "Dark", Session.Get<SearchObject>("Field/DarkTowerLeft").Player);
             Assert.Equal(side + "Town", Sprite2D("UIRoot/End/Stars/Town"));
-            Assert.Equal(new Vector3(0, 9, 60), Find("TownStars/DarkCastle").transform.position);
-            Assert.Equal("star_2", Get<UISprite>("UIRoot/Cards/Deck/FireBall/Star1").spriteName);
-            Assert.Equal("star_1", Get<UISprite>("UIRoot/Cards/Deck/FireBall/Star2").spriteName);
+            Assert.Equal(new Vector3(0, 9, 60), Session.Find("TownStars/DarkCastle").transform.position);
+            Assert.Equal("star_2", Session.Get<UISprite>("UIRoot/Cards/Deck/FireBall/Star1").spriteName);
+            Assert.Equal("star_1", Session.Get<UISprite>("UIRoot/Cards/Deck/FireBall/Star2").spriteName);
         }
 
         [Fact]
         public void TheOpponentsCardSendsItsUnitsAndAMeteorBurstsWhereItLands()
         {
-            Open("Level", "{\"PlayCount\":5}");
-            GenerateClass house = Get<GenerateClass>("Field/DarkSwordsmanBuilding");
+            Session.Open("Level", "{\"PlayCount\":5}");
+            GenerateClass house = Session.Get<GenerateClass>("Field/DarkSwordsmanBuilding");
             Session.Run("click UIRoot/EnemyUnits/Swordsman");
             Assert.True(house.AutoReload);
             Session.Run("drag UIRoot/Cards/Deck/FireMeteor 640 620");
@@ -66,31 +57,31 @@ namespace Game.Tests
         [Fact]
         public void TheTutorialsHandFadesWhenACardIsTaken()
         {
-            Open("TutorialLevel");
-            Assert.Equal(1f, Get<UI2DSprite>("UIRoot/TutorialHand/Hand").alpha);
+            Session.Open("TutorialLevel");
+            Assert.Equal(1f, Session.Get<UI2DSprite>("UIRoot/TutorialHand/Hand").alpha);
             Session.Run("click UIRoot/Cards/Deck/FireBall");
-            Assert.Equal(0f, Get<UI2DSprite>("UIRoot/TutorialHand/Hand").alpha);
+            Assert.Equal(0f, Session.Get<UI2DSprite>("UIRoot/TutorialHand/Hand").alpha);
             Assert.True(ChangeAlpha.Alphaclose);
         }
 
         [Fact]
         public void AnUpgradePulsesTheSpellsIconAndBurstsItsSparks()
         {
-            Open("Base", "{\"Fire BallCurrentCards\":2,\"Gold\":10}");
+            Session.Open("Base", "{\"Fire BallCurrentCards\":2,\"Gold\":10}");
             Session.Run("click UIRoot/Cards/Fire Ball");
             Session.Run("click UIRoot/Upgrade/Button");
             Engine.Frames(4);
-            Assert.Equal(1.1f, Find("UIRoot/Upgrade/Icon").transform.localScale.x, 3);
-            Assert.Equal(100, Get<ParticleSystem>("UIRoot/Upgrade/Icon/Sparks").emitted);
+            Assert.Equal(1.1f, Session.Find("UIRoot/Upgrade/Icon").transform.localScale.x, 3);
+            Assert.Equal(100, Session.Get<ParticleSystem>("UIRoot/Upgrade/Icon/Sparks").emitted);
             Session.Run("wait 0.2");
-            Assert.Equal(Vector3.one, Find("UIRoot/Upgrade/Icon").transform.localScale);
+            Assert.Equal(Vector3.one, Session.Find("UIRoot/Upgrade/Icon").transform.localScale);
         }
 
         [Fact]
         public void EachClickOpensOrClosesTheCard()
         {
-            Open("Shop");
-            Animator card = Get<Animator>("UIRoot/Chest/Card");
+            Session.Open("Shop");
+            Animator card = Session.Get<Animator>("UIRoot/Chest/Card");
             Session.Run("key Mouse0");
             Assert.True(card.Bools["Open"]);
             Assert.False(card.Bools["Close"]);
@@ -102,16 +93,16 @@ namespace Game.Tests
         [Fact]
         public void TheShopsChestsShowWhatSilverBuysAndMove()
         {
-            Open("Shop", "{\"Silver\":400,\"Gold\":100}");
+            Session.Open("Shop", "{\"Silver\":400,\"Gold\":100}");
             Assert.Equal("SilverChestGray", Sprite2D("UIRoot/Shop/SilverChest"));
             GameStats.SetSilver(500);
             GameStats.Rewiew();
             Assert.Equal("SilverChest", Sprite2D("UIRoot/Shop/SilverChest"));
             Session.Run("click UIRoot/Shop/SmallGoldChest");
-            Assert.True(Find("UIRoot/Chest/SmallGoldChest/Particles").activeSelf);
+            Assert.True(Session.Find("UIRoot/Chest/SmallGoldChest/Particles").activeSelf);
             Session.Run("wait 0.4");
-            Assert.InRange(Find("UIRoot/Shop/SilverChest").transform.localEulerAngles.z, 358f, 359f);
-            Transform rays = Find("UIRoot/Chest/Rays").transform;
+            Assert.InRange(Session.Find("UIRoot/Shop/SilverChest").transform.localEulerAngles.z, 358f, 359f);
+            Transform rays = Session.Find("UIRoot/Chest/Rays").transform;
             Assert.Equal(3000, rays.GetComponent<MeshRenderer>().material.renderQueue);
             float z = rays.localEulerAngles.z;
             Engine.Frames(50);
@@ -121,23 +112,23 @@ namespace Game.Tests
         [Fact]
         public void TheMainMenuShowsThePlayersCharacterShieldAndWhatToUpgrade()
         {
-            Open("MainMenu", "{\"Side\":\"Dark\",\"Sex\":\"Female\",\"Rating\":700,\"Silver\":0,\"Fire BallCurrentCards\":5}");
+            Session.Open("MainMenu", "{\"Side\":\"Dark\",\"Sex\":\"Female\",\"Rating\":700,\"Silver\":0,\"Fire BallCurrentCards\":5}");
             Session.Run("wait 0.4");
             Assert.Equal("DarkFemale", Sprite2D("UIRoot/Profile/Character"));
             Assert.Equal("DarkMale", Sprite2D("UIRoot/Profile/Icon"));
             Assert.Equal("DarkBackground", Sprite2D("UIRoot/Profile/Background"));
-            Assert.Equal(Power.Shield(700).ToString(), Get<UISprite>("UIRoot/Top/Rating/Shield").spriteName);
-            Assert.Equal(Power.ShieldNum(700).ToString(), Get<UILabel>("UIRoot/Top/Rating/ShieldNumber").text);
-            Assert.Equal(1f, Get<UISprite>("UIRoot/Tabs/Spells/Notice").alpha);
-            Assert.True(Get<UILabel>("UIRoot/Battle/Label").applyGradient);
+            Assert.Equal(Power.Shield(700).ToString(), Session.Get<UISprite>("UIRoot/Top/Rating/Shield").spriteName);
+            Assert.Equal(Power.ShieldNum(700).ToString(), Session.Label("UIRoot/Top/Rating/ShieldNumber"));
+            Assert.Equal(1f, Session.Get<UISprite>("UIRoot/Tabs/Spells/Notice").alpha);
+            Assert.True(Session.Get<UILabel>("UIRoot/Battle/Label").applyGradient);
             Assert.Equal("MainMenu", ApplicationName.Name);
         }
 
         [Fact]
         public void TheRecordsListTheTopPlayersAndThePlayerByRating()
         {
-            Open("MainMenu", "{\"Top0Name\":\"Ann\",\"Top0Rating\":100,\"Top9Name\":\"Bob\",\"Top9Rating\":300,\"YourName\":\"Me\",\"Rating\":200}");
-            RatingInformation[] rows = Find("TopPlayers/Records").GetComponentsInChildren<RatingInformation>();
+            Session.Open("MainMenu", "{\"Top0Name\":\"Ann\",\"Top0Rating\":100,\"Top9Name\":\"Bob\",\"Top9Rating\":300,\"YourName\":\"Me\",\"Rating\":200}");
+            RatingInformation[] rows = Session.Find("TopPlayers/Records").GetComponentsInChildren<RatingInformation>();
             Assert.Equal(new[] { "Bob", "Me", "Ann" }, rows.Take(3).Select(r => r.Name));
             Assert.Equal(new[] { 300f, 200f, 100f, 0f }, rows.Take(4).Select(r => r.CharacterRating));
             Assert.Equal(1, System.Array.FindIndex(rows, r => r.Player));
@@ -146,7 +137,7 @@ namespace Game.Tests
         [Fact]
         public void TheNameButtonIsGreyUntilANameIsTyped()
         {
-            Open("Menu");
+            Session.Open("Menu");
             Assert.Equal("OkGray", Sprite2D("UIRoot/Name/Ok"));
             Session.Run("input UIRoot/Name/Input Ann");
             Session.Run("wait 0.02");

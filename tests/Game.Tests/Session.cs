@@ -55,6 +55,18 @@ namespace Game.Tests
             Engine.Frame();
         }
 
+        /// <summary>Boots with the given prefs, loads the scene and lets it run settle seconds (Time.Step is one frame).</summary>
+        public static void Open(string scene, string prefs = null, float settle = 0.1f)
+        {
+            Boot(prefs);
+            Scene(scene);
+            Engine.Wait(settle);
+        }
+
+        public static GameObject Find(string path) { return global::Host.Game.Find(path); }
+        public static T Get<T>(string path) { return Find(path).GetComponent<T>(); }
+        public static string Label(string path) { return Get<UILabel>(path).text; }
+
         /// <summary>Carries out one typed command, which must not fail (a missing object, an exception, a typo).</summary>
         public static string Run(string command)
         {

@@ -6,22 +6,15 @@ namespace Game.Tests
 {
     public class SpellsTests
     {
-        static T Get<T>(string path) { return global::Host.Game.Find("UIRoot/" + path).GetComponent<T>(); }
-        static string Text(string path) { return Get<UILabel>(path).text; }
-
-        static void Open(string prefs)
-        {
-            Session.Boot(prefs);
-            Session.Scene("Base");
-            Session.Run("wait 0.1");
-        }
+        static T Get<T>(string path) { return Session.Get<T>("UIRoot/" + path); }
+        static string Text(string path) { return Session.Label("UIRoot/" + path); }
 
         [Fact]
         public void EachSpellHasACardWithItsLevelManaCardsAndStars()
         {
-            Open("{\"Fire BallLevel\":12,\"Fire BallCurrentCards\":25}");
+            Session.Open("Base", "{\"Fire BallLevel\":12,\"Fire BallCurrentCards\":25}");
             Session.Run("wait 2.5");
-            Assert.Equal(19, global::Host.Game.Find("UIRoot/Cards").transform.childCount);
+            Assert.Equal(19, Session.Find("UIRoot/Cards").transform.childCount);
             Assert.Equal("12", Text("Cards/Fire Ball/LevelBack/Level"));
             Assert.Equal("3", Text("Cards/Fire Ball/Mana"));
             Assert.Equal("25/30", Text("Cards/Fire Ball/Cards"));
@@ -39,7 +32,7 @@ namespace Game.Tests
         [Fact]
         public void ClickingACardShowsItOnTheUpgradePanel()
         {
-            Open("{\"Stone GolemCurrentCards\":3,\"Gold\":0}");
+            Session.Open("Base", "{\"Stone GolemCurrentCards\":3,\"Gold\":0}");
             Session.Run("click UIRoot/Cards/Stone Golem");
             Assert.Equal("STONE GOLEM", Text("Upgrade/Name"));
             Assert.Equal("1[ABFF00] +1[-]", Text("Upgrade/Level"));
@@ -59,7 +52,7 @@ namespace Game.Tests
         [InlineData(5, 3, false)]
         public void UpgradingSpendsCardsAndGoldAndSavesUnlessTheNextIsAffordable(int cards, int gold, bool saved)
         {
-            Open("{\"Fire BallCurrentCards\":" + cards + ",\"Gold\":" + gold + "}");
+            Session.Open("Base", "{\"Fire BallCurrentCards\":" + cards + ",\"Gold\":" + gold + "}");
             Session.Run("click UIRoot/Cards/Fire Ball");
             Session.Run("click UIRoot/Upgrade/Button");
             Session.Run("wait 0.5");
@@ -77,7 +70,7 @@ namespace Game.Tests
         [InlineData(1, 10, "Shop")]
         public void ShortOfGoldGoesToTheBankAndShortOfCardsToTheShop(int cards, int gold, string scene)
         {
-            Open("{\"Fire BallCurrentCards\":" + cards + ",\"Gold\":" + gold + "}");
+            Session.Open("Base", "{\"Fire BallCurrentCards\":" + cards + ",\"Gold\":" + gold + "}");
             Session.Run("click UIRoot/Cards/Fire Ball");
             Assert.Contains("scene " + scene, Session.Run("click UIRoot/Upgrade/Button"));
             Assert.Equal("Base", BackScene.SceneName);
@@ -89,7 +82,7 @@ namespace Game.Tests
         [InlineData(49)]
         public void SpellsUpgradeUpToTheCapOfFifty(int level)
         {
-            Open("{\"Fire BallLevel\":" + level + ",\"Fire BallCurrentCards\":1000000,\"Gold\":1000000}");
+            Session.Open("Base", "{\"Fire BallLevel\":" + level + ",\"Fire BallCurrentCards\":1000000,\"Gold\":1000000}");
             Session.Run("click UIRoot/Cards/Fire Ball");
             Session.Run("click UIRoot/Upgrade/Button");
             Assert.Equal(level + 1, GameStats.GetSpell_Level("Fire Ball"));
@@ -104,7 +97,7 @@ namespace Game.Tests
         [InlineData("{\"PlayCount\":5}", true, "Shop")]
         public void MenuLightsBlinkOnTheButtonsWorthAVisit(string prefs, bool lose, string lit)
         {
-            Open(prefs);
+            Session.Open("Base", prefs);
             WinLabel.lose = lose;
             float[] max = new float[4];
             string[] names = { "Spells", "Shop", "OtherMenu", "Battle" };

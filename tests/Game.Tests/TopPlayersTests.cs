@@ -5,9 +5,6 @@ namespace Game.Tests
 {
     public class TopPlayersTests
     {
-        static T Get<T>(string path) where T : Component { return global::Host.Game.Find(path).GetComponent<T>(); }
-        static string Text(string path) { return Get<UILabel>(path).text; }
-
         // A new player named Merlin (with the given prefs) saves the profile and goes through "Loading".
         static void NameAndLoad(string prefs = null)
         {
@@ -22,7 +19,7 @@ namespace Game.Tests
         {
             NameAndLoad();
             Engine.Frame();
-            Assert.True(Get<UISlider>("Loading/Bar").value > 0f);
+            Assert.True(Session.Get<UISlider>("Loading/Bar").value > 0f);
             Engine.Wait(0.3f);
             Assert.Equal("TutorialLevel", Application.loadedLevelName);
             Assert.Equal("1", TopPlayersStats.GetPlace(0));
@@ -49,19 +46,19 @@ namespace Game.Tests
             Engine.Wait(0.3f);
             Session.Scene("MainMenu");
             Engine.Frame();
-            Assert.Equal("1", Text("TopPlayers/Table/Row0/Place"));
-            Assert.Equal("Merlin", Text("TopPlayers/Table/Row7/Name"));
-            Assert.True(global::Host.Game.Find("TopPlayers/Table/Row7/You").activeSelf);
-            Assert.False(global::Host.Game.Find("TopPlayers/Table/Row6/You").activeSelf);
+            Assert.Equal("1", Session.Label("TopPlayers/Table/Row0/Place"));
+            Assert.Equal("Merlin", Session.Label("TopPlayers/Table/Row7/Name"));
+            Assert.True(Session.Find("TopPlayers/Table/Row7/You").activeSelf);
+            Assert.False(Session.Find("TopPlayers/Table/Row6/You").activeSelf);
             Assert.InRange(TableRatingInformation.NumberOfEnemy, 3, 6);
-            Assert.Equal(TopPlayersStats.GetName(TableRatingInformation.NumberOfEnemy), Text("TopPlayers/Enemy"));
+            Assert.Equal(TopPlayersStats.GetName(TableRatingInformation.NumberOfEnemy), Session.Label("TopPlayers/Enemy"));
 
             Session.Run("click TopPlayers/Leagues/Stone");
-            Assert.Equal("", Text("TopPlayers/Table/Row0/Place"));
-            Assert.Equal(global::Host.Game.Find("TopPlayers/Leagues/Stone").transform.position.y,
-                global::Host.Game.Find("TopPlayers/Leagues/Selector").transform.position.y);
+            Assert.Equal("", Session.Label("TopPlayers/Table/Row0/Place"));
+            Assert.Equal(Session.Find("TopPlayers/Leagues/Stone").transform.position.y,
+                Session.Find("TopPlayers/Leagues/Selector").transform.position.y);
             Session.Run("click TopPlayers/Leagues/Wood");
-            Assert.Equal("Merlin", Text("TopPlayers/Table/Row7/Name"));
+            Assert.Equal("Merlin", Session.Label("TopPlayers/Table/Row7/Name"));
         }
 
         [Theory]
