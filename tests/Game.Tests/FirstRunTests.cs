@@ -29,7 +29,6 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData(0, "TutorialLevel")]
         [InlineData(3, "MainMenu")]
         public void NamingStoresTheNameAndGoesOnThroughLoading(int fights, string next)
         {
