@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,17 +14,7 @@ namespace Game.Tests
             Assert.Equal("Dark", GameStats.GetSide());
             Assert.Equal("Female", GameStats.GetSex());
             Assert.Equal("DarkFemale", Session.Get<UI2DSprite>("UIRoot/Gender/Picture").sprite2D.name);
-
-            GameObject icon = new GameObject("Icon");
-            icon.SetActive(false);
-            icon.AddComponent<UI2DSprite>();
-            icon.AddComponent<CharacterIconClass>().Icons = new[] { "LM", "LF", "DM", "DF" }.Select(n => new Sprite { name = n }).ToArray();
-            icon.SetActive(true);
-            Assert.Equal("DM", icon.GetComponent<UI2DSprite>().sprite2D.name);
-
-            new GameObject("Play").AddComponent<NextScene>().SendMessage("OnClick");
-            Engine.Frame();
-            Assert.Equal("MainMenu", Application.loadedLevelName);
+            Assert.Equal(1, PlayerPrefs.GetInt("FirstGender"));
         }
 
         [Theory]

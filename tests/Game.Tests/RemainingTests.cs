@@ -131,6 +131,7 @@ namespace Game.Tests
             RatingInformation[] rows = Session.Find("TopPlayers/Records").GetComponentsInChildren<RatingInformation>();
             Assert.Equal(new[] { "Bob", "Me", "Ann" }, rows.Take(3).Select(r => r.Name));
             Assert.Equal(new[] { 300f, 200f, 100f, 0f }, rows.Take(4).Select(r => r.CharacterRating));
+            Assert.Equal(new[] { 0, GameStats.GetLevel(), 0 }, rows.Take(3).Select(r => r.Level));
             Assert.Equal(1, System.Array.FindIndex(rows, r => r.Player));
         }
 

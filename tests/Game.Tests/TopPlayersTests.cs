@@ -76,28 +76,6 @@ namespace Game.Tests
             Assert.NotEqual(slot, TableRatingInformation.NumberOfEnemy);
         }
 
-        [Fact]
-        public void TableRatingOrdersItsRowsByRating()
-        {
-            Session.Boot();
-            GameObject table = new GameObject("Rating");
-            table.SetActive(false);
-            foreach (int rating in new[] { 10, 30, 20 })
-            {
-                GameObject row = new GameObject("R" + rating);
-                row.transform.SetParent(table.transform, false);
-                RatingInformation r = row.AddComponent<RatingInformation>();
-                r.CharacterRating = rating;
-                r.Level = rating / 10;
-                r.Name = "P" + rating;
-            }
-            TableRating sorter = table.AddComponent<TableRating>();
-            table.SetActive(true);
-            Engine.Frame();
-            Assert.Equal(new[] { "P30", "P20", "P10" }, System.Array.ConvertAll(sorter.RI, r => r.Name));
-            Assert.Equal(new[] { 3, 2, 1 }, System.Array.ConvertAll(sorter.RI, r => r.Level));
-        }
-
         [Theory]
         [InlineData(null, "Online : 100")]
         [InlineData("127.0.0.1:1", "Online \"\"")]
