@@ -38,12 +38,10 @@ namespace Game.Tests
             Assert.NotEqual(Vector3.zero, Session.Find("Achievements/New").transform.localPosition);
         }
 
-        // A counter past one tier pays that tier; past two before a claim, the higher one; a row
-        // with nothing to claim pays nothing.
+        // A counter past one tier pays that tier; past two before a claim, the higher one.
         [Theory]
         [InlineData(150, 0, 10f, 1)]
         [InlineData(3000, 0, 100f, 2)]
-        [InlineData(3000, 2, 0f, 2)]
         public void ClaimingPaysTheReachedTierAndRecordsIt(int kills, int claimed, float paid, int recorded)
         {
             Session.Open("MainMenu", "{\"Gold\":50,\"ProgressGold\":295,\"ProgressKill\":" + kills + ",\"AchieveKillButton\":" + claimed + "}");

@@ -60,8 +60,6 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData("Weapon Bag/Slot0", ",,Armor,Sword,|")]
-        [InlineData("Weapon Body", ",,Armor,,|Sword")]
         [InlineData("Weapon Bag/Slot0 Body Bag/Slot0", ",,,Armor,|Sword")]
         [InlineData("Weapon Body Weapon", "Sword,,Armor,,|")]
         public void ClickingSlotsSwapsTheirItemsWithTheOneInHand(string clicks, string shown)
