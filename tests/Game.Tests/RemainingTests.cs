@@ -11,9 +11,9 @@ namespace Game.Tests
         [Fact]
         public void EachBattleDrawsOneSkinForAllTheMapsMeshes()
         {
-            // Until two battles have drawn different skins: the meshes never keep the last battle's.
+            // Until two battles have drawn different skins (at most 50): the meshes never keep the last battle's.
             var skins = new System.Collections.Generic.HashSet<int>();
-            while (skins.Count < 2)
+            for (int battle = 0; battle < 50 && skins.Count < 2; battle++)
             {
                 Session.Open("Level");
                 int skin = Session.Get<ChangeMapMaterial>("Map").rand;
@@ -22,6 +22,7 @@ namespace Game.Tests
                 Assert.Equal(4, meshes.Length);
                 Assert.All(meshes, m => Assert.Equal("Maps/" + m.map + skin, m.GetComponent<MeshRenderer>().material.name));
             }
+            Assert.Equal(2, skins.Count);
         }
 
         [Theory]
@@ -48,7 +49,7 @@ namespace Game.Tests
             Session.Run("drag UIRoot/Cards/Deck/FireMeteor 640 620");
             Transform meteor = GameObject.FindWithTag("Monster").GetComponentsInChildren<Transform>().Single(t => t.name == "Fire Meteor(Clone)");
             GameObject stone = meteor.Find("Stone").gameObject, burst = meteor.Find("Burst").gameObject;
-            while (meteor && stone.activeSelf) Engine.Frame();
+            for (int f = 0; f < 500 && meteor && stone.activeSelf; f++) Engine.Frame();
             Assert.True(meteor);
             Assert.True(burst.activeSelf);
             Assert.True(meteor.position.y < 2);
