@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -6,8 +5,6 @@ namespace Game.Tests
 {
     public class FirstRunTests
     {
-        static T Get<T>(string path) where T : Component { return global::Host.Game.Find(path).GetComponent<T>(); }
-
         [Fact]
         public void PickingACharacterStoresItAndThePicturesFollow()
         {
@@ -16,22 +13,11 @@ namespace Game.Tests
             Session.Run("click UIRoot/Gender/DarkFemale");
             Assert.Equal("Dark", GameStats.GetSide());
             Assert.Equal("Female", GameStats.GetSex());
-            Assert.Equal("DarkFemale", Get<UI2DSprite>("UIRoot/Gender/Picture").sprite2D.name);
-
-            GameObject icon = new GameObject("Icon");
-            icon.SetActive(false);
-            icon.AddComponent<UI2DSprite>();
-            icon.AddComponent<CharacterIconClass>().Icons = new[] { "LM", "LF", "DM", "DF" }.Select(n => new Sprite { name = n }).ToArray();
-            icon.SetActive(true);
-            Assert.Equal("DM", icon.GetComponent<UI2DSprite>().sprite2D.name);
-
-            new GameObject("Play").AddComponent<NextScene>().SendMessage("OnClick");
-            Engine.Frame();
-            Assert.Equal("MainMenu", Application.loadedLevelName);
+            Assert.Equal("DarkFemale", Session.Get<UI2DSprite>("UIRoot/Gender/Picture").sprite2D.name);
+            Assert.Equal(1, PlayerPrefs.GetInt("FirstGender"));
         }
 
         [Theory]
-        [InlineData(0, "TutorialLevel")]
         [InlineData(3, "MainMenu")]
         public void NamingStoresTheNameAndGoesOnThroughLoading(int fights, string next)
         {

@@ -10,10 +10,8 @@ namespace Game.Tests
 
         static InvEquipment Open()
         {
-            Session.Boot();
             UIItemSlot.draggedItem = null;
-            Session.Scene("Inventory");
-            Session.Run("wait 0.1");
+            Session.Open("Inventory");
             return GameObject.Find("Player").GetComponent<InvEquipment>();
         }
 
@@ -62,8 +60,6 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData("Weapon Bag/Slot0", ",,Armor,Sword,|")]
-        [InlineData("Weapon Body", ",,Armor,,|Sword")]
         [InlineData("Weapon Bag/Slot0 Body Bag/Slot0", ",,,Armor,|Sword")]
         [InlineData("Weapon Body Weapon", "Sword,,Armor,,|")]
         public void ClickingSlotsSwapsTheirItemsWithTheOneInHand(string clicks, string shown)

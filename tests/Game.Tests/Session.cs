@@ -37,12 +37,15 @@ namespace Game.Tests
 
         static bool booted;
 
-        /// <summary>Starts the game in this process once, then gives each test fresh PlayerPrefs.</summary>
+        /// <summary>Starts the game in this process once, then gives each test fresh PlayerPrefs, no lost battle
+        /// and a server that has kept nothing.</summary>
         public static void Boot(string prefsJson = null)
         {
             PlayerPrefs.Path = Prefs(prefsJson);
             PlayerPrefs.Reload();
             Engine.QuitRequested = false;
+            WinLabel.lose = false;
+            global::Host.Game.Server?.Forget();
             if (!booted) { global::Host.Game.Start(null); Engine.Wait(1f); booted = true; }
         }
 
@@ -52,6 +55,24 @@ namespace Game.Tests
             Engine.Frame();
         }
 
-        public static string Run(string command) { return global::Host.Game.Run(command); }
+        /// <summary>Boots with the given prefs, loads the scene and lets it run settle seconds (Time.Step is one frame).</summary>
+        public static void Open(string scene, string prefs = null, float settle = 0.1f)
+        {
+            Boot(prefs);
+            Scene(scene);
+            Engine.Wait(settle);
+        }
+
+        public static GameObject Find(string path) { return global::Host.Game.Find(path); }
+        public static T Get<T>(string path) { return Find(path).GetComponent<T>(); }
+        public static string Label(string path) { return Get<UILabel>(path).text; }
+
+        /// <summary>Carries out one typed command, which must not fail (a missing object, an exception, a typo).</summary>
+        public static string Run(string command)
+        {
+            string result = global::Host.Game.Run(command);
+            Assert.False(result.StartsWith("error:") || result.StartsWith("unknown command"), command + ": " + result);
+            return result;
+        }
     }
 }
