@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Claim handler for one achievement row. It pays gold for whichever tier the current counter falls
-/// in, records that tier as claimed, then greys the row out.
+/// in, records that tier as claimed, then greys the row out unless a next tier can be claimed at once.
 /// </summary>
 public class AchieveButton : MonoBehaviour {
 
@@ -200,14 +200,14 @@ public class AchieveButton : MonoBehaviour {
 			}
 			break;
 		}
-		// The refresh runs after the stats are written, so every row recomputes its state from the
-		// updated counters.
-		MenuAgregator.CallAchieveVoid();
 		// Alpha 1 shows the bar, which marks the row as not claimable. The opposite state uses
 		// alpha 0 with the button enabled.
 		Bar.GetComponent<UIWidget>().alpha = 1;
-		// Disabled directly as well, so the row stays inert even if the refresh re-enables nothing
-		// here.
+		// Disabled directly first, so the row stays inert unless the refresh below finds a next
+		// tier that can be claimed at once.
 		Button.GetComponent<UIButton>().isEnabled = false;
+		// The refresh runs after the stats are written, so every row recomputes its state from the
+		// updated counters.
+		MenuAgregator.CallAchieveVoid();
 	}
 }

@@ -25,6 +25,7 @@ namespace Game.Tests
         public void EachRowShowsItsTierAndTheMenuIsMarkedWhileOneCanBeClaimed()
         {
             Session.Open("MainMenu", "{\"ProgressKill\":150,\"ProgressSummon\":400,\"AchieveSummonButton\":2}");
+            Assert.Equal("Growing Menace", Session.Label("Achievements/Grid/KillNEnemies/Name"));
             Assert.Equal("Kill 100 enemies", Session.Label("Achievements/Grid/KillNEnemies/Discription"));
             Assert.Equal("150/2500", Session.Label("Achievements/Grid/KillNEnemies/Fill"));
             Assert.Equal("10", Session.Label("Achievements/Grid/KillNEnemies/Gold"));
@@ -53,6 +54,15 @@ namespace Game.Tests
             Assert.Equal(paid > 0, Session.Find("UIRoot/Top/Gold/Coins/Coin0").activeSelf);
             Assert.False(Claimable("KillNEnemies"));
             Assert.Equal(paid > 0, Claimable("EarnNGold"));
+        }
+
+        [Fact]
+        public void AClaimThatPassesTheNextTierCanBeClaimedAgainAtOnce()
+        {
+            Session.Open("MainMenu", "{\"ProgressGold\":995}");
+            Session.Run("click Achievements/Grid/EarnNGold/Get");
+            Session.Run("click Achievements/Grid/EarnNGold/Get");
+            Assert.Equal(2, GameStats.GetAchieveGoldButton());
         }
     }
 }
