@@ -24,16 +24,10 @@ namespace Game.Tests
         [Fact]
         public void EachPackShowsItsPriceFromTheStore()
         {
-            Session.Boot();
-            string[] ids = { "300 Gold", "500 Gold", "1000 Gold", "3000 Gold", "6500 Gold", "Remove Ads" };
-            for (int i = 0; i < ids.Length; i++) UnityPurchasing.Prices[ids[i]] = "$" + (i + 1) + ".99";
-            Purchaser.instance.Initialize();
-            Engine.Frame();
-            UnityPurchasing.Prices.Clear();
             Session.Open("Bank", null, Time.Step);
-            Assert.Equal("$1.99", Session.Label("UIRoot/Gold300/Price"));
-            Assert.Equal("$5.99", Session.Label("UIRoot/Gold6500/Price"));
-            Assert.Equal("$6.99", Session.Label("UIRoot/Ads/Buy/Price"));
+            Assert.Equal("$0.99", Session.Label("UIRoot/Gold300/Price"));
+            Assert.Equal("$14.99", Session.Label("UIRoot/Gold6500/Price"));
+            Assert.Equal("$1.99", Session.Label("UIRoot/Ads/Buy/Price"));
         }
 
         [Fact]

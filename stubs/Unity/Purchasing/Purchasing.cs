@@ -1,10 +1,13 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing): not the real Unity IAP. A store of its own:
-// it answers a frame later, as a store does, and answers every purchase unpaid unless a test sets
-// Pays. RestoreTransactions hands back the non-consumables paid for in this run.
+// it answers a frame later, as a store does, prices each product from the price list that the
+// project ships (Resources "amazon.sdktester", by the product's Amazon id) and answers every
+// purchase unpaid unless a test sets Pays. RestoreTransactions hands back the non-consumables paid
+// for in this run.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 
 namespace UnityEngine.Purchasing
 {
@@ -44,11 +47,12 @@ namespace UnityEngine.Purchasing
         public static StandardPurchasingModule Instance() { return new StandardPurchasingModule(); }
     }
 
-    /// <summary>A product's ids in each store. This store knows products by their own id only, so none is kept.</summary>
+    /// <summary>A product's ids in each store, by store name.</summary>
     public class IDs : IEnumerable<KeyValuePair<string, string>>
     {
-        public void Add(string id, params string[] stores) { }
-        public IEnumerator<KeyValuePair<string, string>> GetEnumerator() { return Enumerable.Empty<KeyValuePair<string, string>>().GetEnumerator(); }
+        internal readonly Dictionary<string, string> ids = new Dictionary<string, string>();
+        public void Add(string id, params string[] stores) { foreach (string store in stores) ids[store] = id; }
+        public IEnumerator<KeyValuePair<string, string>> GetEnumerator() { return ids.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
@@ -60,12 +64,12 @@ namespace UnityEngine.Purchasing
         public void SetPublicKey(string key) { }
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
-            products.Add(new Product { definition = new ProductDefinition { id = id, type = type } });
+            products.Add(new Product { definition = new ProductDefinition { id = id, storeSpecificId = storeIDs.ids.TryGetValue(AmazonApps.Name, out string amazon) ? amazon : id, type = type } });
             return this;
         }
     }
 
-    public class ProductDefinition { public string id; public ProductType type; }
+    public class ProductDefinition { public string id; public string storeSpecificId; public ProductType type; }
     public class ProductMetadata { public string localizedPriceString; }
     public class Product { public ProductDefinition definition; public ProductMetadata metadata; public string receipt; }
     public class PurchaseEventArgs { public Product purchasedProduct; }
@@ -80,8 +84,6 @@ namespace UnityEngine.Purchasing
     {
         /// <summary>Set only by a test: the store then takes the payment for every purchase.</summary>
         public static bool Pays;
-        /// <summary>The store's price list; a product not on it costs what Unity's fake store asks.</summary>
-        public static readonly Dictionary<string, string> Prices = new Dictionary<string, string>();
         static readonly HashSet<string> owned = new HashSet<string>();
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
@@ -90,8 +92,9 @@ namespace UnityEngine.Purchasing
             Later(() =>
             {
                 if (store.products.all.Length == 0) { listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable); return; }
+                JsonElement prices = JsonDocument.Parse(Resources.Load<TextAsset>("amazon.sdktester").text).RootElement;
                 foreach (Product p in store.products.all)
-                    p.metadata = new ProductMetadata { localizedPriceString = Prices.TryGetValue(p.definition.id, out string price) ? price : "$0.01" };
+                    p.metadata = new ProductMetadata { localizedPriceString = prices.TryGetProperty(p.definition.storeSpecificId, out JsonElement item) ? "$" + item.GetProperty("price").GetString() : "" };
                 listener.OnInitialized(store, store);
             });
         }
