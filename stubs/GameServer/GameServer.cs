@@ -145,13 +145,10 @@ public class GameServer
     {
         double start = Number(form.GetValueOrDefault("StartRating")), end = Number(form.GetValueOrDefault("EndRating"));
         var all = profiles.Values.Select(Entry).ToList();
-        if (form.GetValueOrDefault("players") == "bots")
-        {
-            // Bots, with the requester ranked among them when saved.
-            all = all.Where(e => (string)e["UID"] == uid).ToList();
-            foreach (var bot in JsonNode.Parse(ReadData("BotInformation.json") ?? "{}").AsObject())
-                all.Add(BotEntry(bot.Key, bot.Value.AsArray().Select(v => v.ToString()).ToArray()));
-        }
+        // "bots": the bots, with the requester ranked among them when saved; "all": the saved players and the bots.
+        if (form.GetValueOrDefault("players") == "bots") all = all.Where(e => (string)e["UID"] == uid).ToList();
+        foreach (var bot in JsonNode.Parse(ReadData("BotInformation.json") ?? "{}").AsObject())
+            all.Add(BotEntry(bot.Key, bot.Value.AsArray().Select(v => v.ToString()).ToArray()));
         var band = all.Where(e => Rating(e) >= start && Rating(e) < end).OrderByDescending(Rating).ToList();
         int me = band.FindIndex(e => (string)e["UID"] == uid);
         int from = me < 0 ? 3 : Math.Clamp(me - 2, 3, Math.Max(3, band.Count - 5));

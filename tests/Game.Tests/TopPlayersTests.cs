@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -29,8 +30,8 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(599, Leagues.Wood, 0)]
-        [InlineData(600, Leagues.Stone, 8)]
-        [InlineData(6000, Leagues.Diamond, 40)]
+        [InlineData(600, Leagues.Stone, 14)]
+        [InlineData(6000, Leagues.Diamond, 47)]
         public void ThePlayerIsRankedInTheLeagueOfTheRating(int rating, Leagues league, int slot)
         {
             NameAndLoad("{\"Rating\":" + rating + "}");
@@ -54,11 +55,25 @@ namespace Game.Tests
             Assert.Equal(TopPlayersStats.GetName(TableRatingInformation.NumberOfEnemy), Session.Label("TopPlayers/Enemy"));
 
             Session.Run("click TopPlayers/Leagues/Stone");
-            Assert.Equal("", Session.Label("TopPlayers/Table/Row0/Place"));
+            Assert.Equal(TopPlayersStats.GetName(8), Session.Label("TopPlayers/Table/Row0/Name"));
             Assert.Equal(Session.Find("TopPlayers/Leagues/Stone").transform.position.y,
                 Session.Find("TopPlayers/Leagues/Selector").transform.position.y);
             Session.Run("click TopPlayers/Leagues/Wood");
             Assert.Equal("Merlin", Session.Label("TopPlayers/Table/Row7/Name"));
+        }
+
+        [Fact]
+        public void ALeagueAboveStoneShowsEightRowsAndTheOpponentFoughtIsOneOfThem()
+        {
+            NameAndLoad("{\"Rating\":2000}");
+            Engine.Wait(0.3f);
+            string enemy = TopPlayersStats.GetName(TableRatingInformation.NumberOfEnemy);
+            Session.Scene("MainMenu");
+            Engine.Frame();
+            string[] names = Enumerable.Range(0, 8).Select(i => Session.Label("TopPlayers/Table/Row" + i + "/Name")).ToArray();
+            Assert.DoesNotContain("", names);
+            Assert.Contains("Merlin", names);
+            Assert.Contains(enemy, names.Where(n => n != "Merlin"));
         }
 
         [Theory]
