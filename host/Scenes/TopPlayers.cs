@@ -1,5 +1,6 @@
-// The main menu's top players screen (eight rows, the league buttons and their marker, the next
-// opponent's name) and the online count.
+// The main menu's top players screen (eight rows, the league buttons and their marker) and the
+// online count. The next opponent is drawn again in "Loading" before each battle, so only the
+// battle names it.
 using System.Linq;
 using UnityEngine;
 
@@ -30,7 +31,6 @@ namespace Host
                 return b.transform;
             }).ToArray();
             Child(leagues, "Selector").Add<LeagueSelector>(s => s.Emblems = emblems);
-            Child(top, "Enemy").Add<UILabel>().gameObject.Add<NameEnemy>();
             Child(top, "Online").Add<UILabel>().gameObject.Add<OnlineNumbers>();
             Child(top, "OnlineServer").Add<OnlineServer>();
         }

@@ -52,7 +52,6 @@ namespace Game.Tests
             Assert.True(Session.Find("TopPlayers/Table/Row7/You").activeSelf);
             Assert.False(Session.Find("TopPlayers/Table/Row6/You").activeSelf);
             Assert.InRange(TableRatingInformation.NumberOfEnemy, 3, 6);
-            Assert.Equal(TopPlayersStats.GetName(TableRatingInformation.NumberOfEnemy), Session.Label("TopPlayers/Enemy"));
 
             Session.Run("click TopPlayers/Leagues/Stone");
             Assert.Equal(TopPlayersStats.GetName(8), Session.Label("TopPlayers/Table/Row0/Name"));
