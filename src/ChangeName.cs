@@ -19,6 +19,8 @@ public class ChangeName : MonoBehaviour
 		}
 		else
 		{
+			BackScene.SceneName = Application.loadedLevelName;
+			StartMenuSelect.sel = MenuSelector.Bank;
 			Application.LoadLevel("Bank");
 			EscapeStateClass.state = State.Bank;
 		}

@@ -84,6 +84,15 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EscapeFromTheBankThatARenameOpenedReturnsToTheMainMenu()
+        {
+            Session.Open("MainMenu", "{\"Gold\":60}");
+            BackScene.SceneName = "Menu";
+            Assert.EndsWith("scene Bank", Session.Run("click UIRoot/Profile/Rename"));
+            Assert.Equal("key Escape; scene MainMenu", Session.Run("key Escape"));
+        }
+
+        [Fact]
         public void EscapeClosesTheSettingsThenQuitsTheMainMenu()
         {
             Session.Open("MainMenu");
