@@ -1,5 +1,6 @@
 // The main menu "MainMenu": the tab bar, the money and rank counters, the panels that slide or pop,
 // the music and its settings, Escape, and the scripts that fit the screen.
+using System;
 using UnityEngine;
 using UnityEngine.Audio;
 
@@ -12,9 +13,15 @@ namespace Host
         static readonly AudioMixerSnapshot musicOn = new AudioMixerSnapshot { audioMixer = mixer, values = { ["MusicVolume"] = 0f } };
         static readonly AudioMixerSnapshot musicOff = new AudioMixerSnapshot { audioMixer = mixer, values = { ["MusicVolume"] = -80f } };
 
+        // The tabs, top to bottom, and the scenes they open. The top players are a screen of the main
+        // menu, reached through "Loading" the first time.
+        static readonly MenuSelector[] tabOrder = { MenuSelector.Spells, MenuSelector.Shop, MenuSelector.Menu, MenuSelector.TopPlayers, MenuSelector.Bank };
+        static readonly string[] tabScenes = { "Base", "Shop", "MainMenu", "MainMenu", "Bank" };
+
+        static GameObject Button(GameObject parent, string name) { GameObject g = Child(parent, name); g.Add<BoxCollider>(); return g; }
+
         static void BuildMainMenu()
         {
-            GameObject Button(GameObject parent, string name) { GameObject g = Child(parent, name); g.Add<BoxCollider>(); return g; }
             Vector3 away = new Vector3(0, 1500, 0);
 
             GameObject music = Root("Music");
@@ -32,46 +39,7 @@ namespace Host
             camera.tag = "MainCamera";
             camera.Add<Camera>(c => { c.orthographic = true; c.orthographicSize = 1f; });
 
-            GameObject top = Child(ui, "Top");
-            top.Add<UISprite>();
-            top.Add<WidthWidgetCorrector>();
-            GameObject gold = Child(top, "Gold");
-            gold.Add<UILabel>();
-            GameObject coins = Child(gold, "Coins");
-            for (int i = 0; i < 10; i++)
-            {
-                GameObject coin = Child(coins, "Coin" + i);
-                coin.Add<UISprite>();
-                coin.Add<ParticleCoin>(p => p.PS = coin.Add<ParticleSystem>());
-            }
-            gold.Add<GoldCost>(g => { g.Gold = Widget<UISprite>(gold, "Icon").transform; g.Parent = coins; });
-            GameObject silver = Child(top, "Silver");
-            silver.Add<UILabel>();
-            silver.Add<SilverCost>();
-            silver.Add<GoldScale>();
-            Widget<UILabel>(top, "Rating").gameObject.Add<RatingCost>();
-
-            // The tabs, top to bottom, and the marker that StartMenuSelect puts on the chosen one.
-            GameObject tabs = Child(ui, "Tabs");
-            MenuSelector[] order = { MenuSelector.Spells, MenuSelector.Shop, MenuSelector.Menu, MenuSelector.TopPlayers, MenuSelector.Bank };
-            State[] states = { State.Base, State.Shop, State.MainMenu, State.TopPlayers, State.Bank };
-            // The top players are a screen of the main menu, reached through "Loading" the first time.
-            string[] scenes = { "Base", "Shop", "MainMenu", "MainMenu", "Bank" };
-            Transform[] emblems = new Transform[5];
-            for (int i = 0; i < 5; i++)
-            {
-                int n = i;
-                GameObject tab = Button(tabs, order[n].ToString());
-                tab.transform.localPosition = new Vector3(0, 200 - 100 * n, 0);
-                tab.Add<UISprite>();
-                tab.Add<MenuSelect>(m => m.sel = order[n]);
-                tab.Add<ClickStateClass>(c => { c.state = states[n]; c.ImpossibleClick = order[n] == MenuSelector.Menu; });
-                tab.Add<OpenScene>(o => { o.FirstSceneName = o.SceneName = scenes[n]; o.LoadingScene = false; o.SM = SceneMusic.Menu; });
-                if (order[n] == MenuSelector.TopPlayers) tab.Add<CheckTopPlayers>();
-                emblems[n] = tab.transform;
-            }
-            Widget<UISprite>(tabs.transform.Find("Shop").gameObject, "Glow").gameObject.Add<ButtonShopEffect>();
-            Child(tabs, "Marker").Add<StartMenuSelect>(s => s.Emblems = emblems);
+            TopAndTabs(ui);
             GameObject battle = Button(ui, "Battle");
             battle.Add<ChangeScale>();
             battle.Add<OpenSceneRedactor>(r => r.OS = battle.Add<OpenScene>(o => o.SM = SceneMusic.Game));
@@ -115,23 +83,75 @@ namespace Host
             town.Add<Camera>();
             town.Add<UIViewport>(v => { v.topLeft = view.transform.Find("TopLeft"); v.bottomRight = view.transform.Find("BottomRight"); });
             town.Add<CameraCorrector>();
-            Root("Escape").Add<EscapeStateClass>().gameObject.Add<StartStateClass>(s => s.state = State.MainMenu);
+            Escape("Escape", State.MainMenu);
         }
 
-        // The way back from the Bank, the spells and the shop: the button returns to the screen that
-        // opened it, and Escape presses it.
+        // The counters and the tab bar, on the main menu and on each screen that its tabs open.
+        static void TopAndTabs(GameObject ui)
+        {
+            GameObject top = Child(ui, "Top");
+            top.Add<UISprite>();
+            top.Add<WidthWidgetCorrector>();
+            GameObject gold = Child(top, "Gold");
+            gold.Add<UILabel>();
+            GameObject coins = Child(gold, "Coins");
+            for (int i = 0; i < 10; i++)
+            {
+                GameObject coin = Child(coins, "Coin" + i);
+                coin.Add<UISprite>();
+                coin.Add<ParticleCoin>(p => p.PS = coin.Add<ParticleSystem>());
+            }
+            gold.Add<GoldCost>(g => { g.Gold = Widget<UISprite>(gold, "Icon").transform; g.Parent = coins; });
+            GameObject silver = Child(top, "Silver");
+            silver.Add<UILabel>();
+            silver.Add<SilverCost>();
+            silver.Add<GoldScale>();
+            Widget<UILabel>(top, "Rating").gameObject.Add<RatingCost>();
+
+            // The tabs, top to bottom, and the marker that StartMenuSelect puts on the chosen one.
+            GameObject tabs = Child(ui, "Tabs");
+            State[] states = { State.Base, State.Shop, State.MainMenu, State.TopPlayers, State.Bank };
+            Transform[] emblems = new Transform[5];
+            for (int i = 0; i < 5; i++)
+            {
+                int n = i;
+                GameObject tab = Button(tabs, tabOrder[n].ToString());
+                tab.transform.localPosition = new Vector3(0, 200 - 100 * n, 0);
+                tab.Add<UISprite>();
+                tab.Add<MenuSelect>(m => m.sel = tabOrder[n]);
+                tab.Add<ClickStateClass>(c => { c.state = states[n]; c.ImpossibleClick = tabOrder[n] == MenuSelector.Menu; });
+                tab.Add<OpenScene>(o => { o.FirstSceneName = o.SceneName = tabScenes[n]; o.LoadingScene = false; o.SM = SceneMusic.Menu; });
+                if (tabOrder[n] == MenuSelector.TopPlayers) tab.Add<CheckTopPlayers>();
+                emblems[n] = tab.transform;
+            }
+            Widget<UISprite>(tabs.transform.Find("Shop").gameObject, "Glow").gameObject.Add<ButtonShopEffect>();
+            Child(tabs, "Marker").Add<StartMenuSelect>(s => s.Emblems = emblems);
+        }
+
+        // The way back from the Bank, the spells and the shop, beside their counters and tabs: the
+        // button returns to the screen that opened it, with that screen's tab marked, and Escape presses it.
         static void ExtendBank_Back() { Back(State.Bank); }
         static void ExtendBase_Back() { Back(State.Base); }
         static void ExtendShop_Back() { Back(State.Shop); }
 
         static void Back(State screen)
         {
-            GameObject back = Root("Back");
-            back.Add<EscapeStateClass>();
-            back.Add<StartStateClass>(s => s.state = screen);
+            GameObject back = Escape("Back", screen);
             back.Add<BoxCollider>();
             back.Add<BackScene>();
             back.Add<ClickStateClass>(c => c.state = State.MainMenu);
+            int from = Array.IndexOf(tabScenes, BackScene.SceneName);
+            if (from >= 0) back.Add<MenuSelect>(m => m.sel = tabOrder[from]);
+            TopAndTabs(Game.Find("UIRoot"));
+        }
+
+        /// <summary>A root that sets the screen Escape goes back from, and reads Escape.</summary>
+        static GameObject Escape(string name, State screen)
+        {
+            GameObject g = Root(name);
+            g.Add<EscapeStateClass>();
+            g.Add<StartStateClass>(s => s.state = screen);
+            return g;
         }
     }
 }
