@@ -1,4 +1,5 @@
-// The first-run menu: a character (side and sex) to pick, then the name field and its button.
+// The first-run menu: a character (side and sex) to pick, then the name field and its buttons,
+// and Escape.
 using UnityEngine;
 
 namespace Host
@@ -14,7 +15,8 @@ namespace Host
             GameObject gender = Child(ui, "Gender");
             foreach (string side in new[] { "Light", "Dark" })
                 foreach (string sex in new[] { "Male", "Female" })
-                    Child(gender, side + sex).Add<UpgradeMenuSex>(u => { u.Side = side; u.Sex = sex; });
+                    Child(gender, side + sex).Add<UpgradeMenuSex>(u => { u.Side = side; u.Sex = sex; }).gameObject
+                        .Add<ClickStateClass>(c => c.state = State.Name);
             Sprite[] pictures = Load<Sprite>(Characters);
             Child(gender, "Picture").Add<UI2DSprite>().gameObject.Add<SelectSidePicture>(p =>
             {
@@ -24,6 +26,10 @@ namespace Host
             UILabel typed = Child(name, "Input").Add<UILabel>();
             typed.gameObject.Add<UIInput>(i => i.label = typed);
             Child(name, "Ok").Add<SaveName>(s => { s.input = typed; s.SceneName = "TutorialLevel"; });
+            // The scene opens on the side and sex step; a character picked goes on to the name, and
+            // Escape there presses Back to the side and sex.
+            Child(name, "Back").Add<ClickStateClass>(c => c.state = State.Gender);
+            Escape("Escape", State.Gender);
         }
     }
 }

@@ -1,4 +1,4 @@
-// The first scene: the server address, the data parsers and the button that goes on.
+// The first scene: the server address, the data parsers, the button that goes on, and Escape.
 using UnityEngine;
 
 namespace Host
@@ -19,6 +19,8 @@ namespace Host
             Root("SaveServer").Add<SaveServer>();
             GameObject ui = Root("UIRoot");
             Child(ui, "Play").Add<NextScene>();
+            // The first screen: Escape quits.
+            Escape("Escape", State.Menu);
         }
     }
 }
