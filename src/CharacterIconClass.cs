@@ -15,11 +15,11 @@ public class CharacterIconClass : MonoBehaviour {
 	public string Sex = "Male";
 
 	/// <summary>
-	/// Awake shows the icon of the player's side.
+	/// Awake shows the icon of the player's side and sex.
 	/// </summary>
 	private void Awake() {
 		instance = this;
-		Icon(GameStats.GetSide(), Sex);
+		Icon(GameStats.GetSide(), GameStats.GetSex());
 	}
 
 	public void Icon(string Race, string Sex) {

@@ -116,7 +116,7 @@ namespace Game.Tests
             Session.Open("MainMenu", "{\"Side\":\"Dark\",\"Sex\":\"Female\",\"Rating\":700,\"Silver\":0,\"Fire BallCurrentCards\":5}");
             Session.Run("wait 0.4");
             Assert.Equal("DarkFemale", Sprite2D("UIRoot/Profile/Character"));
-            Assert.Equal("DarkMale", Sprite2D("UIRoot/Profile/Icon"));
+            Assert.Equal("DarkFemale", Sprite2D("UIRoot/Profile/Icon"));
             Assert.Equal("DarkBackground", Sprite2D("UIRoot/Profile/Background"));
             Assert.Equal(Power.Shield(700).ToString(), Session.Get<UISprite>("UIRoot/Top/Rating/Shield").spriteName);
             Assert.Equal(Power.ShieldNum(700).ToString(), Session.Label("UIRoot/Top/Rating/ShieldNumber"));
