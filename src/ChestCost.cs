@@ -58,6 +58,7 @@ public class ChestCost : MonoBehaviour
 
                     MenuAgregator.LocalPosition("Chest", Vector3.zero);
                     MenuAgregator.LocalPosition("Shop", Vector3.up * 3000);
+                    EscapeStateClass.state = State.OpenChest;
 
                 }
                 break;

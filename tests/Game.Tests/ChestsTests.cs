@@ -58,9 +58,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheSilverChestIsBoughtAsOftenAsTheSilverCoversAndDealsSmallChestCards()
+        public void TheSilverChestIsBoughtAsOftenAsTheSilverCoversAndDealsSmallChestCardsWhichEscapeDoesNotLeave()
         {
             Session.Open("Shop", "{\"Silver\":1250}");
+            BackScene.SceneName = "MainMenu";
             Assert.Equal("2 x ", Session.Label("UIRoot/Shop/SilverChest/Count"));
             Session.Run("click UIRoot/Shop/SilverChest");
             Assert.Equal(250f, GameStats.GetSilver());
@@ -69,6 +70,7 @@ namespace Game.Tests
             Session.Run("wait 1");
             float first = AllCards();
             Assert.InRange(first, 2, 6);
+            Assert.EndsWith("scene Shop", Session.Run("key Escape"));
             Session.Run("click UIRoot/Chest/SilverChest");
             Session.Run("wait 1");
             Assert.InRange(AllCards() - first, 2, 6);
