@@ -41,6 +41,7 @@ namespace Host
             }
 
             GameObject up = Child(ui, "Upgrade");
+            up.Add<NewLocalPosition>(n => n.key = "Upgrade");
             L(up, "Name").Add<UpgradeNameInformation>();
             L(up, "Discription").Add<UpgradeDiscriptionInformation>();
             S(up, "Icon").Add<UpgradeSpriteNameInformation>();
