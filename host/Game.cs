@@ -57,18 +57,20 @@ namespace Host
                 {
                     case "click":
                         GameObject target = Need(rest);
-                        // NGUI reaches only an object whose collider is on (UIButton.isEnabled).
-                        Collider collider = target.GetComponent<Collider>();
-                        if (collider != null && !collider.enabled) return "not clickable: " + rest;
+                        if (!Reachable(target, false)) return "not clickable: " + rest;
                         target.SendMessage("OnClick");
                         Engine.Frame();
                         return "clicked " + rest + "; scene " + Application.loadedLevelName;
                     case "drag":
-                        Need(words[1]).GetComponent<UIDragDropItem>().DragTo(new Vector3(float.Parse(words[2]), float.Parse(words[3]), 0f));
+                        GameObject card = Need(words[1]);
+                        if (!Reachable(card, false)) return "not clickable: " + words[1];
+                        card.GetComponent<UIDragDropItem>().DragTo(new Vector3(float.Parse(words[2]), float.Parse(words[3]), 0f));
                         Engine.Frame();
                         return "dragged " + words[1];
                     case "tap":
-                        Need(rest).SendMessage("OnMouseDown");
+                        GameObject tapped = Need(rest);
+                        if (!Reachable(tapped, true)) return "not clickable: " + rest;
+                        tapped.SendMessage("OnMouseDown");
                         Engine.Frame();
                         return "tapped " + rest;
                     case "key":
@@ -109,6 +111,21 @@ namespace Host
             GameObject g = Find(path);
             if (g == null) throw new ArgumentException("no object " + path);
             return g;
+        }
+
+        /// <summary>
+        /// Whether the player can touch the object, as NGUI's raycast (for a tap, the main camera's) finds it: active,
+        /// its collider on (UIButton.isEnabled), its widget not invisible, and on the screen as its camera sees it.
+        /// NGUI's camera is the one in the object's root; a root without one is laid out from the screen's centre.
+        /// </summary>
+        static bool Reachable(GameObject g, bool tap)
+        {
+            Collider collider = g.GetComponent<Collider>();
+            UIWidget widget = g.GetComponent<UIWidget>();
+            Camera camera = tap ? Camera.main : g.transform.root.GetComponentInChildren<Camera>();
+            Vector3 p = camera != null ? camera.WorldToScreenPoint(g.transform.position) : g.transform.position * Screen.height / Scenes.UIHeight + new Vector3(Screen.width, Screen.height, 0) / 2;
+            return g.activeInHierarchy && (collider == null || collider.enabled) && (widget == null || widget.alpha > 0)
+                && p.z >= 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
         }
 
         static string Show(string path)

@@ -113,6 +113,9 @@ namespace Host
             // The interface: mana, the deck of spell cards, unit cards, bars, numbers, the build choice,
             // the opponent's or the tutorial's panel, the result.
             GameObject ui = Root("UIRoot");
+            // As NGUI's root: the layout shrunk to its camera's units, the screen's height 2 units.
+            ui.transform.localScale = Vector3.one * 2f / UIHeight;
+            Child(ui, "Camera").Add<Camera>(c => { c.orthographic = true; c.orthographicSize = 1f; });
             GameObject mana = Child(ui, "Mana");
             mana.Add<UI2DSprite>();
             mana.Add<ManaCost>(m => m.UISLow = Child(mana, "Low").Add<UI2DSprite>());
@@ -197,11 +200,12 @@ namespace Host
             }
             end.Add<ParticleWinEffect>(p => { p.PSwin = Child(end, "Win").Add<ParticleSystem>(); p.PSlose = Child(end, "Lose").Add<ParticleSystem>(); });
             GameObject xp = Child(end, "XP"), rating = Child(end, "Rating"), silver = Child(end, "Silver");
-            xp.Add<NumberOfXP>(n => n.goldlabel = xp.Add<UILabel>());
-            rating.Add<AddRating>(a => a.raitinglabel = rating.Add<UILabel>());
-            silver.Add<AddSilver>(a => a.silverlabel = silver.Add<UILabel>());
+            // The rewards and the way back stay invisible until their scripts show them at the end.
+            xp.Add<NumberOfXP>(n => n.goldlabel = xp.Add<UILabel>(l => l.alpha = 0));
+            rating.Add<AddRating>(a => a.raitinglabel = rating.Add<UILabel>(l => l.alpha = 0));
+            silver.Add<AddSilver>(a => a.silverlabel = silver.Add<UILabel>(l => l.alpha = 0));
             GameObject go = Child(end, "Continue");
-            go.Add<UISprite>();
+            go.Add<UISprite>(s => s.alpha = 0);
             go.Add<AddContinueButton>();
             go.Add<ChangeFight>();
             go.Add<NextScene>();

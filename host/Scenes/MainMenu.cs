@@ -30,7 +30,7 @@ namespace Host
             ui.Add<ResizeManager>();
             GameObject camera = Child(ui, "Camera");
             camera.tag = "MainCamera";
-            camera.Add<Camera>(c => { c.orthographic = true; c.orthographicSize = 1f; });
+            camera.Add<Camera>(c => { c.orthographic = true; c.orthographicSize = UIHeight / 2; });
 
             GameObject top = Child(ui, "Top");
             top.Add<UISprite>();
@@ -109,8 +109,8 @@ namespace Host
 
             // The town seen through a window of the menu, fitted to the screen.
             GameObject view = Child(ui, "View");
-            Child(view, "TopLeft").transform.localPosition = new Vector3(-0.5f, 0.5f, 0);
-            Child(view, "BottomRight").transform.localPosition = new Vector3(0.5f, -0.5f, 0);
+            Child(view, "TopLeft").transform.localPosition = new Vector3(-0.25f, 0.25f, 0) * UIHeight;
+            Child(view, "BottomRight").transform.localPosition = new Vector3(0.25f, -0.25f, 0) * UIHeight;
             GameObject town = Child(Root("Town"), "Camera");
             town.Add<Camera>();
             town.Add<UIViewport>(v => { v.topLeft = view.transform.Find("TopLeft"); v.bottomRight = view.transform.Find("BottomRight"); });

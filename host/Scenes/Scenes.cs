@@ -11,6 +11,8 @@ namespace Host
     public static partial class Scenes
     {
         public const string First = "Start";
+        /// <summary>The height the game lays its interface out for (ResizeManager's), which NGUI's root fits to the screen.</summary>
+        public const float UIHeight = 1080;
         static readonly List<GameObject> roots = new List<GameObject>();
 
         public static void Build(string name)

@@ -10,7 +10,7 @@ namespace Game.Tests
         [Fact]
         public void ReachingATierInBattleSlidesInItsTitleAndHidesItAgain()
         {
-            Session.Boot("{\"PlayCount\":5,\"ProgressSpells\":99}");
+            Session.Boot("{\"PlayCount\":5,\"ProgressSpells\":99," + Session.Deck("Fire Ball") + "}");
             Session.Scene("Level");
             Session.Run("wait 0.2");
             Session.Run("drag UIRoot/Cards/Deck/FireBall 640 620");

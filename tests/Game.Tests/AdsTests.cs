@@ -84,6 +84,8 @@ namespace Game.Tests
             Assert.Matches("^3m 5[0-9]s$", Session.Label("Rewarded/RewardedNotAvailableWithTimer/Time"));
             Assert.Equal(Vector3.zero, At("Rewarded/RewardedNotAvailableWithTimer"));
             Assert.NotEqual(Vector3.zero, At("Rewarded/RewardedAvailable"));
+            Assert.StartsWith("not clickable", Session.Run("click Rewarded/RewardedAvailable/Watch"));
+            Assert.Equal(6f, GameStats.GetGold());
         }
 
         [Fact]

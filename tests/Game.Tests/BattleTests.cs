@@ -63,7 +63,7 @@ namespace Game.Tests
         [Fact]
         public void ABoltDroppedOnTheFieldHurtsTheEnemiesThereAndSpendsMana()
         {
-            Session.Open("Level", "{\"PlayCount\":5}", 0.2f);
+            Session.Open("Level", "{\"PlayCount\":5," + Session.Deck("Fire Ball") + "}", 0.2f);
             CharacterStats zombie = Enemy(new Vector3(0, 0, -30));
             Session.Run("drag UIRoot/Cards/Deck/FireBall" + Near);
             Assert.Equal(7f, ManaCost.instance.GetMana());
@@ -77,7 +77,7 @@ namespace Game.Tests
         [Fact]
         public void ACardDroppedWithoutEnoughManaCastsNothing()
         {
-            Session.Open("Level", "{\"PlayCount\":5}", 0.2f);
+            Session.Open("Level", "{\"PlayCount\":5," + Session.Deck("Fire Ball") + "}", 0.2f);
             ManaCost.instance.SetMana(2);
             Session.Run("drag UIRoot/Cards/Deck/FireBall" + Near);
             Assert.Equal(2f, ManaCost.instance.GetMana());
@@ -86,9 +86,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OnlyTheUnlockedCardAtTheAimCanBeDragged()
+        {
+            Session.Open("Level", "{\"PlayCount\":5}", 0.5f);
+            ManaCost.instance.SetMana(0);
+            string[] dragged = Session.Find("UIRoot/Cards/Deck").transform.Cast<Transform>().Select(t => t.name)
+                .Where(card => Session.Run("drag UIRoot/Cards/Deck/" + card + Near).StartsWith("dragged")).ToArray();
+            Assert.True(GameStats.GetSpell_Level(Session.Get<DragMagic>("UIRoot/Cards/Deck/" + dragged.Single()).Key) > 0);
+            Assert.StartsWith("not clickable", Session.Run("drag UIRoot/Cards/Deck/Dragon" + Near));
+        }
+
+        [Fact]
         public void ASummonSetsARuneAndItsCreaturesComeLater()
         {
-            Session.Open("Level", "{\"PlayCount\":5,\"Zombie ArmyLevel\":1}", 0.2f);
+            Session.Open("Level", "{\"PlayCount\":5," + Session.Deck("Zombie Army") + "}", 0.2f);
             Session.Run("drag UIRoot/Cards/Deck/ZombieArmy" + Far);
             Assert.Equal(4f, ManaCost.instance.GetMana());
             Assert.Single(Spawned("Runa Light"));
@@ -191,6 +202,7 @@ namespace Game.Tests
         public void TheBattleEndsWithTheStarsCountedAndTheRewardsKept(bool win)
         {
             Session.Open("Level", "{\"PlayCount\":3,\"FirstGender\":1,\"Rating\":40,\"YourExperience\":30,\"ProgressOnlyWin\":2}", 0.2f);
+            Assert.StartsWith("not clickable", Session.Run("click UIRoot/End/Continue"));
             CharacterStats fallen = Stats(win ? "Field/DarkCastle" : "Field/LightTowerLeft");
             fallen.SetRemoveCurrentHP(fallen.GetCurrentHP(), 1e6f);
             Object.FindObjectOfType<WinClass>().BattleTime = 1;
@@ -232,7 +244,7 @@ namespace Game.Tests
         [Fact]
         public void TheTutorialMovesOnAtTheFirstDragAndAtEachHitAndTheBotBuildsAlong()
         {
-            Session.Open("TutorialLevel", "{\"PlayCount\":0,\"Battles\":5}", 0.2f);
+            Session.Open("TutorialLevel", "{\"PlayCount\":0,\"Battles\":5," + Session.Deck("Fire Ball") + "}", 0.2f);
             Assert.Equal(5f, GameStats.GetBattles());
             Assert.NotNull(Session.Find("UIRoot/TutorialHand"));
             string tutorial = "UIRoot/Panel/Tutorial(Clone)/";
@@ -278,6 +290,10 @@ namespace Game.Tests
             Assert.Equal(-38f, Session.Find("UIRoot/PlayCooldown").transform.localPosition.y);
             Assert.Equal("2h 30m", Session.Label("UIRoot/PlayCooldown/Timer"));
             Assert.Equal("Available 0 battles", Session.Label("UIRoot/Battles"));
+            Assert.StartsWith("not clickable", Session.Run("click UIRoot/Battle"));
+            Engine.Wait(3f);
+            Assert.Equal("MainMenu", Application.loadedLevelName);
+            Assert.Equal(0f, GameStats.GetBattles());
         }
     }
 }

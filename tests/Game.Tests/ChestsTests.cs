@@ -103,6 +103,7 @@ namespace Game.Tests
         public void TheTapChestGrantsItsCardsThroughChestCards()
         {
             Session.Open("Shop");
+            MenuAgregator.LocalPosition("Chest", Vector3.zero);
             Session.Run("click UIRoot/Chest/TapChest");
             Session.Run("wait 1.5");
             Assert.InRange(AllCards(), 2, 6);

@@ -161,6 +161,8 @@ namespace Game.Tests
             Session.Scene("MainMenu");
             Assert.Equal("Music/Game", music.source.clip.name);
             MusicManager.SM = SceneMusic.Menu;
+            Session.Run("click UIRoot/SettingsButton");
+            Session.Run("wait 0.5");
             Session.Run("click UIRoot/Settings/MusicOff");
             AudioSource player = Session.Get<AudioSource>("UIRoot/Settings");
             Assert.True(player.isPlaying);

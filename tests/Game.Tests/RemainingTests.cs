@@ -42,7 +42,7 @@ namespace Game.Tests
         [Fact]
         public void TheOpponentsCardSendsItsUnitsAndAMeteorBurstsWhereItLands()
         {
-            Session.Open("Level", "{\"PlayCount\":5}");
+            Session.Open("Level", "{\"PlayCount\":5," + Session.Deck("Fire Meteor") + "}");
             GenerateClass house = Session.Get<GenerateClass>("Field/DarkSwordsmanBuilding");
             Session.Run("click UIRoot/EnemyUnits/Swordsman");
             Assert.True(house.AutoReload);
@@ -58,7 +58,7 @@ namespace Game.Tests
         [Fact]
         public void TheTutorialsHandFadesWhenACardIsTaken()
         {
-            Session.Open("TutorialLevel");
+            Session.Open("TutorialLevel", "{" + Session.Deck("Fire Ball") + "}");
             Assert.Equal(1f, Session.Get<UI2DSprite>("UIRoot/TutorialHand/Hand").alpha);
             Session.Run("click UIRoot/Cards/Deck/FireBall");
             Assert.Equal(0f, Session.Get<UI2DSprite>("UIRoot/TutorialHand/Hand").alpha);

@@ -3,6 +3,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -61,6 +62,12 @@ namespace Game.Tests
             Boot(prefs);
             Scene(scene);
             Engine.Wait(settle);
+        }
+
+        /// <summary>Prefs members that unlock the one spell, so that its card is the deck's card at the Aim.</summary>
+        public static string Deck(string spell)
+        {
+            return string.Join(",", PossibleMagic.Magic.Select(s => "\"" + s + "Level\":" + (s == spell ? 1 : 0)));
         }
 
         public static GameObject Find(string path) { return global::Host.Game.Find(path); }

@@ -30,13 +30,15 @@ namespace UnityEngine
         /// <summary>The part of the screen the camera draws to, from 0 to 1.</summary>
         public Rect rect = new Rect(0, 0, 1, 1);
 
-        /// <summary>A world point in screen pixels, for an orthographic camera (as NGUI's is).</summary>
+        /// <summary>A world point in screen pixels; z is its depth in front of the camera.</summary>
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
             float w = Screen.width * rect.width, h = Screen.height * rect.height;
-            return new Vector3(Screen.width * rect.x + (local.x * h / w / orthographicSize + 1f) * w / 2f,
-                Screen.height * rect.y + (local.y / orthographicSize + 1f) * h / 2f, local.z);
+            // Half the height that the camera sees: fixed when orthographic (as NGUI's is), else growing with the depth.
+            float size = orthographic ? orthographicSize : local.z * System.MathF.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+            return new Vector3(Screen.width * rect.x + (local.x * h / w / size + 1f) * w / 2f,
+                Screen.height * rect.y + (local.y / size + 1f) * h / 2f, local.z);
         }
         /// <summary>A perspective ray from the camera through a screen point (pixels, origin bottom left).</summary>
         public Ray ScreenPointToRay(Vector3 p)
