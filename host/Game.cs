@@ -64,15 +64,23 @@ namespace Host
                     case "drag":
                         GameObject card = Need(words[1]);
                         if (!Reachable(card, false)) return "not clickable: " + words[1];
-                        card.GetComponent<UIDragDropItem>().DragTo(new Vector3(float.Parse(words[2]), float.Parse(words[3]), 0f));
+                        Vector2 to = new Vector2(float.Parse(words[2]), float.Parse(words[3]));
+                        if (card.GetComponent<UIDragDropItem>() == null) card.SendMessage("OnDrag", to);
+                        else card.GetComponent<UIDragDropItem>().DragTo(to);
                         Engine.Frame();
-                        return "dragged " + words[1];
+                        return "dragged " + words[1] + "; at " + card.transform.position;
                     case "tap":
                         GameObject tapped = Need(rest);
                         if (!Reachable(tapped, true)) return "not clickable: " + rest;
                         tapped.SendMessage("OnMouseDown");
                         Engine.Frame();
                         return "tapped " + rest;
+                    case "scroll":
+                        GameObject scrolled = Need(words[1]);
+                        if (!Reachable(scrolled, false)) return "not clickable: " + words[1];
+                        scrolled.SendMessage("OnScroll", float.Parse(words[2]));
+                        Engine.Frame();
+                        return "scrolled " + words[1] + "; field of view " + Camera.main.fieldOfView;
                     case "key":
                         Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest));
                         Engine.Frame();
@@ -115,7 +123,7 @@ namespace Host
 
         /// <summary>
         /// Whether the player can touch the object, as NGUI's raycast (for a tap, the main camera's) finds it: active,
-        /// its collider on (UIButton.isEnabled), its widget not invisible, and on the screen as its camera sees it.
+        /// its collider on (UIButton.isEnabled), its widget not invisible, and on the screen (its collider's centre) as its camera sees it.
         /// NGUI's camera is the one in the object's root; a root without one is laid out from the screen's centre.
         /// </summary>
         static bool Reachable(GameObject g, bool tap)
@@ -123,7 +131,8 @@ namespace Host
             Collider collider = g.GetComponent<Collider>();
             UIWidget widget = g.GetComponent<UIWidget>();
             Camera camera = tap ? Camera.main : g.transform.root.GetComponentInChildren<Camera>();
-            Vector3 p = camera != null ? camera.WorldToScreenPoint(g.transform.position) : g.transform.position * Screen.height / Scenes.UIHeight + new Vector3(Screen.width, Screen.height, 0) / 2;
+            Vector3 at = collider is BoxCollider box ? g.transform.TransformPoint(box.center) : g.transform.position;
+            Vector3 p = camera != null ? camera.WorldToScreenPoint(at) : at * Screen.height / Scenes.UIHeight + new Vector3(Screen.width, Screen.height, 0) / 2;
             return g.activeInHierarchy && (collider == null || collider.enabled) && (widget == null || widget.alpha > 0)
                 && p.z >= 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
         }

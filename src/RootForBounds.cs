@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Pans the camera rig when the field is dragged: Scale world units a pixel, x kept from Left to
-/// Right and z from Down to Up. SetBlock(true) holds it still.
+/// Pans the camera rig when the field is dragged: Scale world units a pixel, along the field (z) kept
+/// from Left to Right and across it (x) from Down to Up. SetBlock(true) holds it still.
 /// </summary>
 public class RootForBounds : MonoBehaviour {
 	public static RootForBounds instance;
@@ -20,7 +20,7 @@ public class RootForBounds : MonoBehaviour {
 	void OnDrag(Vector2 delta) {
 		if (!block) {
 			Vector3 p = transform.localPosition - new Vector3(delta.x, 0, delta.y) * Scale;
-			transform.localPosition = new Vector3(Mathf.Clamp(p.x, Left, Right), p.y, Mathf.Clamp(p.z, Down, Up));
+			transform.localPosition = new Vector3(Mathf.Clamp(p.x, Down, Up), p.y, Mathf.Clamp(p.z, Left, Right));
 		}
 	}
 }

@@ -1,7 +1,12 @@
+using UnityEngine;
+
 /// <summary>
 /// Static relay for selections: the spell card picked (by key), a button of a group, a unit card.
+/// On a button, a click selects its Number in its Group.
 /// </summary>
-public static class SelectorClass {
+public class SelectorClass : MonoBehaviour {
+	public int Group, Number;
+
 	public delegate void SelectButtonDelegate(int group, int number);
 	public static event SelectButtonDelegate OnSelectButton = delegate { };
 
@@ -19,5 +24,8 @@ public static class SelectorClass {
 	}
 	public static void OnSelectEnemy(int number) {
 		OnSelectEnemyButton(number);
+	}
+	void OnClick() {
+		OnSelect(Group, Number);
 	}
 }

@@ -29,7 +29,7 @@ public class WinClass : MonoBehaviour {
 		time += Time.deltaTime;
 		bool over = time >= BattleTime;
 		for (int i = 0; i < Towns.Length; i++) {
-			CharacterStats cs = Towns[i].GetComponent<CharacterStats>();
+			CharacterStats cs = fallen[i] ? null : Towns[i].GetComponent<CharacterStats>();
 			if (!fallen[i] && cs.StateOfCharacter == StateOfCharacter.Death) {
 				fallen[i] = true;
 				bool you = Towns[i].Side != GameStats.GetSide();

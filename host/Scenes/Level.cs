@@ -77,13 +77,14 @@ namespace Host
             botSlots[1].transform.position = new Vector3(30, 0, -35 * z);
             Root("WinClass").Add<WinClass>(w => w.Towns = towns.ToArray());
 
-            // The cameras and the one who casts for the player.
+            // The cameras and the one who casts for the player. The main camera pans and zooms itself: its
+            // collider, just in front of it, takes the drags and scrolls on the field; raycasts ignore it.
             GameObject rig = Root("CameraRoot");
-            GameObject cam = Child(rig, "Main Camera");
-            cam.tag = "MainCamera";
-            Camera camera = cam.Add<Camera>();
+            rig.tag = "MainCamera";
+            rig.Add<BoxCollider>(c => c.center = Vector3.forward).gameObject.layer = 2;
+            Camera camera = rig.Add<Camera>();
             rig.Add<CameraZoomClass>(c => c.camera = camera);
-            rig.Add<CameraSide>(c => { c.MyTrans = cam.transform; c.MyCameraRoot = rig.Add<RootForBounds>(); c.MySelfManagment = rig.Add<SelfManagment>(); });
+            rig.Add<CameraSide>(c => { c.MyTrans = rig.transform; c.MyCameraRoot = rig.Add<RootForBounds>(); c.MySelfManagment = rig.Add<SelfManagment>(); });
             Root("BotCamera").Add<BotManagment>();
             Root("BotStart").Add<BotCameraStartPosition>();
             GameObject magic = Root("Magic");
@@ -157,6 +158,7 @@ namespace Host
             black.tag = "BlackForUpgrade";
             black.transform.localPosition = new Vector3(0, 2000, 0);
             black.Add<HouseGenerate>(h => h.Houses = houses);
+            for (int i = 0; i < houses.Length; i++) Child(black, houses[i].name.Replace(" ", "")).Add<SelectorClass>(s => { s.Group = 1; s.Number = i; });
             Child(ui, "TutorialHand").Add<FightCheckPanel>(f => f.Tutorial = true);
             Root("WinMusic").Add<AudioSource>().gameObject.Add<WinMusic>(w => w.clips = Load<AudioClip>("Win", "Star"));
             Child(ui, "Panel").Add<PanelCreator>(p => { p.Main = Opponent(prefabs); p.Tutorial = Tutorial(prefabs); });

@@ -35,7 +35,7 @@ namespace Game.Tests
         {
             Session.Open("Level", "{\"Side\":\"" + side + "\",\"PlayCount\":" + fight + ",\"Rating\":250}", 0.2f);
             string other = side == "Light" ? "Dark" : "Light";
-            Assert.Equal(camera, Camera.main.transform.localPosition.z);
+            Assert.Equal(camera, Camera.main.transform.position.z);
             Assert.Equal(bot, BotManagment.instance.transform.localPosition.z);
             Assert.Equal(side == "Light" ? (1 << 8 | 1 << 12) : (1 << 9 | 1 << 13), BotMagicClass.instance.enemylayer.value);
             Assert.Equal(1200 * 1.2f, Stats("Field/" + side + "TowerLeft").GetCurrentHP(), 2);
@@ -72,6 +72,20 @@ namespace Game.Tests
             Assert.Equal(40f, zombie.GetCurrentHP());
             Assert.Empty(Spawned("Fire Ball"));
             Assert.Equal(1f, GameStats.GetAchieveSpells());
+        }
+
+        [Fact]
+        public void DraggingTheFieldPansTheCameraWithinItsBoundsSoABoltReachesTheCastle()
+        {
+            Session.Open("Level", "{\"PlayCount\":5," + Session.Deck("Fire Ball") + "}", 0.2f);
+            CharacterStats castle = Stats("Field/DarkCastle");
+            Assert.EndsWith("(0.0, 40.0, 37.0)", Session.Run("drag CameraRoot 0 -2440"));
+            Session.Run("drag UIRoot/Cards/Deck/FireBall 640 360");
+            Engine.Wait(5f);
+            Assert.True(castle.GetCurrentHP() < castle.Health);
+            Assert.EndsWith("(-3.0, 40.0, 50.0)", Session.Run("drag CameraRoot 1000 -9000"));
+            Assert.EndsWith("field of view 50", Session.Run("scroll CameraRoot 2"));
+            Assert.EndsWith("field of view 70", Session.Run("scroll CameraRoot -10"));
         }
 
         [Fact]
@@ -138,15 +152,18 @@ namespace Game.Tests
             Session.Run("tap Field/Slot");
             Assert.True(BuildClass.selected);
             Assert.Same(slot, HouseGenerate.instance.isSelectedGo);
+            Assert.StartsWith("not clickable", Session.Run("click UIRoot/BlackForUpgrade/SwordsmanBuilding"));
             Engine.Wait(0.6f);
-            Assert.Equal(0f, GameObject.FindWithTag("BlackForUpgrade").transform.localPosition.y);
-            SelectorClass.OnSelect(1, 1);
-            Engine.Frame();
+            Vector3 camera = Camera.main.transform.position;
+            Assert.EndsWith(camera.ToString(), Session.Run("drag CameraRoot 0 -400"));
+            Session.Run("click UIRoot/BlackForUpgrade/SwordsmanBuilding");
             Assert.False(BuildClass.selected);
             Assert.False(slot.activeSelf);
+            Assert.Equal(2000f, GameObject.FindWithTag("BlackForUpgrade").transform.localPosition.y);
             GameObject house = Session.Find("Field/Swordsman Building(Clone)");
             Assert.Equal(new Vector3(-30, 0, -35), house.transform.position);
             Assert.Equal(1 << 12, 1 << house.layer);
+            Assert.DoesNotContain(camera.ToString(), Session.Run("drag CameraRoot 0 -400"));
         }
 
         [Fact]

@@ -37,7 +37,8 @@ namespace UnityEngine
             min = center - half; max = center + half;
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray, out hit, maxDistance, -1); }
+        /// <summary>With Unity's default mask: every layer but Ignore Raycast (2).</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray, out hit, maxDistance, ~(1 << 2)); }
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
         {
             return Raycast(new Ray(origin, direction), out RaycastHit hit, maxDistance, layerMask);
