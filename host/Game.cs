@@ -80,7 +80,8 @@ namespace Host
                         if (!Reachable(scrolled, false)) return "not clickable: " + words[1];
                         scrolled.SendMessage("OnScroll", float.Parse(words[2]));
                         Engine.Frame();
-                        return "scrolled " + words[1] + "; field of view " + Camera.main.fieldOfView;
+                        Camera zoomed = scrolled.GetComponent<Camera>();
+                        return "scrolled " + words[1] + (zoomed != null ? "; field of view " + zoomed.fieldOfView : "");
                     case "key":
                         Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest));
                         Engine.Frame();
@@ -154,6 +155,8 @@ namespace Host
             if (sprite != null) text.Append(" [").Append(sprite.spriteName).Append(']');
             UI2DSprite sprite2D = g.GetComponent<UI2DSprite>();
             if (sprite2D != null && sprite2D.sprite2D) text.Append(" [").Append(sprite2D.sprite2D.name).Append(']');
+            AudioSource audio = g.GetComponent<AudioSource>();
+            if (audio != null && audio.clip) text.Append(" sound ").Append(audio.clip.name);
             CharacterStats stats = g.GetComponent<CharacterStats>();
             if (stats != null && stats.Health > 0) text.Append(" hp ").Append(stats.GetCurrentHP().ToString("0")).Append('/').Append(stats.Health.ToString("0"));
             text.AppendLine();

@@ -43,8 +43,7 @@ namespace Host
         {
             GameObject notice = Root("NewAchieve");
             notice.transform.localPosition = new Vector3(0, 635, 0);
-            notice.Add<AudioSource>();
-            notice.Add<SoundManager>();
+            Sounds(notice);
             notice.Add<BoxCollider>();
             notice.Add<NewAchieve>(n => n.Text = Child(notice, "Text").Add<UILabel>());
         }

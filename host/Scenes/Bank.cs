@@ -24,9 +24,7 @@ namespace Host
 
         static void BuildBank()
         {
-            GameObject sound = Root("SoundManager");
-            sound.Add<AudioSource>();
-            sound.Add<SoundManager>();
+            Sounds(Root("SoundManager"));
             GameObject ui = Root("UIRoot");
             ui.Add<StartSceneAnalytics>();
             GameObject ads = AdsPanel(ui, "Ads", false);

@@ -12,8 +12,7 @@ namespace Host
             GameObject S(GameObject parent, string name) { GameObject g = Child(parent, name); g.Add<UISprite>(); return g; }
 
             GameObject ui = Root("UIRoot");
-            ui.Add<AudioSource>();
-            ui.Add<SoundManager>();
+            Sounds(ui);
             L(ui, "Power").Add<PowerCost>();
             GameObject lights = Child(ui, "Lights");
             foreach (Lighter l in Enum.GetValues(typeof(Lighter))) S(lights, l.ToString()).Add<GreenLight>(g => g.Green = l);
@@ -37,7 +36,8 @@ namespace Host
                     c.OrangeSprite = Resources.Load<Sprite>("orange"); c.GreenSprite = Load<Sprite>("green"); });
                 S(card, "Arrow").Add<CardsFillArrowInformation>(c => c.MI = mi);
                 for (int i = 1; i <= 5; i++) { int n = i; S(card, "Star" + n).Add<StarInformation>(c => { c.MI = mi; c.StarNumber = n; }); }
-                Child(card, "Info").Add<UpgradeInformation>(c => c.MI = mi);
+                // Info also brings back the panel that an upgrade closed.
+                Child(card, "Info").Add<UpgradeInformation>(c => c.MI = mi).gameObject.Add<UpgradeMenuLocalPosition>(u => u.Key = "Upgrade");
             }
 
             GameObject up = Child(ui, "Upgrade");

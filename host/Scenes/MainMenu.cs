@@ -20,6 +20,13 @@ namespace Host
 
         static GameObject Button(GameObject parent, string name) { GameObject g = Child(parent, name); g.Add<BoxCollider>(); return g; }
 
+        /// <summary>The sound effects, by the index that the scripts play them at, on an AudioSource of their own.</summary>
+        static void Sounds(GameObject g)
+        {
+            g.Add<AudioSource>();
+            g.Add<SoundManager>(s => s.sounds = Load<AudioClip>("Sounds/Jump", "Sounds/Upgrade", "Sounds/Click", "Sounds/Coin", "Sounds/Purchase", "Sounds/Chest", "Sounds/Card"));
+        }
+
         static void BuildMainMenu()
         {
             Vector3 away = new Vector3(0, 1500, 0);
@@ -31,8 +38,7 @@ namespace Host
             Root("ApplicationPause").Add<ApplicationPauseSingleton>();
 
             GameObject ui = Root("UIRoot");
-            ui.Add<AudioSource>();
-            ui.Add<SoundManager>(s => s.sounds = Load<AudioClip>("Sounds/Jump", "Sounds/Upgrade", "Sounds/Click", "Sounds/Coin", "Sounds/Purchase", "Sounds/Chest", "Sounds/Card"));
+            Sounds(ui);
             ui.Add<MacCorrector>();
             ui.Add<ResizeManager>();
             GameObject camera = Child(ui, "Camera");

@@ -13,8 +13,7 @@ namespace Host
             Root("ChestClickServer").Add<ChestClickServer>();
             Root("TimerForLimit").Add<TimerForLimit>();
             GameObject ui = Root("UIRoot");
-            ui.Add<AudioSource>();
-            ui.Add<SoundManager>();
+            Sounds(ui);
             GameObject shop = Child(ui, "Shop");
             shop.Add<NewLocalPosition>(n => n.key = "Shop");
             for (int i = 0; i < 4; i++)

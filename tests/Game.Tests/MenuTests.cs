@@ -93,6 +93,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AScreenThatBackReturnedToGoesBackToTheMainMenu()
+        {
+            Session.Open("MainMenu", "{\"Gold\":50}");
+            Session.Run("click UIRoot/Tabs/Shop");
+            Assert.EndsWith("scene Bank", Session.Run("click UIRoot/Shop/LargeGoldChest"));
+            Assert.EndsWith("scene Shop", Session.Run("click Back"));
+            Assert.Equal("key Escape; scene MainMenu", Session.Run("key Escape"));
+        }
+
+        [Fact]
         public void EscapeClosesTheSettingsThenQuitsTheMainMenu()
         {
             Session.Open("MainMenu");

@@ -65,6 +65,20 @@ namespace Game.Tests
             if (saved) Assert.Contains("\"Fire Ball\":2", global::Host.Game.Server.Profiles[GameStats.GetUID()]["Spell Level"]);
         }
 
+        [Fact]
+        public void ACardsInfoBringsBackTheUpgradePanelThatAnUpgradeClosed()
+        {
+            Session.Open("Base", "{\"Fire BallCurrentCards\":2,\"Gold\":1,\"Stone GolemCurrentCards\":3}");
+            Session.Run("click UIRoot/Cards/Fire Ball/Info");
+            Session.Run("click UIRoot/Upgrade/Button");
+            Assert.Equal("Sounds/Upgrade", Session.Get<AudioSource>("UIRoot").clip.name);
+            Session.Run("wait 0.5");
+            Assert.Equal("not clickable: UIRoot/Upgrade/Button", Session.Run("click UIRoot/Upgrade/Button"));
+            Session.Run("click UIRoot/Cards/Stone Golem/Info");
+            Assert.Equal("STONE GOLEM", Text("Upgrade/Name"));
+            Assert.EndsWith("scene Bank", Session.Run("click UIRoot/Upgrade/Button"));
+        }
+
         [Theory]
         [InlineData(2, 0, "Bank")]
         [InlineData(1, 10, "Shop")]
