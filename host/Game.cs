@@ -90,9 +90,10 @@ namespace Host
                         Need(words[1]).GetComponent<UIInput>().value = rest.Substring(words[1].Length).Trim();
                         return "input " + words[1];
                     case "focus":
-                        foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy).ToArray()) g.SendMessage("OnApplicationFocus", rest == "on");
+                    case "pause":
+                        foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy).ToArray()) g.SendMessage(words[0] == "focus" ? "OnApplicationFocus" : "OnApplicationPause", rest == "on");
                         Engine.Frame();
-                        return "focus " + rest + "; time scale " + Time.timeScale;
+                        return words[0] + " " + rest + "; time scale " + Time.timeScale;
                     case "wait":
                         Engine.Wait(float.Parse(rest));
                         return "time " + Time.time.ToString("0.00") + "; scene " + Application.loadedLevelName;

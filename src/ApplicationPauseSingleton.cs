@@ -6,6 +6,7 @@ public class ApplicationPauseSingleton : MonoBehaviour {
 	static bool _pause=false;
 	static float _previousTimeScale=1.0f;
 	static bool _previousAudioListenerPauseState=false;
+	static bool _paused=false;
 	
 	static ApplicationPauseSingleton _instance;
 	
@@ -42,11 +43,15 @@ public class ApplicationPauseSingleton : MonoBehaviour {
 	void SetPause()
 	{
 		if (_pause || !_focus) {
-			_previousTimeScale = Time.timeScale;
-			_previousAudioListenerPauseState = AudioListener.pause;
+			if (!_paused) {
+				_previousTimeScale = Time.timeScale;
+				_previousAudioListenerPauseState = AudioListener.pause;
+			}
+			_paused = true;
 			Time.timeScale = 0.0f;
 			AudioListener.pause = true;
 		}else{
+			_paused = false;
 			Time.timeScale = _previousTimeScale;
 			AudioListener.pause = _previousAudioListenerPauseState;
 		}

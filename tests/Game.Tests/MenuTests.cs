@@ -198,6 +198,21 @@ namespace Game.Tests
             Assert.False(AudioListener.pause);
         }
 
+        [Fact]
+        public void LosingFocusThenPausingResumesTheGameOnceBothAreBack()
+        {
+            Session.Open("MainMenu");
+            try
+            {
+                Session.Run("focus off");
+                Session.Run("pause on");
+                Assert.EndsWith("time scale 0", Session.Run("pause off"));
+                Assert.EndsWith("time scale 1", Session.Run("focus on"));
+                Assert.False(AudioListener.pause);
+            }
+            finally { Time.timeScale = 1f; AudioListener.pause = false; }
+        }
+
         static float Volume()
         {
             Session.Get<MusicSnapshoter>("UIRoot/Settings/MusicOn").mixer.GetFloat("MusicVolume", out float v);
