@@ -32,8 +32,10 @@ public class DownBanner : MonoBehaviour {
 		}
 
 		// After the last sprite the cycle starts over, so sprites keep changing every 5 to 15
-		// seconds.
-		StartCoroutine (Banner());
+		// seconds; with no sprites there is nothing to change, and no cycle.
+		if (downBanner.Length > 0) {
+			StartCoroutine (Banner());
+		}
 	}
 
 	void OnDestroy()

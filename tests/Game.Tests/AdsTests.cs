@@ -59,6 +59,17 @@ namespace Game.Tests
             Assert.StartsWith("OpenURL https://", output.ToString());
         }
 
+        [Fact]
+        public void ABottomBannerLeftWithoutPromotionsStillShows()
+        {
+            Session.Open("Bank", null, Time.Step);
+            GameObject banner = new GameObject("EmptyBanner");
+            banner.AddComponent<UI2DSprite>();
+            banner.AddComponent<DownBanner>().downBanner = new Sprite[0];
+            Engine.Wait(1f);
+            Assert.Equal(1f, banner.GetComponent<UI2DSprite>().alpha);
+        }
+
         [Theory]
         [InlineData(0, "Ads", "AdsWait")]
         [InlineData(2, "AdsWait", "Ads")]
