@@ -7,8 +7,12 @@ using UnityEngine;
 public class BannerRegulation : MonoBehaviour {
     public static bool innapActive = false; //Проверка для покупки
     void Start() {
-        // Subscribed in Start and never removed, so the handler lives as long as the event source.
+        // Subscribed in Start and removed in OnDestroy, so a destroyed banner gets no clicks.
         AMEvents.Ad.Banner.Click += Banner; //Если нажали на рекламу
+    }
+
+    void OnDestroy() {
+        AMEvents.Ad.Banner.Click -= Banner;
     }
 
 

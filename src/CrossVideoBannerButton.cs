@@ -26,6 +26,7 @@ public class CrossVideoBannerButton : MonoBehaviour {
 		Button.isEnabled = false;
 		second = 0;
 		timer = 5;
+		StopAllCoroutines ();
 		StartCoroutine (Playing());
 	}
 	

@@ -78,6 +78,7 @@ public class VideoBannerShow : MonoBehaviour {
 		UIT.alpha = 0;
 		AS.Stop ();
 		second = 0;
+		StopAllCoroutines ();
 		StartCoroutine (timer ());
 	}
 
