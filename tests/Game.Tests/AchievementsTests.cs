@@ -39,10 +39,10 @@ namespace Game.Tests
             Assert.NotEqual(Vector3.zero, Session.Find("Achievements/New").transform.localPosition);
         }
 
-        // A counter past one tier pays that tier; past two before a claim, the higher one.
+        // A counter past one tier pays that tier; past two with the first claimed, the second.
         [Theory]
         [InlineData(150, 0, 10f, 1)]
-        [InlineData(3000, 0, 100f, 2)]
+        [InlineData(3000, 1, 100f, 2)]
         public void ClaimingPaysTheReachedTierAndRecordsIt(int kills, int claimed, float paid, int recorded)
         {
             Session.Open("MainMenu", "{\"Gold\":50,\"ProgressGold\":295,\"ProgressKill\":" + kills + ",\"AchieveKillButton\":" + claimed + "}");
@@ -54,6 +54,21 @@ namespace Game.Tests
             Assert.Equal(paid > 0, Session.Find("UIRoot/Top/Gold/Coins/Coin0").activeSelf);
             Assert.False(Claimable("KillNEnemies"));
             Assert.Equal(paid > 0, Claimable("EarnNGold"));
+        }
+
+        // Past two tiers before a claim, the first claim pays the first tier and the second the second.
+        [Fact]
+        public void ACounterPastTwoTiersPaysEachTierInTurn()
+        {
+            Session.Open("MainMenu", "{\"Gold\":50,\"ProgressKill\":3000}");
+            Session.Run("click Achievements/Grid/KillNEnemies/Get");
+            Assert.Equal(60f, GameStats.GetGold());
+            Assert.Equal(1, GameStats.GetAchieveKillButton());
+            Assert.True(Claimable("KillNEnemies"));
+            Session.Run("click Achievements/Grid/KillNEnemies/Get");
+            Assert.Equal(160f, GameStats.GetGold());
+            Assert.Equal(2, GameStats.GetAchieveKillButton());
+            Assert.False(Claimable("KillNEnemies"));
         }
 
         [Fact]
