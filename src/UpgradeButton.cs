@@ -50,7 +50,7 @@ public class UpgradeButton : MonoBehaviour
 	}
 	void OnClick()
 	{
-		if (GameStats.GetSpell_Card (mi.GetName ()) >= Phibonachi.Numbers [GameStats.GetSpell_Level (mi.GetName ())]) {
+		if (GameStats.GetSpell_Level (mi.GetName ()) > 0 && GameStats.GetSpell_Card (mi.GetName ()) >= Phibonachi.Numbers [GameStats.GetSpell_Level (mi.GetName ())]) {
 			if (GameStats.GetGold () >= Gold.coefficient [GameStats.GetSpell_Level (mi.GetName ()) - 1] / Gold.coefficient [0]) {
 				Analytics.Spell("Upgrade",mi.GetName());
 				GameStats.SetGold (GameStats.GetGold () - Gold.coefficient [GameStats.GetSpell_Level (mi.GetName ()) - 1] / Gold.coefficient [0]);
@@ -77,8 +77,8 @@ public class UpgradeButton : MonoBehaviour
 				}
 				EscapeStateClass.state = State.Base;
 			} else {
-				// Missing gold leads to Bank and missing cards lead to Shop. The current scene is
-				// stored first for going back.
+				// Missing gold leads to Bank, and missing cards or a spell not yet owned (level 0)
+				// lead to Shop. The current scene is stored first for going back.
 				BackScene.SceneName = Application.loadedLevelName;
 				Application.LoadLevel ("Bank");
 				EscapeStateClass.state = State.Bank;

@@ -91,6 +91,17 @@ namespace Game.Tests
             Assert.Equal(1, GameStats.GetSpell_Level("Fire Ball"));
         }
 
+        [Fact]
+        public void ASpellNotYetOwnedGoesToTheShopHoweverManyCardsItHas()
+        {
+            Session.Open("Base", "{\"Ice HammerCurrentCards\":2,\"Gold\":10}");
+            Session.Run("click UIRoot/Cards/Ice Hammer");
+            Assert.Contains("scene Shop", Session.Run("click UIRoot/Upgrade/Button"));
+            Assert.Equal(0, GameStats.GetSpell_Level("Ice Hammer"));
+            Assert.Equal(2f, GameStats.GetSpell_Card("Ice Hammer"));
+            Assert.Equal(10f, GameStats.GetGold());
+        }
+
         [Theory]
         [InlineData(48)]
         [InlineData(49)]
