@@ -152,9 +152,8 @@ public class GameStats {
     public static void SetFight (float newvalue) { PlayerPrefs.SetFloat ("PlayCount",newvalue); }
 
     public static void SetSpell_Level (string Spell_Name, int newvalue) { 
-        // Same guard as SetLevel, but the check is on the old value and uses <= 50, so a spell at
-        // 50 still accepts one more write of any value.
-        if (PlayerPrefs.GetInt (Spell_Name + "Level", SpellParser.BaseLevel [Spell_Name]) <= 50) {
+        // Same guard as SetLevel: the check is on the old value, so a spell at 50 stays at 50.
+        if (PlayerPrefs.GetInt (Spell_Name + "Level", SpellParser.BaseLevel [Spell_Name]) < 50) {
         	PlayerPrefs.SetInt (Spell_Name + "Level", newvalue);
     	}
         else  {PlayerPrefs.SetInt (Spell_Name + "Level", 50); }
