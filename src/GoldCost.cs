@@ -85,33 +85,34 @@ public class GoldCost : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows gold minus the part still in flight. After coin i lands, (i+1)/10 of the value is
-    /// counted. For example, gold 500, value 100 and i 0 show 410.
+    /// Shows gold minus the part still in flight. After coin i lands, (i+1)/n of the value is
+    /// counted, n being the coins that fly. For example, gold 500, value 100, ten coins and i 0
+    /// show 410.
     /// </summary>
     void Operation(int i, string color, float value)
     {
-
-        // The digit count picks how many padding zeros make five characters. Six or more digits
-        // get no padding.
-        switch(Mathf.Floor(GameStats.GetGold() - (value - (i + 1)*value/10)).ToString().Length)
+        float n = value > 10 ? Parent.transform.childCount : Mathf.Ceil(value);
+        // The digit count of the number shown picks how many padding zeros make five characters.
+        // Six or more digits get no padding.
+        switch(Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1)*value/n)).ToString().Length)
         {
             case 1:
-                gameObject.GetComponent<UILabel>().text = "[504343]0000[-][" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / 10)) + "[-]";
+                gameObject.GetComponent<UILabel>().text = "[504343]0000[-][" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / n)) + "[-]";
                 break;
             case 2:
-                gameObject.GetComponent<UILabel>().text = "[504343]000[-][" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / 10)) + "[-]";
+                gameObject.GetComponent<UILabel>().text = "[504343]000[-][" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / n)) + "[-]";
                 break;
             case 3:
-                gameObject.GetComponent<UILabel>().text = "[504343]00[-][" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / 10)) + "[-]";
+                gameObject.GetComponent<UILabel>().text = "[504343]00[-][" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / n)) + "[-]";
                 break;
             case 4:
-                gameObject.GetComponent<UILabel>().text = "[504343]0[-][" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / 10)) + "[-]";
+                gameObject.GetComponent<UILabel>().text = "[504343]0[-][" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / n)) + "[-]";
                 break;
             case 5:
-                gameObject.GetComponent<UILabel>().text = "[" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / 10)) + "[-]";
+                gameObject.GetComponent<UILabel>().text = "[" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / n)) + "[-]";
                 break;
             default:
-                gameObject.GetComponent<UILabel>().text = "[" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / 10)) + "[-]";
+                gameObject.GetComponent<UILabel>().text = "[" + color + "]" + Mathf.CeilToInt(GameStats.GetGold() - (value - (i + 1) * value / n)) + "[-]";
                 break;
         }
     }

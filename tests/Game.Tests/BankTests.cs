@@ -61,6 +61,17 @@ namespace Game.Tests
             Assert.Equal(Vector3.zero, Session.Find("UIRoot/Wait").transform.localScale);
         }
 
+        // Fewer than ten coins fly for 5 gold; once the last lands, the counter shows the whole total.
+        [Fact]
+        public void TheGoldCounterEndsAtTheTotalWhateverTheNumberOfCoins()
+        {
+            Session.Open("Bank", "{\"Gold\":500}", Time.Step);
+            GameStats.SetGold(505);
+            GameStats.AddGoldVoid(Vector3.zero, 5);
+            Session.Run("wait 1.5");
+            Assert.Equal("[504343]00[-][FFFFFF]505[-]", Session.Label("UIRoot/Top/Gold"));
+        }
+
         [Fact]
         public void UnpaidNoAdsShowsAnInterstitialAndKeepsTheAds()
         {
