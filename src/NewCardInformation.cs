@@ -97,9 +97,9 @@ public class NewCardInformation : MonoBehaviour
                 LeanTween.scale(Filler, Vector3.one, 0.1f).setDelay(0.1f);
                 for (int j = 0; j < 5; j++)
                 {
-                    // For few cards each card eases in over five sub-steps, from e^-1 up to e^-0.2
-                    // of a card.
-                    testnum = (GameStats.GetSpell_Card(Name) - (add - (i + Mathf.Exp(j / 5f) / Mathf.Exp(1)))) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+                    // For few cards card i eases in over five sub-steps, from e^-0.8 up to the whole
+                    // card, so the last step shows the saved count.
+                    testnum = (GameStats.GetSpell_Card(Name) - (add - (i - 1 + Mathf.Exp((j + 1) / 5f) / Mathf.Exp(1)))) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
                     Fill.fillAmount = testnum;
                     yield return new WaitForSeconds(1 / (5 * add));
                 }

@@ -18,9 +18,8 @@ public class UpgradePropertiesNumbersInformation4 : MonoBehaviour {
         {
             if (Sign.GetHP(Sign.GetLevel()) > 0)
             {
-                // This rounds up the difference instead of subtracting rounded values. From 12.1
-                // to 13.9 it gives +2 here but +1 in the other health labels.
-                gameObject.GetComponent<UILabel>().text = "+" + (Mathf.CeilToInt(Sign.GetHP(Sign.GetLevel() + 1) - (Sign.GetHP(Sign.GetLevel()))));
+                // The gain between the rounded-up values, as the other health labels show it.
+                gameObject.GetComponent<UILabel>().text = "+" + (Mathf.CeilToInt(Sign.GetHP(Sign.GetLevel() + 1)) - Mathf.CeilToInt(Sign.GetHP(Sign.GetLevel())));
             }
             else
             {

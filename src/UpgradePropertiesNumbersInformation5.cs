@@ -14,9 +14,8 @@ public class UpgradePropertiesNumbersInformation5 : MonoBehaviour {
     private void NewLabel(MagicInformation Sign)
     {
         gameObject.GetComponent<UIWidget>().alpha = 1;
-        // Any owned spell shows "+1" for the next level; level 0 hides it. There is no level 50
-        // check here.
-        if (Sign.GetLevel() > 0)
+        // Any owned spell below the cap shows "+1" for the next level; level 0 and level 50 hide it.
+        if (Sign.GetLevel() > 0 && Sign.GetLevel() != 50)
         {
             gameObject.GetComponent<UILabel>().text = "+1" ;
         }
