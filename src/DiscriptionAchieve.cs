@@ -34,7 +34,8 @@ public class DiscriptionAchieve : MonoBehaviour {
 	/// <summary>
 	/// Picks the target from three ascending thresholds in the Count arrays, using the stat value
 	/// and the matching Button value. Within tier 0 the lower target is shown only while the button
-	/// value is 0, and within tier 1 only while it is below 2. Otherwise the next target is shown. For
+	/// value is 0, and within tier 1 only while it is below 2. Otherwise the next target is shown; a
+	/// lower tier passed unclaimed is shown first, as AchieveButton pays it first. For
 	/// example, with thresholds {10, 50, 100}, 30 kills and a button value of 1, the label shows
 	/// 50.
 	/// </summary>
@@ -44,13 +45,13 @@ public class DiscriptionAchieve : MonoBehaviour {
 			str = Words.GetWords ("Kill N enemies");
 			// The progress value is read again for every comparison, so a stat that changes during
 			// the call is seen as it is at each read.
-			if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[0]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]){
+			if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[0]&&(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]||GameStats.GetAchieveKillButton()<1)){
 				if(GameStats.GetAchieveKillButton()==0){
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}
-			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]){
+			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]||GameStats.GetAchieveKillButton()<2)){
 				if(GameStats.GetAchieveKillButton()<2){
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}else{
@@ -64,13 +65,13 @@ public class DiscriptionAchieve : MonoBehaviour {
 			break;
 		case Achievements.DestroyNBuildings:
 			str = Words.GetWords ("Destroy N buildings");
-			if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[0]&&GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[1]){
+			if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[0]&&(GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[1]||GameStats.GetAchieveDestroyButton()<1)){
 				if(GameStats.GetAchieveDestroyButton()==0){
 					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[0]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
 				}
-			}else if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[1]&&GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[2]){
+			}else if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[1]&&(GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[2]||GameStats.GetAchieveDestroyButton()<2)){
 				if(GameStats.GetAchieveDestroyButton()<2){
 					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
 				}else{
@@ -84,13 +85,13 @@ public class DiscriptionAchieve : MonoBehaviour {
 			break;
 		case Achievements.CastNSpells:
 			str = Words.GetWords ("Cast N spells");
-			if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[0]&&GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[1]){
+			if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[0]&&(GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[1]||GameStats.GetAchieveSpellsButton()<1)){
 				if(GameStats.GetAchieveSpellsButton()==0){
 					str = str.Replace("X", AchieveInformation.CastNSpellsCount[0]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
 				}
-			}else if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[1]&&GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[2]){
+			}else if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[1]&&(GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[2]||GameStats.GetAchieveSpellsButton()<2)){
 				if(GameStats.GetAchieveSpellsButton()<2){
 					str = str.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
 				}else{
@@ -104,13 +105,13 @@ public class DiscriptionAchieve : MonoBehaviour {
 			break;
 		case Achievements.SummonNCreatures:
 			str = Words.GetWords ("Summon N creatures");
-			if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[0]&&GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[1]){
+			if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[0]&&(GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[1]||GameStats.GetAchieveSummonButton()<1)){
 				if(GameStats.GetAchieveSummonButton()==0){
 					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[0]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
 				}
-			}else if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[1]&&GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[2]){
+			}else if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[1]&&(GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[2]||GameStats.GetAchieveSummonButton()<2)){
 				if(GameStats.GetAchieveSummonButton()<2){
 					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
 				}else{
@@ -124,13 +125,13 @@ public class DiscriptionAchieve : MonoBehaviour {
 			break;
 		case Achievements.EarnNSilver:
 			str = Words.GetWords ("Earn N silver");
-			if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[0]&&GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[1]){
+			if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[0]&&(GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[1]||GameStats.GetAchieveSilverButton()<1)){
 				if(GameStats.GetAchieveSilverButton()==0){
 					str = str.Replace("X", AchieveInformation.EarnNSilverCount[0]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
 				}
-			}else if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[1]&&GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[2]){
+			}else if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[1]&&(GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[2]||GameStats.GetAchieveSilverButton()<2)){
 				if(GameStats.GetAchieveSilverButton()<2){
 					str = str.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
 				}else{
@@ -144,13 +145,13 @@ public class DiscriptionAchieve : MonoBehaviour {
 			break;
 		case Achievements.EarnNGold:
 			str = Words.GetWords ("Earn N gold");
-			if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[0]&&GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[1]){
+			if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[0]&&(GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[1]||GameStats.GetAchieveGoldButton()<1)){
 				if(GameStats.GetAchieveGoldButton()==0){
 					str = str.Replace("X", AchieveInformation.EarnNGoldCount[0]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
 				}
-			}else if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[1]&&GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[2]){
+			}else if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[1]&&(GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[2]||GameStats.GetAchieveGoldButton()<2)){
 				if(GameStats.GetAchieveGoldButton()<2){
 					str = str.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
 				}else{
@@ -164,13 +165,13 @@ public class DiscriptionAchieve : MonoBehaviour {
 			break;
 		case Achievements.WinNTimesWithoutASingleLose:
 			str = Words.GetWords ("Win N times without a single lose");
-			if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[0]&&GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[1]){
+			if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[0]&&(GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[1]||GameStats.GetAchieveOnlyWinButton()<1)){
 				if(GameStats.GetAchieveOnlyWinButton()==0){
 					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[0]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
 				}
-			}else if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[1]&&GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[2]){
+			}else if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[1]&&(GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[2]||GameStats.GetAchieveOnlyWinButton()<2)){
 				if(GameStats.GetAchieveOnlyWinButton()<2){
 					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
 				}else{
@@ -186,13 +187,13 @@ public class DiscriptionAchieve : MonoBehaviour {
 		// does not go through Words.GetWords, so it is never localized.
 		default:
 			str = "Kill X enemies";
-			if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[0]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]){
+			if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[0]&&(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]||GameStats.GetAchieveKillButton()<1)){
 				if(GameStats.GetAchieveKillButton()==0){
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
 				}else{
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}
-			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]){
+			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]||GameStats.GetAchieveKillButton()<2)){
 				if(GameStats.GetAchieveKillButton()<2){
 					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}else{

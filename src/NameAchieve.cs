@@ -25,17 +25,18 @@ public class NameAchieve : MonoBehaviour {
 	void Call ()
 	{
 		// With the count in tier n (Count[n] <= count < Count[n+1]), Name[n] shows while the
-		// claimed-button value is at most n, otherwise Name[n+1]; under Count[0] gives Name[0].
+		// claimed-button value is n, otherwise Name[n+1]; a lower tier passed unclaimed shows first,
+		// as AchieveButton pays it first; under Count[0] gives Name[0].
 		switch (Achive)
 		{
 		case Achievements.KillNEnemies:
-			if (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [0] || (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [1] && GameStats.GetAchieveKillButton () == 0))
+			if (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [0] || GameStats.GetAchieveKillButton () == 0)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.KillNEnemiesName[0];
 				
 			}
-			else if (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [1] || (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [2] && GameStats.GetAchieveKillButton () < 2))
+			else if (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [1] || GameStats.GetAchieveKillButton () < 2)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.KillNEnemiesName[1];
@@ -49,13 +50,13 @@ public class NameAchieve : MonoBehaviour {
 			}
 			break;
 		case Achievements.DestroyNBuildings:
-			if (GameStats.GetAchieveDestroy () < AchieveInformation.DestroyNBuildingsCount [0] || (GameStats.GetAchieveDestroy () < AchieveInformation.DestroyNBuildingsCount [1] && GameStats.GetAchieveDestroyButton () == 0))
+			if (GameStats.GetAchieveDestroy () < AchieveInformation.DestroyNBuildingsCount [0] || GameStats.GetAchieveDestroyButton () == 0)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.DestroyNBuildingsName[0];
 				
 			}
-			else if (GameStats.GetAchieveDestroy () < AchieveInformation.DestroyNBuildingsCount [1] || (GameStats.GetAchieveDestroy () < AchieveInformation.DestroyNBuildingsCount [2] && GameStats.GetAchieveDestroyButton () < 2))
+			else if (GameStats.GetAchieveDestroy () < AchieveInformation.DestroyNBuildingsCount [1] || GameStats.GetAchieveDestroyButton () < 2)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.DestroyNBuildingsName[1];
@@ -69,13 +70,13 @@ public class NameAchieve : MonoBehaviour {
 			}
 			break;
 		case Achievements.CastNSpells:
-			if (GameStats.GetAchieveSpells () < AchieveInformation.CastNSpellsCount [0] || (GameStats.GetAchieveSpells () < AchieveInformation.CastNSpellsCount [1] && GameStats.GetAchieveSpellsButton () == 0))
+			if (GameStats.GetAchieveSpells () < AchieveInformation.CastNSpellsCount [0] || GameStats.GetAchieveSpellsButton () == 0)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.CastNSpellsName[0];
 				
 			}
-			else if (GameStats.GetAchieveSpells () < AchieveInformation.CastNSpellsCount [1] || (GameStats.GetAchieveSpells () < AchieveInformation.CastNSpellsCount [2] && GameStats.GetAchieveSpellsButton () < 2))
+			else if (GameStats.GetAchieveSpells () < AchieveInformation.CastNSpellsCount [1] || GameStats.GetAchieveSpellsButton () < 2)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.CastNSpellsName[1];
@@ -89,13 +90,13 @@ public class NameAchieve : MonoBehaviour {
 			}
 			break;
 		case Achievements.SummonNCreatures:
-			if (GameStats.GetAchieveSummon () < AchieveInformation.SummonNCreaturesCount [0] || (GameStats.GetAchieveSummon () < AchieveInformation.SummonNCreaturesCount [1] && GameStats.GetAchieveSummonButton () == 0))
+			if (GameStats.GetAchieveSummon () < AchieveInformation.SummonNCreaturesCount [0] || GameStats.GetAchieveSummonButton () == 0)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.SummonNCreaturesName[0];
 				
 			}
-			else if (GameStats.GetAchieveSummon () < AchieveInformation.SummonNCreaturesCount [1] || (GameStats.GetAchieveSummon () < AchieveInformation.SummonNCreaturesCount [2] && GameStats.GetAchieveSummonButton () < 2))
+			else if (GameStats.GetAchieveSummon () < AchieveInformation.SummonNCreaturesCount [1] || GameStats.GetAchieveSummonButton () < 2)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.SummonNCreaturesName[1];
@@ -109,13 +110,13 @@ public class NameAchieve : MonoBehaviour {
 			}
 			break;
 		case Achievements.EarnNSilver:
-			if (GameStats.GetAchieveSilver () < AchieveInformation.EarnNSilverCount [0] || (GameStats.GetAchieveSilver () < AchieveInformation.EarnNSilverCount [1] && GameStats.GetAchieveSilverButton () == 0))
+			if (GameStats.GetAchieveSilver () < AchieveInformation.EarnNSilverCount [0] || GameStats.GetAchieveSilverButton () == 0)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.EarnNSilverName[0];
 				
 			}
-			else if (GameStats.GetAchieveSilver () < AchieveInformation.EarnNSilverCount [1] || (GameStats.GetAchieveSilver () < AchieveInformation.EarnNSilverCount [2] && GameStats.GetAchieveSilverButton () < 2))
+			else if (GameStats.GetAchieveSilver () < AchieveInformation.EarnNSilverCount [1] || GameStats.GetAchieveSilverButton () < 2)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.EarnNSilverName[1];
@@ -129,13 +130,13 @@ public class NameAchieve : MonoBehaviour {
 			}
 			break;
 		case Achievements.EarnNGold:
-			if (GameStats.GetAchieveGold () < AchieveInformation.EarnNGoldCount [0] || (GameStats.GetAchieveGold () < AchieveInformation.EarnNGoldCount [1] && GameStats.GetAchieveGoldButton () == 0))
+			if (GameStats.GetAchieveGold () < AchieveInformation.EarnNGoldCount [0] || GameStats.GetAchieveGoldButton () == 0)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.EarnNGoldName[0];
 				
 			}
-			else if (GameStats.GetAchieveGold () < AchieveInformation.EarnNGoldCount [1] || (GameStats.GetAchieveGold () < AchieveInformation.EarnNGoldCount [2] && GameStats.GetAchieveGoldButton () < 2))
+			else if (GameStats.GetAchieveGold () < AchieveInformation.EarnNGoldCount [1] || GameStats.GetAchieveGoldButton () < 2)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.EarnNGoldName[1];
@@ -149,13 +150,13 @@ public class NameAchieve : MonoBehaviour {
 			}
 			break;
 		case Achievements.WinNTimesWithoutASingleLose:
-			if (GameStats.GetAchieveOnlyWin () < AchieveInformation.WinNTimesWithoutASingleLoseCount [0] || (GameStats.GetAchieveOnlyWin () < AchieveInformation.WinNTimesWithoutASingleLoseCount [1] && GameStats.GetAchieveOnlyWinButton () == 0))
+			if (GameStats.GetAchieveOnlyWin () < AchieveInformation.WinNTimesWithoutASingleLoseCount [0] || GameStats.GetAchieveOnlyWinButton () == 0)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.WinNTimesWithoutASingleLoseName[0];
 				
 			}
-			else if (GameStats.GetAchieveOnlyWin () < AchieveInformation.WinNTimesWithoutASingleLoseCount [1] || (GameStats.GetAchieveOnlyWin () < AchieveInformation.WinNTimesWithoutASingleLoseCount [2] && GameStats.GetAchieveOnlyWinButton () < 2))
+			else if (GameStats.GetAchieveOnlyWin () < AchieveInformation.WinNTimesWithoutASingleLoseCount [1] || GameStats.GetAchieveOnlyWinButton () < 2)
 			{
 
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.WinNTimesWithoutASingleLoseName[1];
@@ -170,13 +171,13 @@ public class NameAchieve : MonoBehaviour {
 			break;
 		// Any other achievement kind falls back to the kill name set.
 		default:
-			if (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [0] || (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [1] && GameStats.GetAchieveKillButton () == 0))
+			if (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [0] || GameStats.GetAchieveKillButton () == 0)
 			{
 				
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.KillNEnemiesName[0];
 				
 			}
-			else if (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [1] || (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [2] && GameStats.GetAchieveKillButton () < 2))
+			else if (GameStats.GetAchieveKill () < AchieveInformation.KillNEnemiesCount [1] || GameStats.GetAchieveKillButton () < 2)
 			{
 				
 				gameObject.GetComponent<UILabel> ().text = AchieveInformation.KillNEnemiesName[1];

@@ -61,9 +61,14 @@ namespace Game.Tests
         public void ACounterPastTwoTiersPaysEachTierInTurn()
         {
             Session.Open("MainMenu", "{\"Gold\":50,\"ProgressKill\":3000}");
+            Assert.Equal("Growing Menace", Session.Label("Achievements/Grid/KillNEnemies/Name"));
+            Assert.Equal("Kill 100 enemies", Session.Label("Achievements/Grid/KillNEnemies/Discription"));
+            Assert.Equal("10", Session.Label("Achievements/Grid/KillNEnemies/Gold"));
             Session.Run("click Achievements/Grid/KillNEnemies/Get");
             Assert.Equal(60f, GameStats.GetGold());
             Assert.Equal(1, GameStats.GetAchieveKillButton());
+            Assert.Equal("Kill 2500 enemies", Session.Label("Achievements/Grid/KillNEnemies/Discription"));
+            Assert.Equal("100", Session.Label("Achievements/Grid/KillNEnemies/Gold"));
             Assert.True(Claimable("KillNEnemies"));
             Session.Run("click Achievements/Grid/KillNEnemies/Get");
             Assert.Equal(160f, GameStats.GetGold());
