@@ -26,8 +26,8 @@ public class BotInformationParser : MonoBehaviour
     #region All informations
 
     /// <summary>
-    /// These dictionaries are static and use Add, so a second parse in the same session throws on
-    /// the first repeated key.
+    /// These dictionaries are static and are set by key, so a second parse in the same session
+    /// overwrites the earlier values.
     /// </summary>
     public static Dictionary<string, string> NickName = new Dictionary<string, string> { };
     public static Dictionary<string, int> Level = new Dictionary<string, int> { };
@@ -105,7 +105,7 @@ public class BotInformationParser : MonoBehaviour
     {
         for (int i = 0; i < inform.keys.Count; i++)
         {
-            NickName.Add(inform.keys[i], inform.GetField(inform.keys[i]).list[0].str);
+            NickName[inform.keys[i]] = inform.GetField(inform.keys[i]).list[0].str;
         }
     }
 
@@ -113,7 +113,7 @@ public class BotInformationParser : MonoBehaviour
     {
         for (int i = 0; i < inform.keys.Count; i++)
         {
-            Level.Add(inform.keys[i], int.Parse(inform.GetField(inform.keys[i]).list[1].str));
+            Level[inform.keys[i]] = int.Parse(inform.GetField(inform.keys[i]).list[1].str);
         }
     }
 
@@ -121,7 +121,7 @@ public class BotInformationParser : MonoBehaviour
     {
         for (int i = 0; i < inform.keys.Count; i++)
         {
-            Rating.Add(inform.keys[i], int.Parse(inform.GetField(inform.keys[i]).list[2].str));
+            Rating[inform.keys[i]] = int.Parse(inform.GetField(inform.keys[i]).list[2].str);
         }
     }
 
@@ -129,7 +129,7 @@ public class BotInformationParser : MonoBehaviour
     {
         for (int i = 0; i < inform.keys.Count; i++)
         {
-            Sex.Add(inform.keys[i], inform.GetField(inform.keys[i]).list[3].str);
+            Sex[inform.keys[i]] = inform.GetField(inform.keys[i]).list[3].str;
         }
     }
 
@@ -137,7 +137,7 @@ public class BotInformationParser : MonoBehaviour
     {
         for (int i = 0; i < inform.keys.Count; i++)
         {
-            Side.Add(inform.keys[i], inform.GetField(inform.keys[i]).list[4].str);
+            Side[inform.keys[i]] = inform.GetField(inform.keys[i]).list[4].str;
         }
     }
 
@@ -150,13 +150,13 @@ public class BotInformationParser : MonoBehaviour
         {
             for (int j = 5; j < 24; j++)
             {
-                if (SpellKeys.ContainsKey(inform.keys[i]))
+                if (j > 5)
                 {
                     SpellKeys[inform.keys[i]].Add(int.Parse(inform.GetField(inform.keys[i]).list[j].str));
                 }
                 else
                 {
-                    SpellKeys.Add(inform.keys[i], new List<int> { int.Parse(inform.GetField(inform.keys[i]).list[j].str) });
+                    SpellKeys[inform.keys[i]] = new List<int> { int.Parse(inform.GetField(inform.keys[i]).list[j].str) };
                 }
             }
         }
@@ -166,7 +166,7 @@ public class BotInformationParser : MonoBehaviour
     {
         for (int i = 0; i < inform.keys.Count; i++)
         {
-            Frequency.Add(inform.keys[i], float.Parse(inform.GetField(inform.keys[i]).list[24].str));
+            Frequency[inform.keys[i]] = float.Parse(inform.GetField(inform.keys[i]).list[24].str, System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 

@@ -13,8 +13,10 @@ public class CardsDictinary : MonoBehaviour
 	// Use this for initialization
     void Start()
     {
-        // Add throws on a name that is already present, so a second instance's Start would throw
-        // here.
+        // Add throws on a name that is already present, so the tables are emptied first for a
+        // second instance's Start.
+        Name.Clear();
+        Discription.Clear();
         AddName();
         AddDiscription();
         DontDestroyOnLoad(gameObject);

@@ -52,12 +52,12 @@ public class ParametrsParser : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every value must be a numeric string, or int.Parse throws. Dictionary.Add throws on a key
-	/// already present, so a second parse in the same session fails.
+	/// Every value must be a numeric string, or int.Parse throws. Values are set by key, so a
+	/// second parse in the same session overwrites the earlier ones.
 	/// </summary>
 	private void ParseParametrs(){
 		for (int I = 0; I < inform.keys.Count; I++) {
-			Parametrs.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).str));
+			Parametrs[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).str);
 		}
 	}
 

@@ -72,52 +72,52 @@ public class SpellParser : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The static dictionaries are never cleared and Add throws on a duplicate key, so a second
-	/// SpellParser in the same session fails on the first spell.
+	/// The static dictionaries are never cleared but are set by key, so a second SpellParser in the
+	/// same session overwrites the earlier values.
 	/// </summary>
 	private void ParseMana() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			Mana.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("Mana").str));
+			Mana[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("Mana").str);
 		}
 	}
 	private void ParseRange() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			Range.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("Range").str));
+			Range[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("Range").str);
 		}
 	}
 	private void ParseHP() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			HP.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("HP").str));
+			HP[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("HP").str);
 		}
 	}
 	private void ParseDamage() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			Damage.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("Damage").str));
+			Damage[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("Damage").str);
 		}
 	}
 	private void ParseHeal() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			Heal.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("Heal").str));
+			Heal[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("Heal").str);
 		}
 	}
 	private void ParsePeriodicDamage() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			PeriodicDamage.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("Periodic Damage").str));
+			PeriodicDamage[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("Periodic Damage").str);
 		}
 	}
 	private void ParsePeriodicHeal() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			PeriodicHeal.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("Periodic Heal").str));
+			PeriodicHeal[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("Periodic Heal").str);
 		}
 	}
 	private void ParseBaseLevel() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			BaseLevel.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("BaseLevel").str));
+			BaseLevel[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("BaseLevel").str);
 		}
 	}
 	private void ParseBaseCurrentCards() {
 		for (int I = 0; I < inform.keys.Count; I++) {
-			BaseCurrentCards.Add(inform.keys[I],int.Parse(inform.GetField(inform.keys[I]).GetField("BaseCurrentCards").str));
+			BaseCurrentCards[inform.keys[I]] = int.Parse(inform.GetField(inform.keys[I]).GetField("BaseCurrentCards").str);
 		}
 	}
 	

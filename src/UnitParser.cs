@@ -16,8 +16,8 @@ public class UnitParser : MonoBehaviour
 	public const string JsonLink = "Units";
 
 	/// <summary>
-	/// These are static, so they outlive scenes. Dictionary.Add throws on a repeated key, so each
-	/// table may be filled only once per process.
+	/// These are static, so they outlive scenes. Each value is set by key, so a table filled again
+	/// in the same process takes the new values.
 	/// </summary>
 	public static Dictionary<string,int> HP =  new Dictionary<string, int> ();
 	public static Dictionary<string,int> Damage =  new Dictionary<string, int> ();
@@ -76,43 +76,43 @@ public class UnitParser : MonoBehaviour
 	{
 		for (int i = 0; i<inform.keys.Count; i++) {
 			// Values are read through .str, so the JSON holds numbers as strings.
-			HP.Add(inform.keys[i],int.Parse(inform.GetField(inform.keys[i]).GetField("HP").str));
+			HP[inform.keys[i]] = int.Parse(inform.GetField(inform.keys[i]).GetField("HP").str);
 		}
 	}
 	void ParseDamage()
 	{
 		for (int i = 0; i<inform.keys.Count; i++) {
-			Damage.Add(inform.keys[i],int.Parse(inform.GetField(inform.keys[i]).GetField("Damage").str));
+			Damage[inform.keys[i]] = int.Parse(inform.GetField(inform.keys[i]).GetField("Damage").str);
 		}
 	}
 	void ParseHeal()
 	{
 		for (int i = 0; i<inform.keys.Count; i++) {
-			Heal.Add(inform.keys[i],int.Parse(inform.GetField(inform.keys[i]).GetField("Heal").str));
+			Heal[inform.keys[i]] = int.Parse(inform.GetField(inform.keys[i]).GetField("Heal").str);
 		}
 	}
 	void ParsePeriodicDamage()
 	{
 		for (int i = 0; i<inform.keys.Count; i++) {
-			PeriodicDamage.Add(inform.keys[i],int.Parse(inform.GetField(inform.keys[i]).GetField("Periodic Damage").str));
+			PeriodicDamage[inform.keys[i]] = int.Parse(inform.GetField(inform.keys[i]).GetField("Periodic Damage").str);
 		}
 	}
 	void ParsePeriodicHeal()
 	{
 		for (int i = 0; i<inform.keys.Count; i++) {
-			PeriodicHeal.Add(inform.keys[i],int.Parse(inform.GetField(inform.keys[i]).GetField("Periodic Heal").str));
+			PeriodicHeal[inform.keys[i]] = int.Parse(inform.GetField(inform.keys[i]).GetField("Periodic Heal").str);
 		}
 	}
 	void ParseCallRate()
 	{
 		for (int i = 0; i<inform.keys.Count; i++) {
-			CallRate.Add(inform.keys[i],int.Parse(inform.GetField(inform.keys[i]).GetField("Call Rate").str));
+			CallRate[inform.keys[i]] = int.Parse(inform.GetField(inform.keys[i]).GetField("Call Rate").str);
 		}
 	}
 	void ParseReloadAttack()
 	{
 		for (int i = 0; i<inform.keys.Count; i++) {
-			ReloadAttack.Add(inform.keys[i],float.Parse(inform.GetField(inform.keys[i]).GetField("Reload Attack").str));
+			ReloadAttack[inform.keys[i]] = float.Parse(inform.GetField(inform.keys[i]).GetField("Reload Attack").str, System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 	IEnumerator URL ()

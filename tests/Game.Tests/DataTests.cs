@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +35,49 @@ namespace Game.Tests
             Assert.DoesNotContain("error", output);
             Assert.Contains("Mana \"3\"", output);
             Assert.DoesNotContain("Spells =", output);
+        }
+
+        // Loads the first scene once more in this process and lets it run; then ends the kept objects
+        // (the store, the banner) that it made anew, so that the tests after this one find each once.
+        static void StartAgain()
+        {
+            GameObject[] kept = Engine.Objects.Where(g => g.transform.parent == null).ToArray();
+            Session.Scene("Start");
+            Engine.Wait(2.5f);
+            foreach (GameObject g in kept.Where(k => k && Engine.Objects.Any(n => n != k && n.transform.parent == null && n.name == k.name)).ToArray()) Object.Destroy(g);
+            Engine.Frame();
+        }
+
+        [Fact]
+        public void LoadingTheFirstSceneAgainReadsAndCachesTheDataOnceMore()
+        {
+            Session.Boot();
+            BotInformationParser.NewParser = false;
+            StartAgain();
+            Assert.True(BotInformationParser.NewParser);
+            Assert.Equal(19, BotInformationParser.SpellKeys["1"].Count);
+            Assert.StartsWith("{", PlayerPrefs.GetString("Spells"));
+            Assert.StartsWith("{", PlayerPrefs.GetString("Units"));
+            Assert.StartsWith("{", PlayerPrefs.GetString("BotInformation"));
+            Assert.StartsWith("{", PlayerPrefs.GetString("Parametrs"));
+        }
+
+        [Fact]
+        public void WithACommaForTheDecimalPointTheFractionsReadTheSame()
+        {
+            Session.Boot();
+            CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            try
+            {
+                CultureInfo.CurrentCulture = comma;
+                StartAgain();
+            }
+            finally { CultureInfo.CurrentCulture = before; }
+            Assert.Equal(1.5f, UnitParser.ReloadAttack["Zombie"]);
+            Assert.Equal(0.3f, BotInformationParser.Frequency["1"]);
         }
 
         [Fact]
