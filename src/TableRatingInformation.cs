@@ -25,10 +25,13 @@ public class TableRatingInformation : MonoBehaviour {
 	void Start () {
 		if(TopPlayers){
 			// The first fill uses the player's league. Later fills come from the league event
-			// subscribed below.
+			// subscribed in OnEnable.
 			delay(MyLeague);
 		}
-		// Unsubscribed in OnDisable so that a disabled screen no longer reacts to league changes.
+	}
+	
+	// Unsubscribed in OnDisable so that a disabled screen no longer reacts to league changes.
+	void OnEnable(){
 		MenuAgregator.CallLeagueEvent+=delay;
 	}
 	

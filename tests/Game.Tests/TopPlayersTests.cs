@@ -62,6 +62,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheTableFollowsTheLeaguesAgainOnceItIsShownAgain()
+        {
+            NameAndLoad();
+            Engine.Wait(0.3f);
+            Session.Scene("MainMenu");
+            Engine.Frame();
+            GameObject table = Session.Find("TopPlayers/Table");
+            table.SetActive(false);
+            table.SetActive(true);
+            Session.Run("click TopPlayers/Leagues/Stone");
+            Assert.Equal(TopPlayersStats.GetName(8), Session.Label("TopPlayers/Table/Row0/Name"));
+        }
+
+        [Fact]
         public void ALeagueAboveStoneShowsEightRowsAndTheOpponentFoughtIsOneOfThem()
         {
             NameAndLoad("{\"Rating\":2000}");
