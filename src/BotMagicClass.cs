@@ -153,11 +153,11 @@ public class BotMagicClass : MonoBehaviour {
 	
 	/// <summary>
 	/// Waits for the rune before summoning. If the rune is destroyed meanwhile, CreateCharacter
-	/// sees a null target and spawns nothing.
+	/// sees a null target and spawns nothing; if the battle ends meanwhile, nothing is summoned.
 	/// </summary>
 	IEnumerator Delay(int Num, Transform target , int Count){
 		yield return new WaitForSeconds(2.5f);
-		this.CreateCharacter(Num, target , Count);
+		if (!WinClass.end) this.CreateCharacter(Num, target , Count);
 	}
 	
 	/// <summary>
