@@ -945,7 +945,7 @@ public class TopPlayerClass : MonoBehaviour
            
         }
 
-        // The range is sent as two form fields. The shown code alone can't tell whether the server
+        // The range is sent as two form fields. The client code alone can't tell whether the server
         // treats EndRating as inclusive.
         form.AddField("StartRating", StartRating);
         form.AddField("EndRating", EndRating);
