@@ -48,42 +48,42 @@ public class TopPlayerClass : MonoBehaviour
 
 
     /// <summary>
-    /// Place maps and key lists for league 0: numbers maps a list position to the player key, list
-    /// holds the top keys followed by the main keys, list11 holds the sorted top keys and list12
+    /// Place maps and key lists for league 0: places maps a list position to the player key, list
+    /// holds the top keys followed by the main keys, topKeys holds the sorted top keys and mainKeys
     /// the sorted main keys. Leagues 1 to 5 use the sets with suffixes 2 to 6 in the same way.
     /// </summary>
-    public static Dictionary<int,string> numbers = new Dictionary<int, string>();
+    public static Dictionary<int,string> places = new Dictionary<int, string>();
     public static List<string> list = new List<string>();
-    public static List<string> list11 = new List<string>();
-    public static List<string> list12 = new List<string>();
+    public static List<string> topKeys = new List<string>();
+    public static List<string> mainKeys = new List<string>();
 
 
-    public static Dictionary<int,string> numbers2 = new Dictionary<int, string>();
+    public static Dictionary<int,string> places2 = new Dictionary<int, string>();
     public static List<string> list2 = new List<string>();
-    public static List<string> list21 = new List<string>();
-    public static List<string> list22 = new List<string>();
+    public static List<string> topKeys2 = new List<string>();
+    public static List<string> mainKeys2 = new List<string>();
 
 
-    public static Dictionary<int, string> numbers3 = new Dictionary<int, string>();
+    public static Dictionary<int, string> places3 = new Dictionary<int, string>();
     public static List<string> list3 = new List<string>();
-    public static List<string> list31 = new List<string>();
-    public static List<string> list32 = new List<string>();
+    public static List<string> topKeys3 = new List<string>();
+    public static List<string> mainKeys3 = new List<string>();
 
 
-    public static Dictionary<int, string> numbers4 = new Dictionary<int, string>();
+    public static Dictionary<int, string> places4 = new Dictionary<int, string>();
     public static List<string> list4 = new List<string>();
-    public static List<string> list41 = new List<string>();
-    public static List<string> list42 = new List<string>();
+    public static List<string> topKeys4 = new List<string>();
+    public static List<string> mainKeys4 = new List<string>();
 
-    public static Dictionary<int, string> numbers5 = new Dictionary<int, string>();
+    public static Dictionary<int, string> places5 = new Dictionary<int, string>();
     public static List<string> list5 = new List<string>();
-    public static List<string> list51 = new List<string>();
-    public static List<string> list52 = new List<string>();
+    public static List<string> topKeys5 = new List<string>();
+    public static List<string> mainKeys5 = new List<string>();
 
-    public static Dictionary<int, string> numbers6 = new Dictionary<int, string>();
+    public static Dictionary<int, string> places6 = new Dictionary<int, string>();
     public static List<string> list6 = new List<string>();
-    public static List<string> list61 = new List<string>();
-    public static List<string> list62 = new List<string>();
+    public static List<string> topKeys6 = new List<string>();
+    public static List<string> mainKeys6 = new List<string>();
 
     /// <summary>
     /// Becomes true only after all six leagues have been fetched. Until then LoadingEn keeps the
@@ -160,41 +160,41 @@ public class TopPlayerClass : MonoBehaviour
             WebUtils.JSONObject top = new WebUtils.JSONObject(inform.GetField("top").ToString());
             WebUtils.JSONObject main = new WebUtils.JSONObject(inform.GetField("main").ToString());
 
-            // All four containers are cleared first because numbers.Add throws on a key that
+            // All four containers are cleared first because places.Add throws on a key that
             // already exists. Without the clear, running a second time would fail.
             list.Clear();
-            list11.Clear();
-            list12.Clear();
-            numbers.Clear();
+            topKeys.Clear();
+            mainKeys.Clear();
+            places.Clear();
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list11.Add(top.keys[i]);
+                topKeys.Add(top.keys[i]);
             }
             // Each group is sorted on its own, and the groups are never mixed. Top entries
             // therefore always come before main entries, even if a main key has a lower number.
-            Sort(list11);
+            Sort(topKeys);
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list12.Add(main.keys[i]);
+                mainKeys.Add(main.keys[i]);
             }
-            Sort(list12);
+            Sort(mainKeys);
 
             // These copies go by keys.Count, while the loops that save entries go by Count. Both
             // are the number of fields in a well-formed object, so list[i] matches the entry being
             // written.
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list.Add(list11[i]);
+                list.Add(topKeys[i]);
             }
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list.Add(list12[i]);
+                list.Add(mainKeys[i]);
             }
             // Maps each position in the combined order to its key. That key string is what gets
             // stored as the player's place.
             for (int i = 0; i < list.Count; ++i)
             {
-                numbers.Add(i, list[i]);
+                places.Add(i, list[i]);
             }
             // Index i here is both the position in the sorted top list and the slot offset, so
             // slot order follows the numeric key order.
@@ -221,7 +221,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetReloadMana(i + League * 8, top.GetField(list[i]).GetField("Reload Mana").n);
                 // Stores the key string itself as the place, not i + 1, so the place shown is
                 // whatever number the server used as the key.
-                TopPlayersStats.SetPlace(i + League * 8, numbers[i]);
+                TopPlayersStats.SetPlace(i + League * 8, places[i]);
 
                 // Spell levels may come as JSON strings or as numbers. Both are turned into an
                 // int, and a string that isn't a whole number makes Int32.Parse throw.
@@ -261,7 +261,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + top.Count + League * 8, main.GetField(list[i + top.Count]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + top.Count + League * 8, main.GetField(list[i + top.Count]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + top.Count + League * 8, main.GetField(list[i + top.Count]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + top.Count + League * 8, numbers[i + top.Count]);
+                TopPlayersStats.SetPlace(i + top.Count + League * 8, places[i + top.Count]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(main.GetField(list[i + top.Count]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -289,31 +289,31 @@ public class TopPlayerClass : MonoBehaviour
             WebUtils.JSONObject main = new WebUtils.JSONObject(inform.GetField("main").ToString());
 
             list2.Clear();
-            list21.Clear();
-            list22.Clear();
-            numbers2.Clear();
+            topKeys2.Clear();
+            mainKeys2.Clear();
+            places2.Clear();
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list21.Add(top.keys[i]);
+                topKeys2.Add(top.keys[i]);
             }
-            Sort(list21);
+            Sort(topKeys2);
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list22.Add(main.keys[i]);
+                mainKeys2.Add(main.keys[i]);
             }
-            Sort(list22);
+            Sort(mainKeys2);
 
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list2.Add(list21[i]);
+                list2.Add(topKeys2[i]);
             }
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list2.Add(list22[i]);
+                list2.Add(mainKeys2[i]);
             }
             for (int i = 0; i < list2.Count; ++i)
             {
-                numbers2.Add(i, list2[i]);
+                places2.Add(i, list2[i]);
             }
 
             for (int i = 0; i < top.Count; ++i)
@@ -332,7 +332,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + League * 8, top.GetField(list2[i]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + League * 8, top.GetField(list2[i]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + League * 8, top.GetField(list2[i]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + League * 8, numbers2[i]);
+                TopPlayersStats.SetPlace(i + League * 8, places2[i]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(top.GetField(list2[i]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -367,7 +367,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + top.Count + League * 8, main.GetField(list2[i + top.Count]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + top.Count + League * 8, main.GetField(list2[i + top.Count]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + top.Count + League * 8, main.GetField(list2[i + top.Count]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + top.Count + League * 8, numbers2[i + top.Count]);
+                TopPlayersStats.SetPlace(i + top.Count + League * 8, places2[i + top.Count]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(main.GetField(list2[i + top.Count]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -394,31 +394,31 @@ public class TopPlayerClass : MonoBehaviour
             WebUtils.JSONObject main = new WebUtils.JSONObject(inform.GetField("main").ToString());
 
             list3.Clear();
-            list31.Clear();
-            list32.Clear();
-            numbers3.Clear();
+            topKeys3.Clear();
+            mainKeys3.Clear();
+            places3.Clear();
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list31.Add(top.keys[i]);
+                topKeys3.Add(top.keys[i]);
             }
-            Sort(list31);
+            Sort(topKeys3);
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list32.Add(main.keys[i]);
+                mainKeys3.Add(main.keys[i]);
             }
-            Sort(list32);
+            Sort(mainKeys3);
 
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list3.Add(list31[i]);
+                list3.Add(topKeys3[i]);
             }
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list3.Add(list32[i]);
+                list3.Add(mainKeys3[i]);
             }
             for (int i = 0; i < list3.Count; ++i)
             {
-                numbers3.Add(i, list3[i]);
+                places3.Add(i, list3[i]);
             }
 
             for (int i = 0; i < top.Count; ++i)
@@ -437,7 +437,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + League * 8, top.GetField(list3[i]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + League * 8, top.GetField(list3[i]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + League * 8, top.GetField(list3[i]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + League * 8, numbers3[i]);
+                TopPlayersStats.SetPlace(i + League * 8, places3[i]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(top.GetField(list3[i]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -473,7 +473,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + top.Count + League * 8, main.GetField(list3[i + top.Count]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + top.Count + League * 8, main.GetField(list3[i + top.Count]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + top.Count + League * 8, main.GetField(list3[i + top.Count]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + top.Count + League * 8, numbers3[i + top.Count]);
+                TopPlayersStats.SetPlace(i + top.Count + League * 8, places3[i + top.Count]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(main.GetField(list3[i + top.Count]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -501,31 +501,31 @@ public class TopPlayerClass : MonoBehaviour
             WebUtils.JSONObject main = new WebUtils.JSONObject(inform.GetField("main").ToString());
 
             list4.Clear();
-            list41.Clear();
-            list42.Clear();
-            numbers4.Clear();
+            topKeys4.Clear();
+            mainKeys4.Clear();
+            places4.Clear();
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list41.Add(top.keys[i]);
+                topKeys4.Add(top.keys[i]);
             }
-            Sort(list41);
+            Sort(topKeys4);
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list42.Add(main.keys[i]);
+                mainKeys4.Add(main.keys[i]);
             }
-            Sort(list42);
+            Sort(mainKeys4);
 
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list4.Add(list41[i]);
+                list4.Add(topKeys4[i]);
             }
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list4.Add(list42[i]);
+                list4.Add(mainKeys4[i]);
             }
             for (int i = 0; i < list4.Count; ++i)
             {
-                numbers4.Add(i, list4[i]);
+                places4.Add(i, list4[i]);
             }
 
             for (int i = 0; i < top.Count; ++i)
@@ -544,7 +544,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + League * 8, top.GetField(list4[i]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + League * 8, top.GetField(list4[i]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + League * 8, top.GetField(list4[i]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + League * 8, numbers4[i]);
+                TopPlayersStats.SetPlace(i + League * 8, places4[i]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(top.GetField(list4[i]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -580,7 +580,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + top.Count + League * 8, main.GetField(list4[i + top.Count]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + top.Count + League * 8, main.GetField(list4[i + top.Count]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + top.Count + League * 8, main.GetField(list4[i + top.Count]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + top.Count + League * 8, numbers4[i + top.Count]);
+                TopPlayersStats.SetPlace(i + top.Count + League * 8, places4[i + top.Count]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(main.GetField(list4[i + top.Count]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -608,31 +608,31 @@ public class TopPlayerClass : MonoBehaviour
             WebUtils.JSONObject main = new WebUtils.JSONObject(inform.GetField("main").ToString());
 
             list5.Clear();
-            list51.Clear();
-            list52.Clear();
-            numbers5.Clear();
+            topKeys5.Clear();
+            mainKeys5.Clear();
+            places5.Clear();
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list51.Add(top.keys[i]);
+                topKeys5.Add(top.keys[i]);
             }
-            Sort(list51);
+            Sort(topKeys5);
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list52.Add(main.keys[i]);
+                mainKeys5.Add(main.keys[i]);
             }
-            Sort(list52);
+            Sort(mainKeys5);
 
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list5.Add(list51[i]);
+                list5.Add(topKeys5[i]);
             }
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list5.Add(list52[i]);
+                list5.Add(mainKeys5[i]);
             }
             for (int i = 0; i < list5.Count; ++i)
             {
-                numbers5.Add(i, list5[i]);
+                places5.Add(i, list5[i]);
             }
 
             for (int i = 0; i < top.Count; ++i)
@@ -651,7 +651,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + League * 8, top.GetField(list5[i]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + League * 8, top.GetField(list5[i]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + League * 8, top.GetField(list5[i]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + League * 8, numbers5[i]);
+                TopPlayersStats.SetPlace(i + League * 8, places5[i]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(top.GetField(list5[i]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -687,7 +687,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + top.Count + League * 8, main.GetField(list5[i + top.Count]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + top.Count + League * 8, main.GetField(list5[i + top.Count]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + top.Count + League * 8, main.GetField(list5[i + top.Count]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + top.Count + League * 8, numbers5[i + top.Count]);
+                TopPlayersStats.SetPlace(i + top.Count + League * 8, places5[i + top.Count]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(main.GetField(list5[i + top.Count]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -715,31 +715,31 @@ public class TopPlayerClass : MonoBehaviour
             WebUtils.JSONObject main = new WebUtils.JSONObject(inform.GetField("main").ToString());
 
             list6.Clear();
-            list61.Clear();
-            list62.Clear();
-            numbers6.Clear();
+            topKeys6.Clear();
+            mainKeys6.Clear();
+            places6.Clear();
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list61.Add(top.keys[i]);
+                topKeys6.Add(top.keys[i]);
             }
-            Sort(list61);
+            Sort(topKeys6);
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list62.Add(main.keys[i]);
+                mainKeys6.Add(main.keys[i]);
             }
-            Sort(list62);
+            Sort(mainKeys6);
 
             for (int i = 0; i < top.keys.Count; ++i)
             {
-                list6.Add(list61[i]);
+                list6.Add(topKeys6[i]);
             }
             for (int i = 0; i < main.keys.Count; ++i)
             {
-                list6.Add(list62[i]);
+                list6.Add(mainKeys6[i]);
             }
             for (int i = 0; i < list6.Count; ++i)
             {
-                numbers6.Add(i, list6[i]);
+                places6.Add(i, list6[i]);
             }
 
             for (int i = 0; i < top.Count; ++i)
@@ -758,7 +758,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + League * 8, top.GetField(list6[i]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + League * 8, top.GetField(list6[i]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + League * 8, top.GetField(list6[i]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + League * 8, numbers6[i]);
+                TopPlayersStats.SetPlace(i + League * 8, places6[i]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(top.GetField(list6[i]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
@@ -794,7 +794,7 @@ public class TopPlayerClass : MonoBehaviour
                 TopPlayersStats.SetSilver(i + top.Count + League * 8, main.GetField(list6[i + top.Count]).GetField("Silver").n);
                 TopPlayersStats.SetGold(i + top.Count + League * 8, main.GetField(list6[i + top.Count]).GetField("Gold").n);
                 TopPlayersStats.SetReloadMana(i + top.Count + League * 8, main.GetField(list6[i + top.Count]).GetField("Reload Mana").n);
-                TopPlayersStats.SetPlace(i + top.Count + League * 8, numbers6[i + top.Count]);
+                TopPlayersStats.SetPlace(i + top.Count + League * 8, places6[i + top.Count]);
 
                 WebUtils.JSONObject spellLevel = new WebUtils.JSONObject(main.GetField(list6[i + top.Count]).GetField("Spell Level").ToString());
                 for (int j = 0; j < spellLevel.keys.Count; ++j)
