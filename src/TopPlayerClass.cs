@@ -89,7 +89,7 @@ public class TopPlayerClass : MonoBehaviour
     /// Becomes true only after all six leagues have been fetched. Until then LoadingEn keeps the
     /// bar moving.
     /// </summary>
-    private bool loader;
+    private bool loaded;
 
     /// <summary>
     /// Keeps a static handle so other code can call CallStart without a scene lookup.
@@ -873,11 +873,11 @@ public class TopPlayerClass : MonoBehaviour
             yield return StartCoroutine(Form(i));
         }
 	
-		// Runs only after all six requests have finished or timed out. Setting loader lets
+		// Runs only after all six requests have finished or timed out. Setting loaded lets
 		// LoadingEn finish as soon as the bar is at least half full.
 		if(Loading.instance)
 		{
-			loader = true;
+			loaded = true;
 			Loading.instance.Load();
 		}
         // Hands the computed league to the menu only after every league has been saved, so the
@@ -890,13 +890,13 @@ public class TopPlayerClass : MonoBehaviour
 	/// saves the result, skips it on a timeout, or goes back to the main menu on a network error.
 	/// An index outside 0 to 5 would send the rating range left over from the previous call.
 	/// </summary>
-	IEnumerator Form(int num)
+	IEnumerator Form(int league)
     {
         form = new WWWForm();
         float timer = 0;
         bool failed = false;
         form.AddField("UID", GameStats.GetUID());
-        if (num == 0)
+        if (league == 0)
         {
             // Only the first league asks for "bots". Every other league asks for "all".
             form.AddField("players", "bots");    
@@ -907,35 +907,35 @@ public class TopPlayerClass : MonoBehaviour
             
         }
             
-        else if (num == 1)
+        else if (league == 1)
         {
             form.AddField("players", "all");    
             StartRating = 600;
             EndRating = 1500;
           
         }
-        else if (num == 2)
+        else if (league == 2)
         {
             form.AddField("players", "all");    
             StartRating = 1500;
             EndRating = 2500;
            
         }
-        else if (num == 3)
+        else if (league == 3)
         {
             form.AddField("players", "all");    
             StartRating = 2500;
             EndRating = 4000;
           
         }
-        else if (num == 4)
+        else if (league == 4)
         {
             form.AddField("players", "all");    
             StartRating = 4000;
             EndRating = 6000;
             
         }
-        else if (num == 5)
+        else if (league == 5)
         {
             form.AddField("players", "all");    
             StartRating = 6000;
@@ -989,7 +989,7 @@ public class TopPlayerClass : MonoBehaviour
                 // SaveAll must run before the next request replaces inform.
                 text = download.text;
                 inform = new WebUtils.JSONObject(text);
-                SaveAll(num); 
+                SaveAll(league); 
             }
         }
 
@@ -1006,7 +1006,7 @@ public class TopPlayerClass : MonoBehaviour
     {
         // Reads Loading.instance without checking it here, while the step below does check it, so
         // the loop condition expects a Loading instance to exist.
-        while (!loader || Loading.instance.SliderLoaded.value < 0.5f)
+        while (!loaded || Loading.instance.SliderLoaded.value < 0.5f)
         {
            if(Loading.instance)
            {
