@@ -101,8 +101,7 @@ public class TableRatingInformation : MonoBehaviour {
 					if (TopPlayersStats.GetUID(i) == GameStats.GetUID()) {
 						if (i == 3) {
 							// Place 3 fights one of places 4-7.
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
 							// A coin flip picks either place 3 or one of places 5-7.
 							int z = UnityEngine.Random.Range (0, 2);
@@ -137,8 +136,7 @@ public class TableRatingInformation : MonoBehaviour {
 							
 						} else if (i == 7) {
 							// Place 7 fights one of places 3-6.
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 					}
@@ -148,8 +146,7 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+8) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
 							int z = UnityEngine.Random.Range (0, 2);
 							int v;
@@ -180,8 +177,7 @@ public class TableRatingInformation : MonoBehaviour {
 							NumberOfEnemy = x;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Converts the place within the league into an absolute index. For
@@ -194,8 +190,7 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+16) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
 							int z = UnityEngine.Random.Range (0, 2);
 							int v;
@@ -226,8 +221,7 @@ public class TableRatingInformation : MonoBehaviour {
 							NumberOfEnemy = x;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Adds the Bronze offset. Place 4 becomes 20.
@@ -239,8 +233,7 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+24) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
 							int z = UnityEngine.Random.Range (0, 2);
 							int v;
@@ -271,8 +264,7 @@ public class TableRatingInformation : MonoBehaviour {
 							NumberOfEnemy = x;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Adds the Silver offset. Place 3 becomes 27.
@@ -284,8 +276,7 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+32) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
 							int z = UnityEngine.Random.Range (0, 2);
 							int v;
@@ -316,8 +307,7 @@ public class TableRatingInformation : MonoBehaviour {
 							NumberOfEnemy = x;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Adds the Gold offset. Place 7 becomes 39.
@@ -329,8 +319,7 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+40) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
 							int z = UnityEngine.Random.Range (0, 2);
 							int v;
@@ -361,8 +350,7 @@ public class TableRatingInformation : MonoBehaviour {
 							NumberOfEnemy = x;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Adds the Diamond offset. Place 5 becomes 45.
