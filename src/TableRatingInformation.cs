@@ -104,35 +104,35 @@ public class TableRatingInformation : MonoBehaviour {
 							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
 							// A coin flip picks either place 3 or one of places 5-7.
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
 							// A coin flip picks either places 3-4 or places 6-7.
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
 							// A coin flip picks either places 3-5 or place 7.
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
 							// Place 7 fights one of places 3-6.
@@ -148,33 +148,33 @@ public class TableRatingInformation : MonoBehaviour {
 						if (i == 3) {
 							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
 							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
@@ -192,33 +192,33 @@ public class TableRatingInformation : MonoBehaviour {
 						if (i == 3) {
 							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
 							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
@@ -235,33 +235,33 @@ public class TableRatingInformation : MonoBehaviour {
 						if (i == 3) {
 							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
 							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
@@ -278,33 +278,33 @@ public class TableRatingInformation : MonoBehaviour {
 						if (i == 3) {
 							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
 							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
@@ -321,33 +321,33 @@ public class TableRatingInformation : MonoBehaviour {
 						if (i == 3) {
 							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
 							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
