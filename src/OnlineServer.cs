@@ -45,8 +45,7 @@ public class OnlineServer : MonoBehaviour {
 
     public void CreateJson(string text)
     {
-        WebUtils.JSONObject binder = new WebUtils.JSONObject(text, false);
-        accessData(binder);
+        accessData(new WebUtils.JSONObject(text, false));
     }
 
     /// <summary>
@@ -60,9 +59,8 @@ public class OnlineServer : MonoBehaviour {
             case WebUtils.JSONObject.Type.OBJECT:
                 for (int i = 0; i < obj.list.Count; i++)
                 {
-                    string key = (string)obj.keys[i];
-                    WebUtils.JSONObject j = (WebUtils.JSONObject)obj.list[i];
-                    accessData(j);
+                    string key = obj.keys[i];
+                    accessData(obj.list[i]);
                 }
                 break;
             case WebUtils.JSONObject.Type.ARRAY:
