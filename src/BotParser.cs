@@ -21,7 +21,7 @@ public class BotParser : MonoBehaviour
             BotClass bot = new BotClass();
             rand = Random.Range(0, 2);
             rand2 = Random.Range(0, 2);
-            bot = SetEffect(bot, BotInformationParser.NickName[BotInformationParser.inform.keys[i]], BotInformationParser.Level[BotInformationParser.inform.keys[i]], BotInformationParser.Rating[BotInformationParser.inform.keys[i]], BotInformationParser.Sex[BotInformationParser.inform.keys[i]], BotInformationParser.Side[BotInformationParser.inform.keys[i]], BotInformationParser.SpellKeys[BotInformationParser.inform.keys[i]], i + 1, BotInformationParser.Frequency[BotInformationParser.inform.keys[i]]);
+            bot = SetBot(bot, BotInformationParser.NickName[BotInformationParser.inform.keys[i]], BotInformationParser.Level[BotInformationParser.inform.keys[i]], BotInformationParser.Rating[BotInformationParser.inform.keys[i]], BotInformationParser.Sex[BotInformationParser.inform.keys[i]], BotInformationParser.Side[BotInformationParser.inform.keys[i]], BotInformationParser.SpellKeys[BotInformationParser.inform.keys[i]], i + 1, BotInformationParser.Frequency[BotInformationParser.inform.keys[i]]);
             AddBot(bot);
         }
     }
@@ -67,23 +67,23 @@ public class BotParser : MonoBehaviour
         return 50;
     }
 
-    BotClass SetEffect(BotClass effect, string Name, int Level, int Rating, string Sex, string Side, List<int> SpellLevel, int i, float Frequency)
+    BotClass SetBot(BotClass bot, string Name, int Level, int Rating, string Sex, string Side, List<int> SpellLevel, int number, float Frequency)
     {
-        effect.SetName(Name);
-        effect.SetLevel(Level);
-        effect.SetRating(Rating);
-        effect.SetSex(Sex);
-        effect.SetSide(Side);
-        effect.SetNumber(i);
-        effect.SetFrequency(Frequency);
+        bot.SetName(Name);
+        bot.SetLevel(Level);
+        bot.SetRating(Rating);
+        bot.SetSex(Sex);
+        bot.SetSide(Side);
+        bot.SetNumber(number);
+        bot.SetFrequency(Frequency);
         // Copies exactly 19 spell levels, matching the count ParseSpells reads per bot.
         for (int j = 0; j < 19; j++)
         {
-            effect.SetSpell(effect.Spell[j], SpellLevel[j]);
+            bot.SetSpell(bot.Spell[j], SpellLevel[j]);
         }
 
 
-        return effect;
+        return bot;
     }
 
     void AddBot(BotClass Bot)
