@@ -98,14 +98,14 @@ public class GameStats {
     /// </summary>
     public static int GetForce () 
     { 
-        int buf = 0;
+        int force = 0;
         
         for (int i = 0; i < PossibleMagic.Magic.Length; i++)
         {
-            buf += GetSpell_Level (PossibleMagic.Magic [i]);
+            force += GetSpell_Level (PossibleMagic.Magic [i]);
             
         }
-        return buf;
+        return force;
     }
 
     /// <summary>
