@@ -17,10 +17,10 @@ public class OnlineServer : MonoBehaviour {
 
     public void OnInit()
     {
-        StartCoroutine(Start_());
+        StartCoroutine(RequestOnline());
     }
 
-    IEnumerator Start_()
+    IEnumerator RequestOnline()
     {
         form = new WWWForm();
         form.AddField("UID", GameStats.GetUID());
@@ -33,7 +33,7 @@ public class OnlineServer : MonoBehaviour {
             print("Error downloading: " + download.error);
             // Any error starts the request again at once, so the coroutine repeats until a request
             // succeeds.
-            StartCoroutine(Start_());
+            StartCoroutine(RequestOnline());
         } 
         else 
         {
