@@ -17,10 +17,10 @@ public class OnlineServer : MonoBehaviour {
 
     public void OnInit()
     {
-        StartCoroutine(Start_());
+        StartCoroutine(RequestOnline());
     }
 
-    IEnumerator Start_()
+    IEnumerator RequestOnline()
     {
         form = new WWWForm();
         form.AddField("UID", GameStats.GetUID());
@@ -33,7 +33,7 @@ public class OnlineServer : MonoBehaviour {
             print("Error downloading: " + download.error);
             // Any error starts the request again at once, so the coroutine repeats until a request
             // succeeds.
-            StartCoroutine(Start_());
+            StartCoroutine(RequestOnline());
         } 
         else 
         {
@@ -45,8 +45,7 @@ public class OnlineServer : MonoBehaviour {
 
     public void CreateJson(string text)
     {
-        WebUtils.JSONObject binder = new WebUtils.JSONObject(text, false);
-        accessData(binder);
+        accessData(new WebUtils.JSONObject(text, false));
     }
 
     /// <summary>
@@ -60,9 +59,8 @@ public class OnlineServer : MonoBehaviour {
             case WebUtils.JSONObject.Type.OBJECT:
                 for (int i = 0; i < obj.list.Count; i++)
                 {
-                    string key = (string)obj.keys[i];
-                    WebUtils.JSONObject j = (WebUtils.JSONObject)obj.list[i];
-                    accessData(j);
+                    string key = obj.keys[i];
+                    accessData(obj.list[i]);
                 }
                 break;
             case WebUtils.JSONObject.Type.ARRAY:

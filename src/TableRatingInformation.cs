@@ -101,44 +101,42 @@ public class TableRatingInformation : MonoBehaviour {
 					if (TopPlayersStats.GetUID(i) == GameStats.GetUID()) {
 						if (i == 3) {
 							// Place 3 fights one of places 4-7.
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
 							// A coin flip picks either place 3 or one of places 5-7.
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
 							// A coin flip picks either places 3-4 or places 6-7.
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
 							// A coin flip picks either places 3-5 or place 7.
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
 							// Place 7 fights one of places 3-6.
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 					}
@@ -148,40 +146,38 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+8) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Converts the place within the league into an absolute index. For
@@ -194,40 +190,38 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+16) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Adds the Bronze offset. Place 4 becomes 20.
@@ -239,40 +233,38 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+24) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Adds the Silver offset. Place 3 becomes 27.
@@ -284,40 +276,38 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+32) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Adds the Gold offset. Place 7 becomes 39.
@@ -329,40 +319,38 @@ public class TableRatingInformation : MonoBehaviour {
 				for (int i = 0; i < 8; i++) {
 					if (TopPlayersStats.GetUID(i+40) == GameStats.GetUID()) {
 						if (i == 3) {
-							int n = UnityEngine.Random.Range (4, 8);
-							NumberOfEnemy = n;
+							NumberOfEnemy = UnityEngine.Random.Range (4, 8);
 						} else  if (i == 4) {
-							int z = UnityEngine.Random.Range (0, 2);
-							int v;
-							if (z == 0) {
-								v = 3;
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = 3;
 							} else {
-								v = UnityEngine.Random.Range (5, 8);
+								place = UnityEngine.Random.Range (5, 8);
 							}
-							NumberOfEnemy = v;
+							NumberOfEnemy = place;
 						} else if (i == 5) {
-							int b = UnityEngine.Random.Range (0, 2);
+							int coin = UnityEngine.Random.Range (0, 2);
 							
-							int l;
-							if (b == 0) {
-								l = UnityEngine.Random.Range (3, 5);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 5);
 							} else {
-								l = UnityEngine.Random.Range (6, 8);
+								place = UnityEngine.Random.Range (6, 8);
 							}
-							NumberOfEnemy = l;
+							NumberOfEnemy = place;
 						} else if (i == 6) {
-							int m = UnityEngine.Random.Range (0, 2);
-							int x;
-							if (m == 0) {
-								x = UnityEngine.Random.Range (3, 6);
+							int coin = UnityEngine.Random.Range (0, 2);
+							int place;
+							if (coin == 0) {
+								place = UnityEngine.Random.Range (3, 6);
 							} else {
-								x = 7;
+								place = 7;
 							}
-							NumberOfEnemy = x;
+							NumberOfEnemy = place;
 							
 						} else if (i == 7) {
-							int c = UnityEngine.Random.Range (3, 7);
-							NumberOfEnemy = c;
+							NumberOfEnemy = UnityEngine.Random.Range (3, 7);
 							
 						}
 						// Adds the Diamond offset. Place 5 becomes 45.
