@@ -19,8 +19,7 @@ public class TimerForRewarded : MonoBehaviour
 		nowDT = DateTime.Now;
 		DT = DateTime.Parse(PlayerPrefs.GetString("LimitForRewarded", nowDT.ToString()));
 		TS = DT.Subtract (nowDT);
-		bool a = AMEvents.Ad.RewardedVideo.IsRewardedVideoReady();
-		ready = a;
+		ready = AMEvents.Ad.RewardedVideo.IsRewardedVideoReady();
 		reader ();
 		AMEvents.Ad.RewardedVideo.Success += YourRewardedSuccessHandler;
 		AMEvents.Ad.RewardedVideo.Closed += onClosed_admob;
