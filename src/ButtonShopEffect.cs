@@ -17,7 +17,7 @@ public class ButtonShopEffect : MonoBehaviour {
     void Review()
     {
         // One chest for each full 500 silver; e.g. 1250 silver gives 2.
-        ChestNumber = Mathf.FloorToInt((float)GameStats.GetSilver() / 500);
+        ChestNumber = Mathf.FloorToInt(GameStats.GetSilver() / 500);
     }
 
     private IEnumerator Effect()
