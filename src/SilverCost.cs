@@ -14,8 +14,7 @@ public class SilverCost : MonoBehaviour {
 	
 	private void Review() {
 		// Pads silver to 7 digits with dimmed zeros, e.g. 1234 shows as dimmed "000" then 1234.
-		int Zero = Mathf.Floor(GameStats.GetSilver()).ToString().Length;
-		switch (Zero) {
+		switch (Mathf.Floor(GameStats.GetSilver()).ToString().Length) {
 		case 1:
 			gameObject.GetComponent<UILabel>().text = "[504343]000000[-]" + Mathf.Floor(GameStats.GetSilver());
 			break;
