@@ -7,16 +7,16 @@ public class CameraCorrector : MonoBehaviour {
     public float rect = -4.29f, square = -4.59f;
     void OnEnable()
     {
-        int i = Screen.width;
-        int j = Screen.height;
+        int width = Screen.width;
+        int height = Screen.height;
 
-        float fin = (float)i / (float)j;
+        float aspect = (float)width / (float)height;
 
 
 
         // Aspect ratio below 1.5 counts as square; e.g. 1024x768 gives 1.33, and 1920x1080 gives
         // 1.78, which counts as wide.
-        if (fin < 1.5f)
+        if (aspect < 1.5f)
         {
             transform.localPosition = Vector3.forward * square;
         }
