@@ -2,22 +2,22 @@ using UnityEngine;
 
 public class CardAnimator : MonoBehaviour
 {
-    bool flag = false;
+    bool open = false;
     public Animator Anim;
     void Update()
     {
         if(Input.GetMouseButtonDown(0))
         {
-            if(!flag)
+            if(!open)
             {
-                flag = true;
+                open = true;
                 Anim.SetBool("Open", true);
                 Anim.SetBool("Close",false);
 
             }
             else
             {
-                flag = false;
+                open = false;
                 Anim.SetBool("Close", true);
                 Anim.SetBool("Open", false);
             }
