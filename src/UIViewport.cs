@@ -47,11 +47,11 @@ public class UIViewport : MonoBehaviour
 				Rect rect = new Rect(pos1.x / Screen.width, pos2.y / Screen.height, (pos2.x - pos1.x) / Screen.width, (pos1.y - pos2.y) / Screen.height);
 				// The orthographic size scales with the rect's height fraction, so a half-screen
 				// area with fullSize 1 gives a size of 0.5.
-				float aspect = rect.height * fullSize;
+				float size = rect.height * fullSize;
 
 				// Writes only on change, so an unchanged frame leaves the camera untouched.
 				if (rect != mCam.rect) mCam.rect = rect;
-				if (mCam.orthographicSize != aspect) mCam.orthographicSize = aspect;
+				if (mCam.orthographicSize != size) mCam.orthographicSize = size;
 				mCam.enabled = true;
 			}
 			else mCam.enabled = false;
