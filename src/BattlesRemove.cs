@@ -7,8 +7,8 @@ public class BattlesRemove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Nothing is updated until TimerForCooldown.flag is set.
-        if (TimerForCooldown.flag)
+        // Nothing is updated until TimerForCooldown.serverTimeReceived is set.
+        if (TimerForCooldown.serverTimeReceived)
         {
 
 

@@ -14,12 +14,12 @@ public class TimerForCooldown : MonoBehaviour {
 
     private bool Ready = true;
 	
-	public static bool flag = false;
+	public static bool serverTimeReceived = false;
 	[NonSerialized]
 	public float maxLoadTime = 10f;
 
 	void Awake() {
-		flag = false;
+		serverTimeReceived = false;
 		StartCoroutine(Timer());
 	}
 	
@@ -75,8 +75,8 @@ public class TimerForCooldown : MonoBehaviour {
 			// Server time is polled every 30 s, so the countdown moves in 30 s steps and no local
 			// clock is used.
 			deltaDT = System.Convert.ToDateTime(download.text);
-			if(!flag) {
-				flag = true;
+			if(!serverTimeReceived) {
+				serverTimeReceived = true;
 				FirstStart ();
 			}
 			yield return new WaitForSeconds(30f);
@@ -99,7 +99,7 @@ public class TimerForCooldown : MonoBehaviour {
     void Update()
     {
 		// Nothing updates until the first server time has arrived.
-		if(flag){
+		if(serverTimeReceived){
 	        TS = DT.Subtract(deltaDT);
 	        if (TS.Hours >= 1)
 	        {
