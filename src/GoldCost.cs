@@ -15,7 +15,7 @@ public class GoldCost : MonoBehaviour
     {
         // The counter is drawn before the coin children are hidden, so the value is visible at
         // once.
-        Delay("FFFFFF");
+        ShowGold("FFFFFF");
         if (Parent)
         {
             for (int i = 0; i < Parent.transform.childCount; i++)
@@ -72,7 +72,7 @@ public class GoldCost : MonoBehaviour
         LeanTween.move(go, Gold.position, Delay);
         yield return new WaitForSeconds(Delay);
         go.GetComponent<ParticleCoin>().Blast();
-        Operation(i, "FFFFFF", value);
+        ShowGoldLanded(i, "FFFFFF", value);
         yield return new WaitForSeconds(0.3f);
         SoundManager.instance.PlaySingleSound(SoundManager.instance.sounds[3]);
         go.transform.localPosition = Vector3.zero;
@@ -89,7 +89,7 @@ public class GoldCost : MonoBehaviour
     /// counted, n being the coins that fly. For example, gold 500, value 100, ten coins and i 0
     /// show 410.
     /// </summary>
-    void Operation(int i, string color, float value)
+    void ShowGoldLanded(int i, string color, float value)
     {
         float n = value > 10 ? Parent.transform.childCount : Mathf.Ceil(value);
         // The digit count of the number shown picks how many padding zeros make five characters.
@@ -117,7 +117,7 @@ public class GoldCost : MonoBehaviour
         }
     }
 
-    void Delay(string color)
+    void ShowGold(string color)
     {
         switch (Mathf.Floor(GameStats.GetGold()).ToString().Length)
         {
@@ -150,9 +150,9 @@ public class GoldCost : MonoBehaviour
     {
         LeanTween.scale(gameObject, Vector3.one * 1.1f, time);
         yield return new WaitForSeconds(2 * time);
-        Delay("FF0000");
+        ShowGold("FF0000");
         yield return new WaitForSeconds(time);
-        Delay("FFFFFF");
+        ShowGold("FFFFFF");
         LeanTween.scale(gameObject, Vector3.one, time);
         yield return new WaitForSeconds(time);
     }
