@@ -13,14 +13,14 @@ public class TimerForRewarded : MonoBehaviour
 	public float Minute = 4;
 	bool Ready = true;
 	bool success;	// ad view finished
-	bool ready;
+	bool videoReady;
 	void Start ()
 	{
 		nowDT = DateTime.Now;
 		DT = DateTime.Parse(PlayerPrefs.GetString("LimitForRewarded", nowDT.ToString()));
 		TS = DT.Subtract (nowDT);
-		ready = AMEvents.Ad.RewardedVideo.IsRewardedVideoReady();
-		reader ();
+		videoReady = AMEvents.Ad.RewardedVideo.IsRewardedVideoReady();
+		ShowPanels ();
 		AMEvents.Ad.RewardedVideo.Success += YourRewardedSuccessHandler;
 		AMEvents.Ad.RewardedVideo.Closed += onClosed_admob;
 		AMEvents.Ad.RewardedVideo.Ready += onReady;
@@ -31,13 +31,13 @@ public class TimerForRewarded : MonoBehaviour
 		AMEvents.Ad.RewardedVideo.Closed -= onClosed_admob;
 		AMEvents.Ad.RewardedVideo.Ready -= onReady;
 	}
-	void reader ()
+	void ShowPanels ()
 	{
 		// Of the three panels, exactly one is moved to zero and the others are moved up 3000.
 		Ready = DT.CompareTo (DateTime.Now) <= 0;
 		if (Ready) {
 			MenuAgregator.LocalPosition("RewardedNotAvailableWithTimer",Vector3.up * 3000);
-			if (ready) {
+			if (videoReady) {
 				MenuAgregator.LocalPosition("RewardedAvailable",Vector3.zero);
 				MenuAgregator.LocalPosition("RewardedNotAvailable",Vector3.up * 3000);
 			} else {
@@ -71,7 +71,7 @@ public class TimerForRewarded : MonoBehaviour
 		// For example, 3 minutes 7 seconds left shows "3m 07s".
 		Text.text = TS.Minutes + "m " + string.Format ("{0:D2}", TS.Seconds) + "s";
 		Ready = DT.CompareTo (System.DateTime.Now) <= 0;
-		reader ();
+		ShowPanels ();
 	}
 	void OnClick()
 	{
@@ -86,7 +86,7 @@ public class TimerForRewarded : MonoBehaviour
 	void onClosed_admob()
 	{
 		success = false;
-		ready = false;
+		videoReady = false;
 		// Each close grants one gold, adds it to the gold achievement, and saves when a SaveServer
 		// instance exists.
 		GameStats.SetGold (GameStats.GetGold()+1);
@@ -98,6 +98,6 @@ public class TimerForRewarded : MonoBehaviour
 	}
 	void onReady () 
 	{
-		ready = true;
+		videoReady = true;
 	}
 }
