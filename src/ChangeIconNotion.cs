@@ -3,10 +3,10 @@ using UnityEngine;
 public class ChangeIconNotion : MonoBehaviour
 {
 
-    string Keys;
-	public void Change(string keys)
+    string key;
+	public void Change(string spellKey)
     {
-        Keys = keys;
+        key = spellKey;
         // The icon is swapped half a second later, in time with the 0.5 second slide in
         // ChangeMagicIcon.
         Invoke("delay",0.5f);
@@ -14,7 +14,7 @@ public class ChangeIconNotion : MonoBehaviour
 
     void delay()
     {
-            // Throws if Keys is not an entry in PossibleMagic.Icon.
-            gameObject.GetComponent<UISprite>().spriteName = PossibleMagic.Icon[Keys];
+            // Throws if key is not an entry in PossibleMagic.Icon.
+            gameObject.GetComponent<UISprite>().spriteName = PossibleMagic.Icon[key];
     }
 }
