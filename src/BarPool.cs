@@ -44,9 +44,9 @@ public class BarPool : MonoBehaviour {
         {
             // Finds a free bar before making a new one, so the pool grows only when every bar is
             // in use.
-            if (obj())
+            if (FreeBar())
             {
-                Bar = obj();
+                Bar = FreeBar();
             }
             else
             {
@@ -64,7 +64,7 @@ public class BarPool : MonoBehaviour {
 
 
 
-    GameObject obj()
+    GameObject FreeBar()
     {
         for (int i = 0; i < BarObject.Count; i++)
         {
