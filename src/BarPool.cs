@@ -50,7 +50,7 @@ public class BarPool : MonoBehaviour {
             }
             else
             {
-                Bar = (UnityEngine.GameObject)NGUITools.AddChild(gameObject, Prefab);
+                Bar = NGUITools.AddChild(gameObject, Prefab);
                 BarObject.Add(Bar);
             }
 
