@@ -8,7 +8,7 @@ public class CharacteristicCard : MonoBehaviour {
     private float damage;//Урон карты
     private float health;//Здоровье карты
 
-    private bool flag;
+    private bool removed;
 
     /// <summary>
     /// GC must be assigned before Awake, because damage and health are read from its enemy prefab.
@@ -32,9 +32,9 @@ public class CharacteristicCard : MonoBehaviour {
 	
 	void Update () {
         if(GC == null) {
-            // flag makes FullRemove run only once after GC is destroyed.
-            if(!flag) {
-                flag = true;
+            // removed makes FullRemove run only once after GC is destroyed.
+            if(!removed) {
+                removed = true;
                 CreateObjectClass.instance.FullRemove(gameObject);
             }
         }
