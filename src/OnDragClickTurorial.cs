@@ -4,22 +4,22 @@ public class OnDragClickTurorial : MonoBehaviour {
     /// <summary>
     /// Set on the first click or drag, so the tutorial advances only once for each instance.
     /// </summary>
-    bool flag;
+    bool stepped;
     void OnClick()
     {
         MenuAgregator.AlphaVoid();
-        if (!flag)
+        if (!stepped)
         {
-            flag = true;
+            stepped = true;
             TutorialClass.instance.Step();
         }
     }
 
     void OnDrag(Vector2 delta)
     {
-        if (!flag)
+        if (!stepped)
         {
-            flag = true;
+            stepped = true;
             TutorialClass.instance.Step();
         }
     }
