@@ -265,8 +265,7 @@ public class Magic : MonoBehaviour {
 	/// </summary>
 	public void CreateCharacterOnEarth(DragMagic DM,Vector3 deviation){
 
-		Vector3 prom = Input.mousePosition;
-		ray = camera.ScreenPointToRay (prom);
+		ray = camera.ScreenPointToRay (Input.mousePosition);
 		if (Physics.Raycast (ray, out hit, magicmaxdistance))
 		{
 			GameObject go;
