@@ -36,7 +36,7 @@ public class Magic : MonoBehaviour {
 	public LayerMask PointMask;
 
 	float[] Distance;
-	float MinPosition;
+	float MinDistance;
 
 	/// <summary>
 	/// Every raycast in this class is cut off at this distance, so drops farther from the camera
@@ -295,10 +295,10 @@ public class Magic : MonoBehaviour {
 					for(int i=0;i<CollForPoint.Length;i++){
 						Distance[i]=Vector3.Distance(hit.point,CollForPoint[i].gameObject.transform.position);
 					}
-					MinPosition=Mathf.Min(Distance);
+					MinDistance=Mathf.Min(Distance);
 					for(int i=0;i<CollForPoint.Length;i++){
 						// On a tie in distance the last matching collider wins.
-						if(MinPosition==Distance[i])
+						if(MinDistance==Distance[i])
 						{
 							go.transform.position=CollForPoint[i].gameObject.transform.position;
 						}
