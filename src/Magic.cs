@@ -335,16 +335,16 @@ public class Magic : MonoBehaviour {
 		
 	}
 
-	IEnumerator Delay(DragMagic DM,Transform go){
+	IEnumerator Delay(DragMagic DM,Transform rune){
 		yield return new WaitForSeconds(2.5f);
-		CreateCharacter(DM,go);
+		CreateCharacter(DM,rune);
 	}
 	
-	void CreateCharacter(DragMagic DM,Transform go){
+	void CreateCharacter(DragMagic DM,Transform rune){
 		for(int i=0;i<DM.CharacterCount;i++){
 			// Spreads the creatures evenly on a unit circle on the ground; with CharacterCount
 			// 4 they sit at x/z offsets (1,0), (0,1), (-1,0) and (0,-1).
-			GameObject magic=Instantiate(AllMagicClass.instance.CharacterOnEarth[DM.num],go.position+new Vector3(Mathf.Cos(2*Mathf.PI*i/DM.CharacterCount),0,Mathf.Sin(2*Mathf.PI*i/DM.CharacterCount)),AllMagicClass.instance.CharacterOnEarth[DM.num].transform.rotation) as GameObject;
+			GameObject magic=Instantiate(AllMagicClass.instance.CharacterOnEarth[DM.num],rune.position+new Vector3(Mathf.Cos(2*Mathf.PI*i/DM.CharacterCount),0,Mathf.Sin(2*Mathf.PI*i/DM.CharacterCount)),AllMagicClass.instance.CharacterOnEarth[DM.num].transform.rotation) as GameObject;
 			magic.transform.parent=Monster.transform;
 			magic.transform.localScale=Vector3.one;
 			magic.transform.localRotation=Quaternion.Euler(Vector3.zero);
