@@ -47,11 +47,11 @@ public class AvailableMagicModification : MonoBehaviour {
 			for (int i = 0; i < randomQuality; i++) {
 				// Each of the randomQuality rounds swaps two random slots; the two slots may be
 				// the same, and then nothing changes.
-				int f_1 = Random.Range(0 , Available_Name.Count);
-				int f_2 = Random.Range(0 , Available_Name.Count);
-				temp = Available_Magic [Available_Name [f_1]];
-				Available_Magic [Available_Name [f_1]] = Available_Magic [Available_Name [f_2]];
-				Available_Magic [Available_Name [f_2]] = temp;
+				int slot1 = Random.Range(0 , Available_Name.Count);
+				int slot2 = Random.Range(0 , Available_Name.Count);
+				temp = Available_Magic [Available_Name [slot1]];
+				Available_Magic [Available_Name [slot1]] = Available_Magic [Available_Name [slot2]];
+				Available_Magic [Available_Name [slot2]] = temp;
 			}
 		}
 	}
