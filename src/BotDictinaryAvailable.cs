@@ -14,7 +14,7 @@ public class BotDictinaryAvailable : MonoBehaviour
     private string[] SelectedNameMagic = new string[3];
 
     private int Max;
-    private int MaxIndex;
+    private int SelectedIndex;
 
     private Dictionary<string, int> MagicPlace = new Dictionary<string, int>();
     private Dictionary<string, TypeMagic> MagicType = new Dictionary<string, TypeMagic>();
@@ -56,7 +56,7 @@ public class BotDictinaryAvailable : MonoBehaviour
                 SelectedNameMagic[i] = NameMagic[i];
                 SelectedLevelMagic[i] = LevelMagic[i];
             }
-            MaxIndex = Random.Range(0, SelectedLevelMagic.Length);
+            SelectedIndex = Random.Range(0, SelectedLevelMagic.Length);
         }
         else {
             for (int i = 0; i < NameMagic.Count; i++)
@@ -64,15 +64,15 @@ public class BotDictinaryAvailable : MonoBehaviour
                 SelectedNameMagic[i] = NameMagic[i];
                 SelectedLevelMagic[i] = LevelMagic[i];
             }
-            MaxIndex = Random.Range(0, NameMagic.Count);
+            SelectedIndex = Random.Range(0, NameMagic.Count);
         }
         // The mana cost comes from SpellParser.Mana, so every spell name here needs an entry
         // there.
-        StartCoroutine(ManaRegen(SelectedNameMagic[MaxIndex], SpellParser.Mana[SelectedNameMagic[MaxIndex]], MaxIndex));
+        StartCoroutine(ManaRegen(SelectedNameMagic[SelectedIndex], SpellParser.Mana[SelectedNameMagic[SelectedIndex]], SelectedIndex));
     }
 
 
-    IEnumerator ManaRegen(string name, float manacost, int maxindex)
+    IEnumerator ManaRegen(string name, float manacost, int selectedIndex)
     {
         // Mana is checked once a second, so a cast can come up to a second after the mana is
         // there.
@@ -85,12 +85,12 @@ public class BotDictinaryAvailable : MonoBehaviour
         ManaCostEnemy.instance.RemoveMana(manacost);
         // The spell just cast moves to the end of both lists so the others come into the first
         // three slots; e.g. with A,B,C,D, casting B gives A,C,D,B.
-        int tmp = LevelMagic[maxindex];
-        LevelMagic.RemoveAt(maxindex);
+        int tmp = LevelMagic[selectedIndex];
+        LevelMagic.RemoveAt(selectedIndex);
         LevelMagic.Add(tmp);
 
-        string name_tmp = NameMagic[maxindex];
-        NameMagic.RemoveAt(maxindex);
+        string name_tmp = NameMagic[selectedIndex];
+        NameMagic.RemoveAt(selectedIndex);
         NameMagic.Add(name_tmp);
         // Picks the next spell at once, so the bot keeps casting for as long as this object is
         // alive.
