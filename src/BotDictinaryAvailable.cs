@@ -85,13 +85,13 @@ public class BotDictinaryAvailable : MonoBehaviour
         ManaCostEnemy.instance.RemoveMana(manacost);
         // The spell just cast moves to the end of both lists so the others come into the first
         // three slots; e.g. with A,B,C,D, casting B gives A,C,D,B.
-        int tmp = LevelMagic[selectedIndex];
+        int castLevel = LevelMagic[selectedIndex];
         LevelMagic.RemoveAt(selectedIndex);
-        LevelMagic.Add(tmp);
+        LevelMagic.Add(castLevel);
 
-        string name_tmp = NameMagic[selectedIndex];
+        string castName = NameMagic[selectedIndex];
         NameMagic.RemoveAt(selectedIndex);
-        NameMagic.Add(name_tmp);
+        NameMagic.Add(castName);
         // Picks the next spell at once, so the bot keeps casting for as long as this object is
         // alive.
         Call();
