@@ -12,9 +12,7 @@ public class AdditionOfLife
                 // TypeOfMaking gets a tenth of Heal, rounded up: Heal 25 gives 3, Heal 1 gives 1.
                 if (Target.gameObject.GetComponent<CharacterStats>().TypeOfCharacter == TypeOfCharacter.Building && Main.GetComponent<CharacterStats>().TypeOfCharacter == TypeOfCharacter.Magic && Main.GetComponent<CharacterStats>().TypeOfMaking == TypeOfMaking.Magic)
                 {
-                    // The float cast keeps the fraction so CeilToInt can round up; integer
-                    // division would give 2 for 25.
-                    Target.gameObject.GetComponent<CharacterStats>().SetAddCurrentHP(Target.gameObject.GetComponent<CharacterStats>().GetCurrentHP(), Mathf.CeilToInt((float)Main.GetComponent<CharacterStats>().Heal / 10));
+                    Target.gameObject.GetComponent<CharacterStats>().SetAddCurrentHP(Target.gameObject.GetComponent<CharacterStats>().GetCurrentHP(), Mathf.CeilToInt(Main.GetComponent<CharacterStats>().Heal / 10));
                 }
                 else
                 {
@@ -33,7 +31,7 @@ public class AdditionOfLife
                 // Same rule as SetHP, so the shown amount matches what is applied.
                 if (Target.gameObject.GetComponent<CharacterStats>().TypeOfCharacter == TypeOfCharacter.Building && Main.GetComponent<CharacterStats>().TypeOfCharacter == TypeOfCharacter.Magic && Main.GetComponent<CharacterStats>().TypeOfMaking == TypeOfMaking.Magic)
                 {
-                    Target.gameObject.GetComponent<CharacterStats>().CreateAddLife(Mathf.CeilToInt((float)Main.GetComponent<CharacterStats>().Heal / 10));
+                    Target.gameObject.GetComponent<CharacterStats>().CreateAddLife(Mathf.CeilToInt(Main.GetComponent<CharacterStats>().Heal / 10));
                 }
                 else
                 {
