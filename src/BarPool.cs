@@ -44,13 +44,13 @@ public class BarPool : MonoBehaviour {
         {
             // Finds a free bar before making a new one, so the pool grows only when every bar is
             // in use.
-            if (obj())
+            if (FreeBar())
             {
-                Bar = obj();
+                Bar = FreeBar();
             }
             else
             {
-                Bar = (UnityEngine.GameObject)NGUITools.AddChild(gameObject, Prefab);
+                Bar = NGUITools.AddChild(gameObject, Prefab);
                 BarObject.Add(Bar);
             }
 
@@ -64,7 +64,7 @@ public class BarPool : MonoBehaviour {
 
 
 
-    GameObject obj()
+    GameObject FreeBar()
     {
         for (int i = 0; i < BarObject.Count; i++)
         {

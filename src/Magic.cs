@@ -36,7 +36,7 @@ public class Magic : MonoBehaviour {
 	public LayerMask PointMask;
 
 	float[] Distance;
-	float MinPosition;
+	float MinDistance;
 
 	/// <summary>
 	/// Every raycast in this class is cut off at this distance, so drops farther from the camera
@@ -265,8 +265,7 @@ public class Magic : MonoBehaviour {
 	/// </summary>
 	public void CreateCharacterOnEarth(DragMagic DM,Vector3 deviation){
 
-		Vector3 prom = Input.mousePosition;
-		ray = camera.ScreenPointToRay (prom);
+		ray = camera.ScreenPointToRay (Input.mousePosition);
 		if (Physics.Raycast (ray, out hit, magicmaxdistance))
 		{
 			GameObject go;
@@ -296,10 +295,10 @@ public class Magic : MonoBehaviour {
 					for(int i=0;i<CollForPoint.Length;i++){
 						Distance[i]=Vector3.Distance(hit.point,CollForPoint[i].gameObject.transform.position);
 					}
-					MinPosition=Mathf.Min(Distance);
+					MinDistance=Mathf.Min(Distance);
 					for(int i=0;i<CollForPoint.Length;i++){
 						// On a tie in distance the last matching collider wins.
-						if(MinPosition==Distance[i])
+						if(MinDistance==Distance[i])
 						{
 							go.transform.position=CollForPoint[i].gameObject.transform.position;
 						}
@@ -336,16 +335,16 @@ public class Magic : MonoBehaviour {
 		
 	}
 
-	IEnumerator Delay(DragMagic DM,Transform go){
+	IEnumerator Delay(DragMagic DM,Transform rune){
 		yield return new WaitForSeconds(2.5f);
-		CreateCharacter(DM,go);
+		CreateCharacter(DM,rune);
 	}
 	
-	void CreateCharacter(DragMagic DM,Transform go){
+	void CreateCharacter(DragMagic DM,Transform rune){
 		for(int i=0;i<DM.CharacterCount;i++){
 			// Spreads the creatures evenly on a unit circle on the ground; with CharacterCount
 			// 4 they sit at x/z offsets (1,0), (0,1), (-1,0) and (0,-1).
-			GameObject magic=Instantiate(AllMagicClass.instance.CharacterOnEarth[DM.num],go.position+new Vector3(Mathf.Cos(2*Mathf.PI*i/DM.CharacterCount),0,Mathf.Sin(2*Mathf.PI*i/DM.CharacterCount)),AllMagicClass.instance.CharacterOnEarth[DM.num].transform.rotation) as GameObject;
+			GameObject magic=Instantiate(AllMagicClass.instance.CharacterOnEarth[DM.num],rune.position+new Vector3(Mathf.Cos(2*Mathf.PI*i/DM.CharacterCount),0,Mathf.Sin(2*Mathf.PI*i/DM.CharacterCount)),AllMagicClass.instance.CharacterOnEarth[DM.num].transform.rotation) as GameObject;
 			magic.transform.parent=Monster.transform;
 			magic.transform.localScale=Vector3.one;
 			magic.transform.localRotation=Quaternion.Euler(Vector3.zero);
