@@ -27,16 +27,15 @@ public class FillAchieve : MonoBehaviour {
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveKill()+"/"+AchieveInformation.KillNEnemiesCount[0];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					// The float casts prevent integer division, which would round every partial
-					// fill down to 0. A threshold of 0 would produce Infinity or NaN here.
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveKill()/(float)AchieveInformation.KillNEnemiesCount[0];
+					// A threshold of 0 would produce Infinity or NaN here.
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveKill()/AchieveInformation.KillNEnemiesCount[0];
 				}
 			}else if(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveKill()+"/"+AchieveInformation.KillNEnemiesCount[1];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveKill()/(float)AchieveInformation.KillNEnemiesCount[1];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveKill()/AchieveInformation.KillNEnemiesCount[1];
 				}
 			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
@@ -45,7 +44,7 @@ public class FillAchieve : MonoBehaviour {
 				if(gameObject.GetComponent<UI2DSprite>()){
 					// Progress beyond the last threshold gives a fraction above 1, for example
 					// 150/100 = 1.5. How UI2DSprite treats a value outside 0 to 1 is left to NGUI.
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveKill()/(float)AchieveInformation.KillNEnemiesCount[2];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveKill()/AchieveInformation.KillNEnemiesCount[2];
 				}
 			}
 			break;
@@ -55,21 +54,21 @@ public class FillAchieve : MonoBehaviour {
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveDestroy()+"/"+AchieveInformation.DestroyNBuildingsCount[0];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveDestroy()/(float)AchieveInformation.DestroyNBuildingsCount[0];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveDestroy()/AchieveInformation.DestroyNBuildingsCount[0];
 				}
 			}else if(GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveDestroy()+"/"+AchieveInformation.DestroyNBuildingsCount[1];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveDestroy()/(float)AchieveInformation.DestroyNBuildingsCount[1];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveDestroy()/AchieveInformation.DestroyNBuildingsCount[1];
 				}
 			}else if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveDestroy()+"/"+AchieveInformation.DestroyNBuildingsCount[2];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveDestroy()/(float)AchieveInformation.DestroyNBuildingsCount[2];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveDestroy()/AchieveInformation.DestroyNBuildingsCount[2];
 				}
 			}
 			break;
@@ -79,21 +78,21 @@ public class FillAchieve : MonoBehaviour {
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSpells()+"/"+AchieveInformation.CastNSpellsCount[0];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSpells()/(float)AchieveInformation.CastNSpellsCount[0];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSpells()/AchieveInformation.CastNSpellsCount[0];
 				}
 			}else if(GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSpells()+"/"+AchieveInformation.CastNSpellsCount[1];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSpells()/(float)AchieveInformation.CastNSpellsCount[1];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSpells()/AchieveInformation.CastNSpellsCount[1];
 				}
 			}else if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSpells()+"/"+AchieveInformation.CastNSpellsCount[2];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSpells()/(float)AchieveInformation.CastNSpellsCount[2];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSpells()/AchieveInformation.CastNSpellsCount[2];
 				}
 			}
 			break;
@@ -103,21 +102,21 @@ public class FillAchieve : MonoBehaviour {
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSummon()+"/"+AchieveInformation.SummonNCreaturesCount[0];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSummon()/(float)AchieveInformation.SummonNCreaturesCount[0];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSummon()/AchieveInformation.SummonNCreaturesCount[0];
 				}
 			}else if(GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSummon()+"/"+AchieveInformation.SummonNCreaturesCount[1];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSummon()/(float)AchieveInformation.SummonNCreaturesCount[1];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSummon()/AchieveInformation.SummonNCreaturesCount[1];
 				}
 			}else if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSummon()+"/"+AchieveInformation.SummonNCreaturesCount[2];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSummon()/(float)AchieveInformation.SummonNCreaturesCount[2];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSummon()/AchieveInformation.SummonNCreaturesCount[2];
 				}
 			}
 			break;
@@ -127,21 +126,21 @@ public class FillAchieve : MonoBehaviour {
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSilver()+"/"+AchieveInformation.EarnNSilverCount[0];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSilver()/(float)AchieveInformation.EarnNSilverCount[0];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSilver()/AchieveInformation.EarnNSilverCount[0];
 				}
 			}else if(GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSilver()+"/"+AchieveInformation.EarnNSilverCount[1];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSilver()/(float)AchieveInformation.EarnNSilverCount[1];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSilver()/AchieveInformation.EarnNSilverCount[1];
 				}
 			}else if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveSilver()+"/"+AchieveInformation.EarnNSilverCount[2];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveSilver()/(float)AchieveInformation.EarnNSilverCount[2];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveSilver()/AchieveInformation.EarnNSilverCount[2];
 				}
 			}
 			break;
@@ -151,21 +150,21 @@ public class FillAchieve : MonoBehaviour {
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveGold()+"/"+AchieveInformation.EarnNGoldCount[0];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveGold()/(float)AchieveInformation.EarnNGoldCount[0];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveGold()/AchieveInformation.EarnNGoldCount[0];
 				}
 			}else if(GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveGold()+"/"+AchieveInformation.EarnNGoldCount[1];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveGold()/(float)AchieveInformation.EarnNGoldCount[1];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveGold()/AchieveInformation.EarnNGoldCount[1];
 				}
 			}else if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveGold()+"/"+AchieveInformation.EarnNGoldCount[2];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveGold()/(float)AchieveInformation.EarnNGoldCount[2];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveGold()/AchieveInformation.EarnNGoldCount[2];
 				}
 			}
 			break;
@@ -175,21 +174,21 @@ public class FillAchieve : MonoBehaviour {
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveOnlyWin()+"/"+AchieveInformation.WinNTimesWithoutASingleLoseCount[0];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveOnlyWin()/(float)AchieveInformation.WinNTimesWithoutASingleLoseCount[0];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveOnlyWin()/AchieveInformation.WinNTimesWithoutASingleLoseCount[0];
 				}
 			}else if(GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveOnlyWin()+"/"+AchieveInformation.WinNTimesWithoutASingleLoseCount[1];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveOnlyWin()/(float)AchieveInformation.WinNTimesWithoutASingleLoseCount[1];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveOnlyWin()/AchieveInformation.WinNTimesWithoutASingleLoseCount[1];
 				}
 			}else if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveOnlyWin()+"/"+AchieveInformation.WinNTimesWithoutASingleLoseCount[2];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveOnlyWin()/(float)AchieveInformation.WinNTimesWithoutASingleLoseCount[2];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveOnlyWin()/AchieveInformation.WinNTimesWithoutASingleLoseCount[2];
 				}
 			}
 			break;
@@ -200,21 +199,21 @@ public class FillAchieve : MonoBehaviour {
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveKill()+"/"+AchieveInformation.KillNEnemiesCount[0];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveKill()/(float)AchieveInformation.KillNEnemiesCount[0];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveKill()/AchieveInformation.KillNEnemiesCount[0];
 				}
 			}else if(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveKill()+"/"+AchieveInformation.KillNEnemiesCount[1];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveKill()/(float)AchieveInformation.KillNEnemiesCount[1];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveKill()/AchieveInformation.KillNEnemiesCount[1];
 				}
 			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]){
 				if(gameObject.GetComponent<UILabel>()){
 					gameObject.GetComponent<UILabel>().text = GameStats.GetAchieveKill()+"/"+AchieveInformation.KillNEnemiesCount[2];
 				}
 				if(gameObject.GetComponent<UI2DSprite>()){
-					gameObject.GetComponent<UI2DSprite>().fillAmount = (float)GameStats.GetAchieveKill()/(float)AchieveInformation.KillNEnemiesCount[2];
+					gameObject.GetComponent<UI2DSprite>().fillAmount = GameStats.GetAchieveKill()/AchieveInformation.KillNEnemiesCount[2];
 				}
 			}
 			break;
