@@ -17,7 +17,7 @@ public class ChestCost : MonoBehaviour
             case ChestType.SilverChest:
                 text.text = Price.ToString();
                 sprite.spriteName = "icon_coin_silver";
-                textSilver.text = Mathf.FloorToInt((float)GameStats.GetSilver() / Price) + " x ";
+                textSilver.text = Mathf.FloorToInt(GameStats.GetSilver() / Price) + " x ";
                 break;
             case ChestType.AvarageGoldChest:
                 text.text = Price.ToString();
@@ -47,14 +47,14 @@ public class ChestCost : MonoBehaviour
                 {
                     // Silver chests are bought in bulk: every chest the silver covers is opened in
                     // one go; e.g. 1250 silver at price 500 gives 2.
-                    CardsCount = Mathf.FloorToInt((float)GameStats.GetSilver() / Price);
+                    CardsCount = Mathf.FloorToInt(GameStats.GetSilver() / Price);
                     MenuAgregator.ChestVoid(CardsCount, Chest);
                     Analytics.Button("SuccessSilverChest");
                     ChestClickServer.Instance.Click("Silver Chest");
                     // Takes price times the chest count, leaving the remainder; e.g. 1250 minus
                     // 1000 leaves 250.
-                    GameStats.SetSilver(GameStats.GetSilver() - (Price * Mathf.FloorToInt((float)GameStats.GetSilver() / Price)));
-                    textSilver.text = Mathf.FloorToInt((float)GameStats.GetSilver() / Price) + " x ";
+                    GameStats.SetSilver(GameStats.GetSilver() - (Price * Mathf.FloorToInt(GameStats.GetSilver() / Price)));
+                    textSilver.text = Mathf.FloorToInt(GameStats.GetSilver() / Price) + " x ";
 
                     MenuAgregator.LocalPosition("Chest", Vector3.zero);
                     MenuAgregator.LocalPosition("Shop", Vector3.up * 3000);
