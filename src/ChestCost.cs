@@ -64,7 +64,7 @@ public class ChestCost : MonoBehaviour
                 break;
             case ChestType.SmallGoldChest:
                 // The card count must be set before the gold check, since ChestVoid reads it.
-                GoldCountCount(Chest);
+                SetGoldChestCardsCount(Chest);
                 if (GameStats.GetGold() >= Price)
                 {
                     MenuAgregator.ChestVoid(CardsCount, Chest);
@@ -89,7 +89,7 @@ public class ChestCost : MonoBehaviour
                 }
                 break;
             case ChestType.AvarageGoldChest:
-                 GoldCountCount(Chest);
+                 SetGoldChestCardsCount(Chest);
                 if (GameStats.GetGold() >= Price)
                 {
                     MenuAgregator.ChestVoid(CardsCount, Chest);
@@ -112,7 +112,7 @@ public class ChestCost : MonoBehaviour
                 }
                 break;
             case ChestType.LargeGoldChest:
-                GoldCountCount(Chest);
+                SetGoldChestCardsCount(Chest);
                 if (GameStats.GetGold() >= Price)
                 {
                     MenuAgregator.ChestVoid(CardsCount, Chest);
@@ -149,7 +149,7 @@ public class ChestCost : MonoBehaviour
         }
         GameStats.DataRewiewer();
     }
-    void GoldCountCount(ChestType CT)
+    void SetGoldChestCardsCount(ChestType CT)
     {
         switch (CT)
         {
