@@ -22,7 +22,7 @@ public class NewCardInformation : MonoBehaviour
 
     public Sprite OrangeSprite;
     public Sprite[] GreenSprite;
-    private float testnum;
+    private float fillRatio;
     void Start()
     {
         for (int i = 0; i < Stars.transform.childCount; i++)
@@ -70,8 +70,8 @@ public class NewCardInformation : MonoBehaviour
     IEnumerator Filling(string Name, float add)
     {
         // The threshold for the next level is Phibonachi.Numbers indexed by the current level.
-        testnum=(GameStats.GetSpell_Card(Name) - add) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
-        Fill.fillAmount = testnum;
+        fillRatio=(GameStats.GetSpell_Card(Name) - add) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+        Fill.fillAmount = fillRatio;
         FillLabel.text = (GameStats.GetSpell_Card(Name) - add) + "/" + Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
         yield return new WaitForSeconds(0.5f);
         // For more than ten cards the bar steps once per card, taking about one second in total.
@@ -79,8 +79,8 @@ public class NewCardInformation : MonoBehaviour
         {
             for (int i = 1; i <= add; i++)
             {
-                testnum = (GameStats.GetSpell_Card(Name) - (add - i)) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
-                Fill.fillAmount = testnum;
+                fillRatio = (GameStats.GetSpell_Card(Name) - (add - i)) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+                Fill.fillAmount = fillRatio;
 
                 LeanTween.scale(Filler, Vector3.one * 1.1f, 0.1f);
                 LeanTween.scale(Filler, Vector3.one, 0.1f).setDelay(0.1f);
@@ -99,14 +99,14 @@ public class NewCardInformation : MonoBehaviour
                 {
                     // For few cards card i eases in over five sub-steps, from e^-0.8 up to the whole
                     // card, so the last step shows the saved count.
-                    testnum = (GameStats.GetSpell_Card(Name) - (add - (i - 1 + Mathf.Exp((j + 1) / 5f) / Mathf.Exp(1)))) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
-                    Fill.fillAmount = testnum;
+                    fillRatio = (GameStats.GetSpell_Card(Name) - (add - (i - 1 + Mathf.Exp((j + 1) / 5f) / Mathf.Exp(1)))) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+                    Fill.fillAmount = fillRatio;
                     yield return new WaitForSeconds(1 / (5 * add));
                 }
             }
         }
         // A full bar of 1 or more cycles the green sprites; otherwise it shows orange.
-        if (testnum<1)
+        if (fillRatio<1)
         {
             // Stopping by name affects only coroutines started by name, and GreenChange is started
             // by reference.
@@ -134,8 +134,8 @@ public class NewCardInformation : MonoBehaviour
     {
         addcard = 0;
         newcard = 0;
-        testnum = GameStats.GetSpell_Card(Name) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
-        if (testnum < 1)
+        fillRatio = GameStats.GetSpell_Card(Name) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+        if (fillRatio < 1)
         {
             StopCoroutine("GreenChange");
             Fill.sprite2D = OrangeSprite;
