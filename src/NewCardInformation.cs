@@ -39,7 +39,7 @@ public class NewCardInformation : MonoBehaviour
     /// <summary>
     /// countcards is the base amount shown, Bonus the extra; both are saved as cards.
     /// </summary>
-    void LittleStar(string Name, int countcards,int Bonus)
+    void ShowCard(string Name, int countcards,int Bonus)
     {
         Icon.spriteName = PossibleMagic.Icon[Name];
         NameLabel.text = PossibleMagic.Name[Name];
@@ -126,7 +126,7 @@ public class NewCardInformation : MonoBehaviour
             Fill.sprite2D = GreenSprite[i];
             yield return new WaitForSeconds(0.1f);
         }
-        // Loops forever until StopAllCoroutines runs in LittleStar.
+        // Loops forever until StopAllCoroutines runs in ShowCard.
         StartCoroutine(GreenChange());
     }
 
@@ -188,23 +188,23 @@ public class NewCardInformation : MonoBehaviour
             }
             // Arguments are swapped here: Bonus is shown as the card count and the rest as the
             // bonus.
-            LittleStar(Name, Bonus, CardCount - Bonus);
+            ShowCard(Name, Bonus, CardCount - Bonus);
         }
         else if (CT == ChestType.SmallGoldChest)
         {
             // Random.Range with ints excludes the upper bound, so this gives 10 to 19.
             CardCount = Random.Range(10, 20);
-            LittleStar(Name, 10, CardCount - 10);
+            ShowCard(Name, 10, CardCount - 10);
         }
         else if (CT == ChestType.AvarageGoldChest)
         {
             CardCount = Random.Range(150, 250);
-            LittleStar(Name, 150, CardCount - 150);
+            ShowCard(Name, 150, CardCount - 150);
         }
         else if (CT == ChestType.LargeGoldChest)
         {
             CardCount = Random.Range(1000, 1500);
-            LittleStar(Name, 1000, CardCount - 1000);
+            ShowCard(Name, 1000, CardCount - 1000);
         }
         else if (CT == ChestType.BonusChest)
         {
@@ -234,7 +234,7 @@ public class NewCardInformation : MonoBehaviour
                 CardCount+=GameStats.GetLevel()-6;
                 Bonus+=GameStats.GetLevel()-6;
             }
-            LittleStar(Name, Bonus, CardCount - Bonus);
+            ShowCard(Name, Bonus, CardCount - Bonus);
         }
     
 
