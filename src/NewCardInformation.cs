@@ -157,20 +157,20 @@ public class NewCardInformation : MonoBehaviour
         if (CT == ChestType.SmallChest)
         {
             // Card count odds: 2 (50%), 3 (20%), 4 (15%), 5 (10%), 6 (5%).
-            int key=Random.Range(0,100);
-            if(key<50)
+            int roll=Random.Range(0,100);
+            if(roll<50)
             {
                 CardCount=2;
             }
-            else if(key<70)
+            else if(roll<70)
             {
                 CardCount=3;
             }
-            else if(key<85)
+            else if(roll<85)
             {
                 CardCount=4;
             }
-            else if(key<95)
+            else if(roll<95)
             {
                 CardCount=5;
             }
@@ -208,20 +208,20 @@ public class NewCardInformation : MonoBehaviour
         }
         else if (CT == ChestType.BonusChest)
         {
-            int key = Random.Range(0, 100);
-            if (key < 50)
+            int roll = Random.Range(0, 100);
+            if (roll < 50)
             {
                 CardCount = 2;
             }
-            else if (key < 70)
+            else if (roll < 70)
             {
                 CardCount = 3;
             }
-            else if (key < 85)
+            else if (roll < 85)
             {
                 CardCount = 4;
             }
-            else if (key < 95)
+            else if (roll < 95)
             {
                 CardCount = 5;
             }
