@@ -19,7 +19,7 @@ public class TimerForCooldownOfChest : MonoBehaviour
 	public Sprite startsprite;
 	public Animator Anim;
 	public DateTime deltaDT;
-	bool flag;
+	bool serverTimeReceived;
 	public string Url = "/api/v2_0/time";
 	[NonSerialized]
 	public float maxLoadTime = 10f;
@@ -89,8 +89,8 @@ public class TimerForCooldownOfChest : MonoBehaviour
 		else
 		{
 			deltaDT = Convert.ToDateTime(download.text);
-			if (!flag) {
-				flag = true;
+			if (!serverTimeReceived) {
+				serverTimeReceived = true;
 				FirstStart ();	
 			}
 			yield return new WaitForSeconds(30.0f);
@@ -99,7 +99,7 @@ public class TimerForCooldownOfChest : MonoBehaviour
 	}
 	void Update ()
 	{
-		if (flag) {
+		if (serverTimeReceived) {
 			// Ready once the stored end time is at or before the last server time. Between polls
 			// the countdown only moves when a new server time arrives.
 			Ready = DT.CompareTo (deltaDT) <= 0;
