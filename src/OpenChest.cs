@@ -128,14 +128,14 @@ public class OpenChest : MonoBehaviour {
 
     private void RandomiseDictinary(int randomQuality)
     {
-        string flag = string.Empty;
+        string swap = string.Empty;
         for (int i = 0; i < randomQuality; i++)
         {
             int index_01 = Random.Range(0, Possible_Magic.Count);
             int index_02 = Random.Range(0, Possible_Magic.Count);
-            flag = Possible_Magic[index_01];
+            swap = Possible_Magic[index_01];
             Possible_Magic[index_01] = Possible_Magic[index_02];
-            Possible_Magic[index_02] = flag;
+            Possible_Magic[index_02] = swap;
         }
     }
 }
