@@ -23,7 +23,7 @@ public class OpenChest : MonoBehaviour {
     {
         // Copies PossibleMagic.Magic once. Later shuffles reorder this copy in place, so each
         // chest starts from the previous chest's order.
-        Randomise();
+        CopyPossibleMagic();
         MenuAgregator.ChestEvent += ChestInform;
     }
 
@@ -118,7 +118,7 @@ public class OpenChest : MonoBehaviour {
 
 
 
-    private void Randomise()
+    private void CopyPossibleMagic()
     {
         for (int i = 0; i < PossibleMagic.Magic.Length; i++)
         {
