@@ -16,11 +16,11 @@ public class GreenLight : MonoBehaviour
         {
             gameObject.GetComponent<UIWidget>().alpha = 0;
             yield return new WaitForSeconds(speed);
-			Test();
+			FadeIn();
             
             
             yield return new WaitForSeconds(speed);
-            Test2();
+            FadeOut();
           
 			yield return new WaitForSeconds(speed);
 
@@ -39,12 +39,12 @@ public class GreenLight : MonoBehaviour
         GameStats.DataRewiewerEvent -= Review;
     }
 
-    private void Zero()
+    private void ClearMagicCards()
     {
         MagicCards.Clear();
     }
 
-    private void Test()
+    private void FadeIn()
     {
         if (Green == Lighter.Spells)
         {
@@ -79,7 +79,7 @@ public class GreenLight : MonoBehaviour
 		}
     }
 
-	private void Test2()
+	private void FadeOut()
 	{
 		if (Green == Lighter.Spells)
 		{
