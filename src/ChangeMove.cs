@@ -19,7 +19,7 @@ public class ChangeMove : MonoBehaviour
 
     public void Activate()
     {
-        StartCoroutine(Scale());
+        StartCoroutine(BounceLoop());
     }
 
     /// <summary>
@@ -32,7 +32,7 @@ public class ChangeMove : MonoBehaviour
 		LeanTween.moveLocal(gameObject,BeforeMove,0.5f);
     }
 
-    IEnumerator Scale()
+    IEnumerator BounceLoop()
     {
         while (true)
         {
@@ -44,7 +44,7 @@ public class ChangeMove : MonoBehaviour
 
                 for(int j = 0; j < i; j++)
                 {
-                    yield return StartCoroutine(Corut());
+                    yield return StartCoroutine(Bounce());
                 }
 
             }
@@ -56,7 +56,7 @@ public class ChangeMove : MonoBehaviour
     /// <summary>
     /// One bounce takes 1.5 seconds: 0.5 s out to Move, then 1 s elastic return.
     /// </summary>
-    IEnumerator Corut()
+    IEnumerator Bounce()
     {
 			LeanTween.moveLocal(gameObject, Move, 0.5f).setEase(LeanTweenType.easeInOutQuad);
             yield return new WaitForSeconds(0.5f);
