@@ -50,12 +50,12 @@ public class ChangeMagicIcon : MonoBehaviour {
         }
 
     }
-    protected virtual void Change(int num)
+    protected virtual void Change(int index)
     {
         if (CNI)
-        CNI.Change(num);
+        CNI.Change(index);
 
-        StartCoroutine(Delayer());	
+        StartCoroutine(SlideScrollers());	
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ public class ChangeMagicIcon : MonoBehaviour {
     /// widens it to 1000 and slides them to their finish. StartVec and FinishVec need at least as
     /// many entries as Scroller.
     /// </summary>
-    IEnumerator Delayer(){
+    IEnumerator SlideScrollers(){
 
         LeanTween.value(gameObject,Pan.baseClipRegion.z, 10, 0.5f).setOnUpdate((float val) =>{
             Pan.baseClipRegion = new Vector4(0, 0, val, 350);
