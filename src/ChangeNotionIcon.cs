@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class ChangeNotionIcon : MonoBehaviour
 {
-    int KeyNum;
-	public void Change(int keys)
+    int hintIndex;
+	public void Change(int index)
     {
-        KeyNum = keys;
+        hintIndex = index;
         // Changed half a second later, while the hint panel is closed.
         Invoke("delay",0.5f);
     }
 
 	void delay()
     {
-        gameObject.GetComponent<UILabel>().text = PossibleMagic.HintText[KeyNum];
+        gameObject.GetComponent<UILabel>().text = PossibleMagic.HintText[hintIndex];
     }
 }
