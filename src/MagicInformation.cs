@@ -57,7 +57,7 @@ public class MagicInformation : MonoBehaviour
         BaseHP = SpellParser.HP[SL.GetName()];
         Mana = SpellParser.Mana[SL.GetName()];
         Range = SpellParser.Range[SL.GetName()];
-        Signed();
+        UpdateStats();
         // Sets the FirstTimeSpells flag one second after init.
         Invoke("delay", 1);
     }
@@ -70,10 +70,10 @@ public class MagicInformation : MonoBehaviour
         if(name == SL.GetName())
         {
             GameStats.SetSpell_Level(SL.GetName(), GameStats.GetSpell_Level(SL.GetName()) + 1);
-            // Cards still holds the cost for the level before the increment, because Signed runs
+            // Cards still holds the cost for the level before the increment, because UpdateStats runs
             // after the deduction.
             GameStats.SetSpell_Card(SL.GetName(), GameStats.GetSpell_Card(SL.GetName()) - Cards);
-            Signed();
+            UpdateStats();
 
             MenuAgregator.labelupgrade(this);
         }
@@ -82,7 +82,7 @@ public class MagicInformation : MonoBehaviour
     /// Stat = base × coefficient[level] / coefficient[0]. Level 0 gives the base, and a level past
     /// the array throws.
     /// </summary>
-    void Signed()
+    void UpdateStats()
     {
         Cards = Phibonachi.Numbers[GameStats.GetSpell_Level(SL.GetName())];
         DPS = BaseDPS * Power.coefficient[GameStats.GetSpell_Level(SL.GetName())] / Power.coefficient[0];
@@ -96,7 +96,7 @@ public class MagicInformation : MonoBehaviour
     {
         if(name == SL.GetName())
         {
-            Signed();
+            UpdateStats();
             MenuAgregator.labelupgrade(this);
         }
     }
