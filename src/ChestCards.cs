@@ -189,8 +189,8 @@ public class ChestCards : MonoBehaviour {
         }
     }
 
-    public void Generate(int PSnum, int num, int set) {
-        MenuAgregator.MagicVoid(Available_Magic[num], (ChestType)PSnum);
+    public void Generate(int chestType, int magicIndex, int set) {
+        MenuAgregator.MagicVoid(Available_Magic[magicIndex], (ChestType)chestType);
     }
 
 }
