@@ -19,8 +19,8 @@ public class PowerCost : MonoBehaviour {
 	
 	private void Delay() {
 		// Counts the digits of the floored force to pad it to 4 digits.
-		int Zero = Mathf.Floor(GameStats.GetForce()).ToString().Length;
-		switch (Zero) {
+		int digits = Mathf.Floor(GameStats.GetForce()).ToString().Length;
+		switch (digits) {
 		case 1:
 			// The NGUI color tag dims the leading zeros, e.g. 42 shows as dimmed "00" then 42.
 			gameObject.GetComponent<UILabel>().text = "[504343]000[-]" + Mathf.Floor(GameStats.GetForce());
