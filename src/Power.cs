@@ -14,41 +14,41 @@ public class Power {
 	/// gives 1.2 and 6000 or more gives 250.
 	/// </summary>
 	public static float change(float rating) {
-		float num = 1;
+		float multiplier = 1;
 		if (rating<200) {
-			num = 1;
+			multiplier = 1;
 		} else if (rating<400) {
-			num = 1.2f;
+			multiplier = 1.2f;
 		} else if (rating<600) {
-			num =1.6f;
+			multiplier =1.6f;
 		} else if (rating<900) {
-			num = 2.0f;
+			multiplier = 2.0f;
 		} else if (rating<1200) {
-			num = 4.8f;
+			multiplier = 4.8f;
 		} else if (rating<1500) {
-			num = 6.6f;
+			multiplier = 6.6f;
 		} else if (rating<1900) {
-			num = 10.0f;
+			multiplier = 10.0f;
 		} else if (rating<2200) {
-			num = 17.0f;
+			multiplier = 17.0f;
 		} else if (rating<2500) {
-			num = 20.0f;
+			multiplier = 20.0f;
 		} else if (rating<3000) {
-			num = 25.0f;
+			multiplier = 25.0f;
 		} else if (rating<3500) {
-			num = 40.0f;
+			multiplier = 40.0f;
 		} else if (rating<4000) {
-			num =60.0f;
+			multiplier =60.0f;
 		} else if (rating<4500) {
-			num =80.0f;
+			multiplier =80.0f;
 		} else if (rating<5300) {
-			num =110.0f;
+			multiplier =110.0f;
 		} else if (rating<6000) {
-			num = 190.0f;
+			multiplier = 190.0f;
 		} else {
-			num = 250f;
+			multiplier = 250f;
 		}
-		return num;
+		return multiplier;
 	}
 	/// <summary>
 	/// Cycles 1, 2, 3 across three bands at a time, e.g. 150 gives 1, 450 gives 3 and 700 gives 1
