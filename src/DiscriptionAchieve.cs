@@ -6,7 +6,7 @@ using UnityEngine;
 /// assignment in Call throws.
 /// </summary>
 public class DiscriptionAchieve : MonoBehaviour {
-	string str ;
+	string description ;
 	public AchieveObject Achieve;
 	Achievements Achive;
 	// Use this for initialization
@@ -42,172 +42,172 @@ public class DiscriptionAchieve : MonoBehaviour {
 	void Call(){
 		switch(Achive){
 		case Achievements.KillNEnemies:
-			str = Words.GetWords ("Kill N enemies");
+			description = Words.GetWords ("Kill N enemies");
 			// The progress value is read again for every comparison, so a stat that changes during
 			// the call is seen as it is at each read.
 			if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[0]&&(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]||GameStats.GetAchieveKillButton()<1)){
 				if(GameStats.GetAchieveKillButton()==0){
-					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
+					description = description.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
+					description = description.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]||GameStats.GetAchieveKillButton()<2)){
 				if(GameStats.GetAchieveKillButton()<2){
-					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
+					description = description.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
+					description = description.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
 				}
 			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[2]){
-				str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
+				description = description.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
 			}else{
-				str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
+				description = description.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
 			}
 			break;
 		case Achievements.DestroyNBuildings:
-			str = Words.GetWords ("Destroy N buildings");
+			description = Words.GetWords ("Destroy N buildings");
 			if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[0]&&(GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[1]||GameStats.GetAchieveDestroyButton()<1)){
 				if(GameStats.GetAchieveDestroyButton()==0){
-					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[0]+"");
+					description = description.Replace("X", AchieveInformation.DestroyNBuildingsCount[0]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
+					description = description.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[1]&&(GameStats.GetAchieveDestroy()<AchieveInformation.DestroyNBuildingsCount[2]||GameStats.GetAchieveDestroyButton()<2)){
 				if(GameStats.GetAchieveDestroyButton()<2){
-					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
+					description = description.Replace("X", AchieveInformation.DestroyNBuildingsCount[1]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[2]+"");
+					description = description.Replace("X", AchieveInformation.DestroyNBuildingsCount[2]+"");
 				}
 			}else if(GameStats.GetAchieveDestroy()>=AchieveInformation.DestroyNBuildingsCount[2]){
-				str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[2]+"");
+				description = description.Replace("X", AchieveInformation.DestroyNBuildingsCount[2]+"");
 			}else{
-				str = str.Replace("X", AchieveInformation.DestroyNBuildingsCount[0]+"");
+				description = description.Replace("X", AchieveInformation.DestroyNBuildingsCount[0]+"");
 			}
 			break;
 		case Achievements.CastNSpells:
-			str = Words.GetWords ("Cast N spells");
+			description = Words.GetWords ("Cast N spells");
 			if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[0]&&(GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[1]||GameStats.GetAchieveSpellsButton()<1)){
 				if(GameStats.GetAchieveSpellsButton()==0){
-					str = str.Replace("X", AchieveInformation.CastNSpellsCount[0]+"");
+					description = description.Replace("X", AchieveInformation.CastNSpellsCount[0]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
+					description = description.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[1]&&(GameStats.GetAchieveSpells()<AchieveInformation.CastNSpellsCount[2]||GameStats.GetAchieveSpellsButton()<2)){
 				if(GameStats.GetAchieveSpellsButton()<2){
-					str = str.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
+					description = description.Replace("X", AchieveInformation.CastNSpellsCount[1]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.CastNSpellsCount[2]+"");
+					description = description.Replace("X", AchieveInformation.CastNSpellsCount[2]+"");
 				}
 			}else if(GameStats.GetAchieveSpells()>=AchieveInformation.CastNSpellsCount[2]){
-				str = str.Replace("X", AchieveInformation.CastNSpellsCount[2]+"");
+				description = description.Replace("X", AchieveInformation.CastNSpellsCount[2]+"");
 			}else{
-				str = str.Replace("X", AchieveInformation.CastNSpellsCount[0]+"");
+				description = description.Replace("X", AchieveInformation.CastNSpellsCount[0]+"");
 			}
 			break;
 		case Achievements.SummonNCreatures:
-			str = Words.GetWords ("Summon N creatures");
+			description = Words.GetWords ("Summon N creatures");
 			if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[0]&&(GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[1]||GameStats.GetAchieveSummonButton()<1)){
 				if(GameStats.GetAchieveSummonButton()==0){
-					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[0]+"");
+					description = description.Replace("X", AchieveInformation.SummonNCreaturesCount[0]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
+					description = description.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[1]&&(GameStats.GetAchieveSummon()<AchieveInformation.SummonNCreaturesCount[2]||GameStats.GetAchieveSummonButton()<2)){
 				if(GameStats.GetAchieveSummonButton()<2){
-					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
+					description = description.Replace("X", AchieveInformation.SummonNCreaturesCount[1]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[2]+"");
+					description = description.Replace("X", AchieveInformation.SummonNCreaturesCount[2]+"");
 				}
 			}else if(GameStats.GetAchieveSummon()>=AchieveInformation.SummonNCreaturesCount[2]){
-				str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[2]+"");
+				description = description.Replace("X", AchieveInformation.SummonNCreaturesCount[2]+"");
 			}else{
-				str = str.Replace("X", AchieveInformation.SummonNCreaturesCount[0]+"");
+				description = description.Replace("X", AchieveInformation.SummonNCreaturesCount[0]+"");
 			}
 			break;
 		case Achievements.EarnNSilver:
-			str = Words.GetWords ("Earn N silver");
+			description = Words.GetWords ("Earn N silver");
 			if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[0]&&(GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[1]||GameStats.GetAchieveSilverButton()<1)){
 				if(GameStats.GetAchieveSilverButton()==0){
-					str = str.Replace("X", AchieveInformation.EarnNSilverCount[0]+"");
+					description = description.Replace("X", AchieveInformation.EarnNSilverCount[0]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
+					description = description.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[1]&&(GameStats.GetAchieveSilver()<AchieveInformation.EarnNSilverCount[2]||GameStats.GetAchieveSilverButton()<2)){
 				if(GameStats.GetAchieveSilverButton()<2){
-					str = str.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
+					description = description.Replace("X", AchieveInformation.EarnNSilverCount[1]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.EarnNSilverCount[2]+"");
+					description = description.Replace("X", AchieveInformation.EarnNSilverCount[2]+"");
 				}
 			}else if(GameStats.GetAchieveSilver()>=AchieveInformation.EarnNSilverCount[2]){
-				str = str.Replace("X", AchieveInformation.EarnNSilverCount[2]+"");
+				description = description.Replace("X", AchieveInformation.EarnNSilverCount[2]+"");
 			}else{
-				str = str.Replace("X", AchieveInformation.EarnNSilverCount[0]+"");
+				description = description.Replace("X", AchieveInformation.EarnNSilverCount[0]+"");
 			}
 			break;
 		case Achievements.EarnNGold:
-			str = Words.GetWords ("Earn N gold");
+			description = Words.GetWords ("Earn N gold");
 			if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[0]&&(GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[1]||GameStats.GetAchieveGoldButton()<1)){
 				if(GameStats.GetAchieveGoldButton()==0){
-					str = str.Replace("X", AchieveInformation.EarnNGoldCount[0]+"");
+					description = description.Replace("X", AchieveInformation.EarnNGoldCount[0]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
+					description = description.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[1]&&(GameStats.GetAchieveGold()<AchieveInformation.EarnNGoldCount[2]||GameStats.GetAchieveGoldButton()<2)){
 				if(GameStats.GetAchieveGoldButton()<2){
-					str = str.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
+					description = description.Replace("X", AchieveInformation.EarnNGoldCount[1]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.EarnNGoldCount[2]+"");
+					description = description.Replace("X", AchieveInformation.EarnNGoldCount[2]+"");
 				}
 			}else if(GameStats.GetAchieveGold()>=AchieveInformation.EarnNGoldCount[2]){
-				str = str.Replace("X", AchieveInformation.EarnNGoldCount[2]+"");
+				description = description.Replace("X", AchieveInformation.EarnNGoldCount[2]+"");
 			}else{
-				str = str.Replace("X", AchieveInformation.EarnNGoldCount[0]+"");
+				description = description.Replace("X", AchieveInformation.EarnNGoldCount[0]+"");
 			}
 			break;
 		case Achievements.WinNTimesWithoutASingleLose:
-			str = Words.GetWords ("Win N times without a single lose");
+			description = Words.GetWords ("Win N times without a single lose");
 			if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[0]&&(GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[1]||GameStats.GetAchieveOnlyWinButton()<1)){
 				if(GameStats.GetAchieveOnlyWinButton()==0){
-					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[0]+"");
+					description = description.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[0]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
+					description = description.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[1]&&(GameStats.GetAchieveOnlyWin()<AchieveInformation.WinNTimesWithoutASingleLoseCount[2]||GameStats.GetAchieveOnlyWinButton()<2)){
 				if(GameStats.GetAchieveOnlyWinButton()<2){
-					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
+					description = description.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[1]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[2]+"");
+					description = description.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[2]+"");
 				}
 			}else if(GameStats.GetAchieveOnlyWin()>=AchieveInformation.WinNTimesWithoutASingleLoseCount[2]){
-				str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[2]+"");
+				description = description.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[2]+"");
 			}else{
-				str = str.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[0]+"");
+				description = description.Replace("X", AchieveInformation.WinNTimesWithoutASingleLoseCount[0]+"");
 			}
 			break;
 		// Unlisted enum values fall back to the kill achievement. This text is a fixed literal and
 		// does not go through Words.GetWords, so it is never localized.
 		default:
-			str = "Kill X enemies";
+			description = "Kill X enemies";
 			if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[0]&&(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[1]||GameStats.GetAchieveKillButton()<1)){
 				if(GameStats.GetAchieveKillButton()==0){
-					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
+					description = description.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
+					description = description.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}
 			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[1]&&(GameStats.GetAchieveKill()<AchieveInformation.KillNEnemiesCount[2]||GameStats.GetAchieveKillButton()<2)){
 				if(GameStats.GetAchieveKillButton()<2){
-					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
+					description = description.Replace("X", AchieveInformation.KillNEnemiesCount[1]+"");
 				}else{
-					str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
+					description = description.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
 				}
 			}else if(GameStats.GetAchieveKill()>=AchieveInformation.KillNEnemiesCount[2]){
-				str = str.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
+				description = description.Replace("X", AchieveInformation.KillNEnemiesCount[2]+"");
 			}else{
-				str = str.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
+				description = description.Replace("X", AchieveInformation.KillNEnemiesCount[0]+"");
 			}
 			break;
 		}
 		// If the fetched text has no "X", Replace leaves it as it is and the label shows no
 		// number.
-		gameObject.GetComponent<UILabel> ().text = str;
+		gameObject.GetComponent<UILabel> ().text = description;
 	}
 }
