@@ -22,7 +22,7 @@ public class NewCardInformation : MonoBehaviour
 
     public Sprite OrangeSprite;
     public Sprite[] GreenSprite;
-    private float testnum;
+    private float fillRatio;
     void Start()
     {
         for (int i = 0; i < Stars.transform.childCount; i++)
@@ -39,7 +39,7 @@ public class NewCardInformation : MonoBehaviour
     /// <summary>
     /// countcards is the base amount shown, Bonus the extra; both are saved as cards.
     /// </summary>
-    void LittleStar(string Name, int countcards,int Bonus)
+    void ShowCard(string Name, int countcards,int Bonus)
     {
         Icon.spriteName = PossibleMagic.Icon[Name];
         NameLabel.text = PossibleMagic.Name[Name];
@@ -70,8 +70,8 @@ public class NewCardInformation : MonoBehaviour
     IEnumerator Filling(string Name, float add)
     {
         // The threshold for the next level is Phibonachi.Numbers indexed by the current level.
-        testnum=(GameStats.GetSpell_Card(Name) - add) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
-        Fill.fillAmount = testnum;
+        fillRatio=(GameStats.GetSpell_Card(Name) - add) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+        Fill.fillAmount = fillRatio;
         FillLabel.text = (GameStats.GetSpell_Card(Name) - add) + "/" + Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
         yield return new WaitForSeconds(0.5f);
         // For more than ten cards the bar steps once per card, taking about one second in total.
@@ -79,8 +79,8 @@ public class NewCardInformation : MonoBehaviour
         {
             for (int i = 1; i <= add; i++)
             {
-                testnum = (GameStats.GetSpell_Card(Name) - (add - i)) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
-                Fill.fillAmount = testnum;
+                fillRatio = (GameStats.GetSpell_Card(Name) - (add - i)) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+                Fill.fillAmount = fillRatio;
 
                 LeanTween.scale(Filler, Vector3.one * 1.1f, 0.1f);
                 LeanTween.scale(Filler, Vector3.one, 0.1f).setDelay(0.1f);
@@ -99,14 +99,14 @@ public class NewCardInformation : MonoBehaviour
                 {
                     // For few cards card i eases in over five sub-steps, from e^-0.8 up to the whole
                     // card, so the last step shows the saved count.
-                    testnum = (GameStats.GetSpell_Card(Name) - (add - (i - 1 + Mathf.Exp((j + 1) / 5f) / Mathf.Exp(1)))) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
-                    Fill.fillAmount = testnum;
+                    fillRatio = (GameStats.GetSpell_Card(Name) - (add - (i - 1 + Mathf.Exp((j + 1) / 5f) / Mathf.Exp(1)))) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+                    Fill.fillAmount = fillRatio;
                     yield return new WaitForSeconds(1 / (5 * add));
                 }
             }
         }
         // A full bar of 1 or more cycles the green sprites; otherwise it shows orange.
-        if (testnum<1)
+        if (fillRatio<1)
         {
             // Stopping by name affects only coroutines started by name, and GreenChange is started
             // by reference.
@@ -126,7 +126,7 @@ public class NewCardInformation : MonoBehaviour
             Fill.sprite2D = GreenSprite[i];
             yield return new WaitForSeconds(0.1f);
         }
-        // Loops forever until StopAllCoroutines runs in LittleStar.
+        // Loops forever until StopAllCoroutines runs in ShowCard.
         StartCoroutine(GreenChange());
     }
 
@@ -134,8 +134,8 @@ public class NewCardInformation : MonoBehaviour
     {
         addcard = 0;
         newcard = 0;
-        testnum = GameStats.GetSpell_Card(Name) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
-        if (testnum < 1)
+        fillRatio = GameStats.GetSpell_Card(Name) / Phibonachi.Numbers[GameStats.GetSpell_Level(Name)];
+        if (fillRatio < 1)
         {
             StopCoroutine("GreenChange");
             Fill.sprite2D = OrangeSprite;
@@ -157,20 +157,20 @@ public class NewCardInformation : MonoBehaviour
         if (CT == ChestType.SmallChest)
         {
             // Card count odds: 2 (50%), 3 (20%), 4 (15%), 5 (10%), 6 (5%).
-            int key=Random.Range(0,100);
-            if(key<50)
+            int roll=Random.Range(0,100);
+            if(roll<50)
             {
                 CardCount=2;
             }
-            else if(key<70)
+            else if(roll<70)
             {
                 CardCount=3;
             }
-            else if(key<85)
+            else if(roll<85)
             {
                 CardCount=4;
             }
-            else if(key<95)
+            else if(roll<95)
             {
                 CardCount=5;
             }
@@ -188,40 +188,40 @@ public class NewCardInformation : MonoBehaviour
             }
             // Arguments are swapped here: Bonus is shown as the card count and the rest as the
             // bonus.
-            LittleStar(Name, Bonus, CardCount - Bonus);
+            ShowCard(Name, Bonus, CardCount - Bonus);
         }
         else if (CT == ChestType.SmallGoldChest)
         {
             // Random.Range with ints excludes the upper bound, so this gives 10 to 19.
             CardCount = Random.Range(10, 20);
-            LittleStar(Name, 10, CardCount - 10);
+            ShowCard(Name, 10, CardCount - 10);
         }
         else if (CT == ChestType.AvarageGoldChest)
         {
             CardCount = Random.Range(150, 250);
-            LittleStar(Name, 150, CardCount - 150);
+            ShowCard(Name, 150, CardCount - 150);
         }
         else if (CT == ChestType.LargeGoldChest)
         {
             CardCount = Random.Range(1000, 1500);
-            LittleStar(Name, 1000, CardCount - 1000);
+            ShowCard(Name, 1000, CardCount - 1000);
         }
         else if (CT == ChestType.BonusChest)
         {
-            int key = Random.Range(0, 100);
-            if (key < 50)
+            int roll = Random.Range(0, 100);
+            if (roll < 50)
             {
                 CardCount = 2;
             }
-            else if (key < 70)
+            else if (roll < 70)
             {
                 CardCount = 3;
             }
-            else if (key < 85)
+            else if (roll < 85)
             {
                 CardCount = 4;
             }
-            else if (key < 95)
+            else if (roll < 95)
             {
                 CardCount = 5;
             }
@@ -234,7 +234,7 @@ public class NewCardInformation : MonoBehaviour
                 CardCount+=GameStats.GetLevel()-6;
                 Bonus+=GameStats.GetLevel()-6;
             }
-            LittleStar(Name, Bonus, CardCount - Bonus);
+            ShowCard(Name, Bonus, CardCount - Bonus);
         }
     
 

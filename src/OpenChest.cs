@@ -23,7 +23,7 @@ public class OpenChest : MonoBehaviour {
     {
         // Copies PossibleMagic.Magic once. Later shuffles reorder this copy in place, so each
         // chest starts from the previous chest's order.
-        Randomise();
+        CopyPossibleMagic();
         MenuAgregator.ChestEvent += ChestInform;
     }
 
@@ -118,7 +118,7 @@ public class OpenChest : MonoBehaviour {
 
 
 
-    private void Randomise()
+    private void CopyPossibleMagic()
     {
         for (int i = 0; i < PossibleMagic.Magic.Length; i++)
         {
@@ -128,14 +128,14 @@ public class OpenChest : MonoBehaviour {
 
     private void RandomiseDictinary(int randomQuality)
     {
-        string flag = string.Empty;
+        string swap = string.Empty;
         for (int i = 0; i < randomQuality; i++)
         {
             int index_01 = Random.Range(0, Possible_Magic.Count);
             int index_02 = Random.Range(0, Possible_Magic.Count);
-            flag = Possible_Magic[index_01];
+            swap = Possible_Magic[index_01];
             Possible_Magic[index_01] = Possible_Magic[index_02];
-            Possible_Magic[index_02] = flag;
+            Possible_Magic[index_02] = swap;
         }
     }
 }
