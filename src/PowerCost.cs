@@ -19,8 +19,7 @@ public class PowerCost : MonoBehaviour {
 	
 	private void Delay() {
 		// Counts the digits of the floored force to pad it to 4 digits.
-		int digits = Mathf.Floor(GameStats.GetForce()).ToString().Length;
-		switch (digits) {
+		switch (Mathf.Floor(GameStats.GetForce()).ToString().Length) {
 		case 1:
 			// The NGUI color tag dims the leading zeros, e.g. 42 shows as dimmed "00" then 42.
 			gameObject.GetComponent<UILabel>().text = "[504343]000[-]" + Mathf.Floor(GameStats.GetForce());
